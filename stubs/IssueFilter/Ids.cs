@@ -113,6 +113,7 @@ internal class IDSHtml
 
     internal IDSHtml(LocalizationMap labels) { _labels = labels; }
 
+    internal static string ElementId(int setIndex, long specificationId) => "ids-" + setIndex + "-" + specificationId;
     internal static string ClassName(int setIndex, long specificationId) => "ids-spec-" + setIndex + "-" + specificationId;
 
     static string Enc(string s) => WebUtility.HtmlEncode(s ?? string.Empty);
@@ -127,7 +128,7 @@ internal class IDSHtml
         StringBuilder html = Page().Append("<h1>").Append(Enc(set.Name)).Append("</h1><p>").Append(Enc(set.Description)).Append("</p>");
         foreach (IDSSpecification s in set.Specifications)
         {
-            html.Append("<div id=\"ids-").Append(setIndex).Append('-').Append(s.Id).Append("\" class=\"ids-spec ").Append(ClassName(setIndex, s.Id)).Append("\"><h2>")
+            html.Append("<div id=\"").Append(ElementId(setIndex, s.Id)).Append("\" class=\"ids-spec ").Append(ClassName(setIndex, s.Id)).Append("\"><h2>")
                 .Append(Enc(s.Name)).Append("</h2><p><b>").Append(Enc(_labels.At(0))).Append("</b> ").Append(Enc(s.Description)).Append("</p>");
             List(html, ApplicabilityClass, _labels.At(1), s.Applicability.Count > 0 ? s.Applicability : new List<string> { _labels.At(3) });
             List(html, RequirementClass, _labels.At(2), s.Requirements);

@@ -113,7 +113,7 @@ namespace Interop2
         public static int IDSModelIndex_SetIndex_get(HandleRef h) => R(h).I;
         public static void IDSModelIndex_SpecificationId_set(HandleRef h, long v) => R(h).L = v;
         public static long IDSModelIndex_SpecificationId_get(HandleRef h) => R(h).L;
-        public static string IDSModelIndex_ToString(HandleRef h) => "ids-" + R(h).I + "-" + R(h).L;
+        public static string IDSModelIndex_ToString(HandleRef h) => IDSHtml.ElementId(R(h).I, R(h).L);
         static IntPtr CopyOf(HandleRef x) => Handles.New(R(x).Copy());
         static List<IntPtr> Copies(HandleRef v) => Vec<IntPtr>.Of(v).Select(e => CopyOf(new HandleRef(null, e))).ToList();
         internal static IntPtr new_IDSModelIndices() => Vec<IntPtr>.New(new IntPtr[0]);
