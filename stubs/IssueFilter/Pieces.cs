@@ -80,7 +80,6 @@ public class RuleValue : SwigOpaque { internal RuleValue(IntPtr cPtr, bool own) 
 public class SWIGTYPE_p_std__vectorT_RuleValue_t : SwigOpaque { internal SWIGTYPE_p_std__vectorT_RuleValue_t(IntPtr cPtr, bool own) : base(cPtr, own) { } }
 public class SWIGTYPE_p_unsigned_int : SwigOpaque { internal SWIGTYPE_p_unsigned_int(IntPtr cPtr, bool own) : base(cPtr, own) { } }
 
-#if SRC_MENDED
 public partial class IDSToHTMLGenerator
 {
     public IDSToHTMLGenerator(LocalizationMap localization) : this(NativeMethods.new_IDSToHTMLGenerator(LocalizationMap.GetCPtr(localization)), true) { }
@@ -134,4 +133,3 @@ namespace BCFMCore.IssueFilter
         }
     }
 }
-#endif
