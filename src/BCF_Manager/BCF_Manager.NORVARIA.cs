@@ -731,15 +731,5 @@ namespace BCF_Manager
         {
             ((System.Windows.Forms.Control)c).PerformLayout();
         }
-
-        internal partial class ProjectComboItem
-        {
-            /// <summary>
-            /// These are public fields, not properties, so binding by name through DisplayMember or
-            /// ValueMember cannot reach them. Name stays null and Index 0 until they are assigned.
-            /// </summary>
-            public System.String Name;
-            public System.Int32 Index;
-        }
     }
 }

@@ -15,7 +15,7 @@ namespace BCF_Manager
     public partial class DlgMain : UserControl
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private bool ConnectToProject(AppConfiguration.ConnectingType connectingType = AppConfiguration.ConnectingType.Manual, bool reconnect = false, AppConfiguration.CurrentProjectEntry projectEntry = null)
+        private bool ConnectToProject(AppConfiguration.ConnectingType connectingType = AppConfiguration.ConnectingType.Manual, bool reconnect = false, AppConfiguration.CurrentProjectEntry projectEntry = default)
         {
             ProjectConnectForm connectForm = new ProjectConnectForm(reconnect);
             // The three callbacks let the dialog clear the view, save before exit and create an

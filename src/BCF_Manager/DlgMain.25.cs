@@ -222,28 +222,6 @@ namespace BCF_Manager
       }
     }
 
-    private void OnIssueKeyDown(object sender, KeyEventArgs e)
-    {
-      // Only Enter is handled; all other keys keep the grid's default behaviour.
-      if (GetKeyCode(e) != Keys.Return)
-      {
-        return;
-      }
-
-      if (SelectionFromIssueChanged != null)
-      {
-        RaiseChangeHandler(SelectionFromIssueChanged, sender, e);
-      }
-
-      if (IsSingleItemSelected())
-      {
-        ZoomTo(GetFirstSelectedIssueIndex(), uint.MaxValue);
-      }
-
-      // Marking Enter handled stops the grid from moving the current cell down a row.
-      SetKeyHandled(e, true);
-    }
-
     private void OnIssueSortCompare(object sender, DataGridViewSortCompareEventArgs e)
     {
       // Only the to-publish column gets a custom order; other columns fall through to the grid's

@@ -182,6 +182,9 @@ namespace BCF_Manager
 					// Run the GUI zoom:
 					ZoomTo(GetFirstSelectedIssueIndex2(), uint.MaxValue);
 				}
+
+				// Marking Enter handled stops the grid from moving the current cell down a row.
+				e.Handled = true;
 			}
 
 			// Ctrl+A selects every tile through ResetTileLayout rather than the default list view

@@ -60,31 +60,6 @@ namespace BCF_Manager
         /// Starts empty for each control instance.
         /// </summary>
         private List<int> fetchedTests;
-        private DataGridView dgvValidation;
-        private ComboBox cmbClashProjects;
-        private Label lblTests;
-        private IContainer components;
-        private ToolTip toolTip1;
-        private DataGridView dgvAllTests;
-        private CheckBox chckShowClosed;
-        private DataGridViewCheckBoxColumn Sel;
-        private DataGridViewTextBoxColumn clTitleNW;
-        private DataGridViewTextBoxColumn clAssignedNW;
-        private DataGridViewTextBoxColumn clStatusNW;
-        private DataGridViewTextBoxColumn clObjects;
-        private DataGridViewTextBoxColumn clGuid;
-        private DataGridViewTextBoxColumn clCreatedBC;
-        private DataGridViewTextBoxColumn clTitleBC;
-        private DataGridViewTextBoxColumn clAssignedBC;
-        private DataGridViewTextBoxColumn clStatusBC;
-        private CheckBox chckGroupIndividualShow;
-        private RadioButton radioGroupIndividualUse;
-        private RadioButton radioGroupUse;
-        private DataGridViewCheckBoxColumn clCheck;
-        private DataGridViewTextBoxColumn clClashTestTitle;
-        private DataGridViewTextBoxColumn clNrGroupClashes;
-        private DataGridViewTextBoxColumn clNrIndividualClashes;
-        private DataGridViewTextBoxColumn clClashTestIndex;
         private EventHandler creatingIssuesEnd;
         private EventHandler creatingIssuesStart;
 

@@ -461,11 +461,6 @@ namespace IssueEditor
             return ((IssueModel.Issue)c).GetMinimum();
         }
 
-        static internal bool IsIndexValid(object c, uint e)
-        {
-            return ((BcfModel.DataModel)c).IsIndexValid(e);
-        }
-
         static internal uint GetTotalCount(object c)
         {
             return ((BcfModel.DataModel)c).GetTotalCount();

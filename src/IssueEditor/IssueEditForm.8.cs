@@ -7,68 +7,6 @@ namespace IssueEditor
 {
 	internal partial class IssueEditForm : Form
 	{
-		bool bEditComment = false;
-		string sCurrentDeadline;
-		bool bViewpointDeleted = false;
-		bool bSnapshotReplaced = false;
-		bool bSnapshotPresent = false;
-		bool bViewpointChanged = false;
-		bool bSnapshotChanged = false;
-		bool bAddingNewComment = false;
-		string sViewpointGuid;
-		bool bLoadingIssue = false;
-		string sOrgTitle;
-		string sOrgDescription;
-		uint uiOrgVisibility;
-		uint uiOrgType;
-		int iOrgArea;
-		int iOrgCustomField1;
-		int iOrgCustomField2;
-		string sOrgCustomField3;
-		string sOrgCustomField4;
-		string sOrgMilestone;
-		uint uiOrgPriority;
-		string sOrgUser;
-		uint uiOrgUserIndex;
-		uint uiOrgDeadline;
-		string sOrgDeadline;
-		string sOrgComment;
-		string sOrgLabels;
-		string sOrgNotifiedUsers;
-		string sOrgApprovers;
-		string sOrgViewpointGuid;
-		bool bOrgSnapshotReplaced;
-		bool bOrgViewpointDeleted;
-		List<IssueModel.Issue> copyIssuesList;
-		AppConfiguration.ActionNames copyToDoStatus;
-		BCF_Manager.ImagedComboBox cmbLabels;
-		private FlatButtonControls.FlatButton btnClearDeadline;
-		private System.Windows.Forms.Button btnOk;
-		private System.Windows.Forms.ComboBox cmbType;
-		private System.Windows.Forms.ComboBox cmbAssignedTo;
-		private System.Windows.Forms.ComboBox cmbMilestone;
-		private System.Windows.Forms.ComboBox cmbArea;
-		private System.Windows.Forms.ComboBox cmbPriority;
-		private System.Windows.Forms.Button btnResolveAndClose;
-		private System.Windows.Forms.DateTimePicker dtpDeadline;
-		private System.Windows.Forms.Button btnSetResolved;
-		private System.Windows.Forms.Button btnSetActive;
-		private System.Windows.Forms.Button btnSetClosed;
-		private System.Windows.Forms.Button btnSetReopen;
-		private System.Windows.Forms.Button btnSetApproved;
-		private System.Windows.Forms.Button btnSetDisapproved;
-		private System.Windows.Forms.ComboBox customField1ComboBox;
-		private System.Windows.Forms.ComboBox customField2ComboBox;
-		private System.Windows.Forms.TextBox customField4TextBox;
-		private System.Windows.Forms.TextBox customField3TextBox;
-		private System.Windows.Forms.Label customField4Star;
-		private System.Windows.Forms.Label customField3Star;
-		private System.Windows.Forms.Label customField2Star;
-		private System.Windows.Forms.Label customField1Star;
-		private System.Windows.Forms.Label lblDeadlineStar;
-		private System.Windows.Forms.Label lblAssignedToStar;
-		private System.Windows.Forms.Label lblLabelsStar;
-
 		#region Change detection
 
 		void CaptureOriginalValues()
