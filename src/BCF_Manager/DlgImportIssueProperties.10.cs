@@ -63,7 +63,7 @@ namespace BCF_Manager
             this.customField1Label = new System.Windows.Forms.Label();
             this.lblAssignedTo = new System.Windows.Forms.Label();
             this.chckMapUsersCreate = new System.Windows.Forms.CheckBox();
-            this.cmbLabels = new FlatComboControls.FlatComboBox();
+            this.cmbLabels = new ComboBoxStyling.FlatComboBox();
             this.cmbVisibility = new System.Windows.Forms.ComboBox();
             this.lblType = new System.Windows.Forms.Label();
             this.lblVisibility = new System.Windows.Forms.Label();

@@ -203,7 +203,7 @@ namespace BCF_Manager
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetBorderColor(object c, Color e)
         {
-            (c as FlatComboControls.FlatComboBox).BorderColor = e;
+            (c as ComboBoxStyling.FlatComboBox).BorderColor = e;
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace BCF_Manager
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetFocusColor(object c, Color e)
         {
-            (c as FlatComboControls.FlatComboBox).FocusColor = e;
+            (c as ComboBoxStyling.FlatComboBox).FocusColor = e;
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

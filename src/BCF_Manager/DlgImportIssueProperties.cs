@@ -8,7 +8,7 @@ using BCF_Manager.UC_BCF_EXPORT;
 using App.Configuration;
 using Buttons;
 using FlatButtonControls;
-using FlatComboControls;
+using ComboBoxStyling;
 
 namespace BCF_Manager
 {

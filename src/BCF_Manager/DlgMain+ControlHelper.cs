@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using apDbUv6HCIvPKuRKGn3;
+using App.Win32;
 
 namespace BCF_Manager;
 

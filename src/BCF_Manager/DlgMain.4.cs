@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using apDbUv6HCIvPKuRKGn3;
+using App.Win32;
 using App.Configuration;
 using BCF_Manager.ControlExtension;
 using BCF_Manager.Definitions;

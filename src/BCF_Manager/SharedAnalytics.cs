@@ -1,7 +1,3 @@
-using Autodesk.Analytics;
-using Autodesk.Analytics.Interface;
-using Autodesk.Analytics.Event;
-using Autodesk.Analytics.Data;
 using System;
 
 using System.Runtime.CompilerServices;

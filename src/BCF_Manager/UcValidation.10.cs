@@ -13,7 +13,7 @@ using App.Startup;
 using App.Metadata;
 using IconResources;
 using ClashAssignments;
-using ClashOverlay;
+using ClashImport;
 
 namespace BCF_Manager
 {

@@ -3,6 +3,7 @@ using System.Linq;
 
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
+using JdBHASKHEJavlo7Mypm;
 
 namespace ClashAssignments {
     /// <summary>

@@ -17,6 +17,11 @@ namespace ComboBoxStyling
 
         public Color FocusColor { get; set; }
 
+        // Designer names for BorderColor and FocusColor.
+        public Color DisplayMemberColor { get => BorderColor; set => BorderColor = value; }
+
+        public Color SelectionColor { get => FocusColor; set => FocusColor = value; }
+
         #endregion
 
         #region Private Properties

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using App.Configuration;
-using FlatComboControls;
+using ComboBoxStyling;
 
 namespace IssueEditor
 {

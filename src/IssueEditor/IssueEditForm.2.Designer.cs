@@ -5,7 +5,7 @@ namespace IssueEditor
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
-    using FlatComboControls;
+    using ComboBoxStyling;
     using BcfManagerResources;
     using BCF_Manager;
 

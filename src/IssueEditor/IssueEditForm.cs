@@ -7,7 +7,7 @@ using BCF_Manager;
 using ComboItems;
 using CommentModel;
 using FlatButtonControls;
-using FlatComboControls;
+using ComboBoxStyling;
 using IssueModel;
 using Media2;
 using SelectionCollectors;

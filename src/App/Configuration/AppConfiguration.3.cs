@@ -6,7 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using OperatorType = WpfAutoFilter.OperatorType;
+using OperatorType = global::OperatorType;
 
 namespace App.Configuration
 {

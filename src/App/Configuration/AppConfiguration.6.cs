@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using FlatComboControls;
+using ComboBoxStyling;
 using IssueLists;
 using Microsoft.Win32;
 
