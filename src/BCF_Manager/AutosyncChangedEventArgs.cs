@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using BCF_Manager.LoginSignup;
 using BCF_Manager.Properties;
 
 namespace BCF_Manager

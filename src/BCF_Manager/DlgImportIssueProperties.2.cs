@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Autodesk.Navisworks.Api.Clash;
 using App.Configuration;
-using BCF_Language;
 using FieldIds;
 
 namespace BCF_Manager

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Autodesk.Navisworks.Api.Interop.ComApi;
 using Autodesk.Navisworks.Api;
-using Autodesk.Navisworks.Clash;
-using BCF_Manager.UC_BCF_EXPORT;
 using App.Configuration;
 using Buttons;
 using FlatButtonControls;

@@ -9,9 +9,6 @@ using Autodesk.Navisworks.Api.Clash;
 using Autodesk.Navisworks.Api.Interop.ComApi;
 using App.Configuration;
 using Options = Autodesk.Navisworks.Api.Application;
-using ObjectDocument = Autodesk.Navisworks.Api.ObjectDocument;
-using Point = Autodesk.Navisworks.Api.Point;
-using PRIVIVEX = BCF_Manager.Interface.NorvariaLocalization.Strings;
 using Autodesk.Navisworks.Api.Plugins;
 
 namespace BCF_Manager

@@ -7,26 +7,10 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
-using NORVARIA.UCIssueDetails;
-
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Plugins;
 
 using App.Configuration;
-
-using BCF_Manager.BCFDataModel;
-using BCF_Manager.Command;
-using BCF_Manager.Command.IssueEvent;
-using BCF_Manager.Command.ViewpointEvent;
-using BCF_Manager.ExternalFileSupport;
-using BCF_Manager.IssueLog;
-using BCF_Manager.NavisworksAPI;
-using BCF_Manager.ProSettings;
-using BCF_Manager.ServerIntegration;
-using BCF_Manager.Snapshot;
-using BCF_Manager.Utils;
-using BCF_Manager.Viewpoint;
-using BCF_Manager.WPF_UI;
 
 namespace BCF_Manager{
   /// <summary>

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using App.Win32;
 using App.Configuration;
 using BCF_Manager.ControlExtension;
-using BCF_Manager.Definitions;
 using DataModels;
 using DropDownButtons;
 using MenuItems;

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 
 using App.Configuration;
-using BCF_Utils;
 using Execution;
 
 namespace BCF_Manager

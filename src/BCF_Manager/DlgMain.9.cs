@@ -1,8 +1,6 @@
 using Autodesk.Navisworks.Api;
-using Autodesk.Navisworks.Api.Controls;
 using Autodesk.Navisworks.Api.DocumentParts;
 using App.Configuration;
-using BCF_Manager.UserControls;
 using FieldIds;
 using System;
 using System.Collections.Generic;

@@ -3,7 +3,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using PRIVIVEX;
-using static BCF_Manager.AppConfig.UiTextKeys;
+using static App.Configuration.AppConfiguration;
 
 namespace BCF_Manager
 {

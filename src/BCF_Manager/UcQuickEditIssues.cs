@@ -6,7 +6,6 @@ using System.Linq;
 using System.Windows.Forms;
 using App.Configuration;
 using PRIVIVEX;
-using PRIVIVEX.BCF_v2_1;
 using Layout;
 using Issue = IssueModel.Issue;
 using IssueOperation = IssueOperationCatalog.IssueOperation;

@@ -3,8 +3,6 @@ using System;
 using Microsoft.Win32;
 
 using BCF_Manager;
-using BCF_Manager.Classes;
-using BCF_Manager.Classes.BCF;
 
 namespace App.Configuration
 {
