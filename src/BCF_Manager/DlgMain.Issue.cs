@@ -68,7 +68,7 @@ namespace BCF_Manager
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       internal static object GetIssueCategory()
       {
-        return PRIVIVEX.AnalyticsCategories.IssueManagement;
+        return AnalyticsCategories.IssueManagement;
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -76,7 +76,7 @@ namespace BCF_Manager
           object category,
           object eventName)
       {
-        PRIVIVEX.SharedAnalytics.TrackEvent((string)category, (string)eventName);
+        SharedAnalytics.TrackEvent((string)category, (string)eventName);
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -129,7 +129,7 @@ namespace BCF_Manager
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       internal static object GetResolveIssueEvent()
       {
-        return PRIVIVEX.AnalyticsEvents.ResolveIssue;
+        return AnalyticsEvents.ResolveIssue;
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -143,19 +143,19 @@ namespace BCF_Manager
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       internal static object GetCloseIssueEvent()
       {
-        return PRIVIVEX.AnalyticsEvents.CloseIssue;
+        return AnalyticsEvents.CloseIssue;
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       internal static object GetReopenIssueEvent()
       {
-        return PRIVIVEX.AnalyticsEvents.ReopenIssue;
+        return AnalyticsEvents.ReopenIssue;
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
       internal static object GetReactivateIssueEvent()
       {
-        return PRIVIVEX.AnalyticsEvents.ReactivateIssue;
+        return AnalyticsEvents.ReactivateIssue;
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

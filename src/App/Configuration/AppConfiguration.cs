@@ -19,7 +19,7 @@ namespace App.Configuration
         /// locking, so every window of the add-in in the host process sees and changes the same
         /// values.
         /// </summary>
-        public static string sWSToken;
+        public static string sWSToken = (string)GetAppToken();
 
         /// <summary>
         /// Subkey path with no hive; the hive is chosen where the key is opened. The text is
@@ -38,8 +38,8 @@ namespace App.Configuration
         /// </summary>
         public static readonly string PersistentSettingsPath = Environment.GetEnvironmentVariable("APPDATA") + "\\ICT\\BCF Manager\\BCF_Manager_persistent_settings7.txt";
 
-        public static string sDisplayVersion;
-        public static string sDisplayCopyRight;
+        public static string sDisplayVersion = AppMetadata.VersionInfo.sDisplayVersion;
+        public static string sDisplayCopyRight = AppMetadata.VersionInfo.sDisplayCopyRight;
 
         /// <summary>
         /// Unix time origin with Kind set to Utc. Epoch.AddSeconds(86400) is exactly one day later
@@ -51,17 +51,17 @@ namespace App.Configuration
 
         public static bool bMandatoryStarCloserToLabel = false;
 
-        public static DataModel mDataModel;
+        public static DataModel mDataModel = null;
 
         /// <summary>
         /// Null until a filter view is assigned, so readers must check for null.
         /// </summary>
         public static BCF_Manager.IssueFilterView issueFilterView = null;
 
-        static private string sLastStartedVersion;
+        static private string sLastStartedVersion = "";
         static private string REG_VALUE_LAST_STARTED_VERSION = "LastStartedVersion";
 
-        static private string sStartedVersionExpected;
+        static private string sStartedVersionExpected = (string)GetLocalizedString(42146);
         // BIMcollab : alterations in text need to take place in the WS too.
         public static string TEXT_EMPTY_BIMCOLLAB_ADDRESS = "Please fill in a valid server address with https or http";
         public static string TEXT_WEBSITE_LIC1 = "www.bimcollab.com";
@@ -81,9 +81,9 @@ namespace App.Configuration
         public static string TEXT_URL_NEWVERSION_INFO_BCFM = "https://www.bimcollab.com/release/bcf-manager-relnotes";
         public static string BIMCOLLAB_INSTALLER = "https://app0-eu.bimcollab.com/auth?modalid=downloadBCFManager";
 
-        public static string sViewSetting;
-        public static string sMinimizedState;
-        public static string sLinkObjects;
+        public static string sViewSetting = (string)GetLocalizedString(42742);
+        public static string sMinimizedState = (string)GetLocalizedString(18512);
+        public static string sLinkObjects = "";
 
         /// <summary>
         /// Characters 13 and 10 make CR LF, the same as "\r\n".
@@ -108,16 +108,16 @@ namespace App.Configuration
         public static int iZoomScreenSizeX = 0;
         public static int iZoomScreenSizeY = 0;
 
-        public static int iTileSize;
-        public static int iTileSizeSmall;
-        public static int iTileSizeMedium;
-        public static int iTileSizeLarge;
+        public static int iTileSize = 1;
+        public static int iTileSizeSmall = 125;
+        public static int iTileSizeMedium = 150;
+        public static int iTileSizeLarge = 234;
 
         public static int uiNrComponentsToSaveWarnLimit = 0;
         public static int uiNrComponentsToSaveUpperLimit = 0;
-        public static int uiNrComponentsToZoomToAskQuestion;
-        public static int uiNrMaxComponentsToShowInList;
-        public static int uiMaxNrComponentCount; //to limit amount of ids in gui-model lists
+        public static int uiNrComponentsToZoomToAskQuestion = 25000;
+        public static int uiNrMaxComponentsToShowInList = 10000;
+        public static int uiMaxNrComponentCount = 1000; //to limit amount of ids in gui-model lists
 
         /// <summary>
         /// -1 means no favorite set, and 0 to 2 are the three colors. iFilterFavoriteIdx starts at
@@ -132,7 +132,7 @@ namespace App.Configuration
         /// Null until a progress object is assigned; check before reporting.
         /// </summary>
         public static Autodesk.Navisworks.Api.Progress progress = null;
-        public static bool optimizeViewpoint;                             // decides whether to generate snapshot of viewpoint to minimize the viewpoint
+        public static bool optimizeViewpoint = false;                             // decides whether to generate snapshot of viewpoint to minimize the viewpoint
         public static int tooLargeViewpoints = 0;
         public static long iMaxTryElementCategoryCount = 350;
 
@@ -150,8 +150,8 @@ namespace App.Configuration
         public static BCF_Manager.ZoomToMode zoomToMode = ZoomToMode.SmartZoomNoAsk;
         public static BCF_Manager.ViewpointCaptureMode viewpointCaptureMode = ViewpointCaptureMode.Box;
 
-        public static string sLanguage;
-        public static string sLanguagePath;
+        public static string sLanguage = (string)GetLocalizedString(12462);
+        public static string sLanguagePath = (string)GetLanguageFilesFolder();
 
         public static bool bKeepProjectionMode = false;
         public static bool bAllowStatisticsTracking = true;
@@ -161,17 +161,17 @@ namespace App.Configuration
         public static bool bClashCreateComments = true;
         public static bool bClashCreateViewpoints = true;
 
-        public static bool bSaveCameraAndSectionPlanesOnly;
-        public static bool bSaveSnapshotOnly;
+        public static bool bSaveCameraAndSectionPlanesOnly = false;
+        public static bool bSaveSnapshotOnly = false;
 
-        public static string sFirstName;
-        public static string sLastName;
-        public static string sRole;
+        public static string sFirstName = "";
+        public static string sLastName = "";
+        public static string sRole = "";
 
-        public static string runningApp;     // RVT, NWD, NWC
+        public static string runningApp = (string)GetApplicationName();     // RVT, NWD, NWC
 
-        public static string sUnzipPath;
-        public static string sSnapshotTempPath;
+        public static string sUnzipPath = (string)ConcatThreeStrings(GetSpecialFolderPath(Environment.SpecialFolder.ApplicationData), GetLocalizedString(42770), runningApp);
+        public static string sSnapshotTempPath = (string)ConcatStrings(GetSpecialFolderPath(Environment.SpecialFolder.ApplicationData), GetLocalizedString(42812));
         /// <summary>
         /// Swaps the executing assembly's file name in Location for the XML name, giving a sibling
         /// path. For example, "...\Plugins\Addin.dll" becomes
@@ -192,7 +192,7 @@ namespace App.Configuration
         /// </summary>
         public static string sLicenseModulePathSys32 = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.System), @"Cyrovel.Navisworks.LicenseModule.exe");
 
-        public static string customLanguagePath;
+        public static string customLanguagePath = (string)ConcatFourStrings(GetSpecialFolderPath(Environment.SpecialFolder.ApplicationData), GetLocalizedString(43006), RelayValue(GetRegistryPrefix()), GetLocalizedString(16964));
 
         /// <summary>
         /// List&lt;string&gt; does not enforce this cap. Code adding to MruList must trim it to
@@ -232,8 +232,8 @@ namespace App.Configuration
         public static int MAX_MRU_CONNECT = 3;
         public static List<ConnectMru> MRUs_Connect = new List<ConnectMru>();
 
-        public static string sCurrentProjectGuid;
-        public static string sCurrentSpace;
+        public static string sCurrentProjectGuid = "";
+        public static string sCurrentSpace = "";
 
         /// <summary>
         /// One fixed file in the same folder as PersistentSettingsPath, so each snapshot written
@@ -404,11 +404,11 @@ namespace App.Configuration
 
         public static string EMPTY_IFC_GUID = "0000000000000000000000";
 
-        public static string COMPONENT_OPTION_VISIBLE;
-        public static string COMPONENT_OPTION_HIDDEN;
-        public static string COMPONENT_OPTION_AUTO;
-        public static string COMPONENT_OPTION_SELECTED;
-        public static string COMPONENT_OPTION_NONE;
+        public static string COMPONENT_OPTION_VISIBLE = (string)GetLocalizedString(32932);
+        public static string COMPONENT_OPTION_HIDDEN = (string)GetLocalizedString(44566);
+        public static string COMPONENT_OPTION_AUTO = (string)GetLocalizedString(44582);
+        public static string COMPONENT_OPTION_SELECTED = (string)GetLocalizedString(32950);
+        public static string COMPONENT_OPTION_NONE = (string)GetLocalizedString(38970);
 
         public const string TEXT_BCF_PERSPECTIVE = "Perspective";
         public const string TEXT_BCF_ORTHOGONAL = "Orthogonal";
@@ -1615,7 +1615,7 @@ namespace App.Configuration
         public static int iSecondsInADay = 24 * 60 * 60;
 
         // License
-        public static bool bLicenseMessageShown;
+        public static bool bLicenseMessageShown = false;
 
         // Filters
         public static bool bHideInvisibleForAll = false;
@@ -1653,7 +1653,7 @@ namespace App.Configuration
 
         private static bool bLicenseCheckedAndValid = false;
         private static BCFLicenseManager.ProductActivation _activation=null;
-        public static WebServiceParams mWS_Params;
+        public static WebServiceParams mWS_Params = new AppConfiguration.WebServiceParams();
         /// <summary>
         /// The lookbehind requires "Exception Code: 0x" just before the digits, and whitespace
         /// after "0x" is skipped. The ExceptionCode group holds only the hex digits: "Exception
