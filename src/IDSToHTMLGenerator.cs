@@ -180,6 +180,6 @@ public partial class IDSToHTMLGenerator : IDisposable {
 
   [MethodImpl(MethodImplOptions.NoInlining)]
   internal static HandleRef GetModelIndexHandle(object c) {
-    return IDSModelIndex.GetCPtr(c);
+    return IDSModelIndex.GetCPtr((IDSModelIndex)c);
   }
 }

@@ -249,7 +249,7 @@ namespace BCF_Manager
         public void SelectProjectMRU(int mruIndex)
         {
             int mruToLoad = 0;
-            AppConfiguration.CurrentProjectEntry currentMRU = null;
+            AppConfiguration.CurrentProjectEntry currentMRU = default;
 
             this.Cursor = Cursors.WaitCursor;
 

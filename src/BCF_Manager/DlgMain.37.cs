@@ -107,9 +107,9 @@ namespace BCF_Manager
             return AppConfiguration.IsActivated();
         }
 
-        internal static object GetRowValue(int index)
+        internal static string GetRowValue(int index)
         {
-            return Resources2.StringTable.vA9XjEQSm35(index);
+            return (string)Resources2.StringTable.vA9XjEQSm35(index);
         }
 
         internal static void ReleaseObject(object value)
@@ -132,7 +132,7 @@ namespace BCF_Manager
             return ((BcfModel.DataModel)model).BBf5JfYNJZ();
         }
 
-        internal static object GetLocalizedText(object key)
+        internal static string GetLocalizedText(object key)
         {
             return PRIVIVEX.Localization.GetText((string)key);
         }

@@ -6,6 +6,7 @@ namespace BCF_Manager
     using BitmapConversion;
     using IconResources;
     using PRIVIVEX;
+    using Localization = PRIVIVEX.Localization;
     using mshtml;
     using System;
     using System.Collections.Generic;

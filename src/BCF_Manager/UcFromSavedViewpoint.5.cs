@@ -440,7 +440,7 @@ namespace BCF_Manager
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void ApplyClashIssue(object first, object second, object third)
     {
-      BCF_Manager.Navisworks.Utils.ClashIssueHelper.SyncApprovers(first, second, third);
+      BCF_Manager.Navisworks.Utils.ClashIssueHelper.SyncApprovers((BcfModel.DataModel)first, (IssueModel.Issue)second, (ImportIssueProperties)third);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -24,13 +24,13 @@ namespace BCF_Manager
     /// fails at the call with InvalidCastException; a null string argument passes the cast and
     /// reaches the callee as null.
     /// </summary>
-    internal static object GetLocalizedText(object c) => PRIVIVEX.Localization.GetText((string)c);
+    internal static string GetLocalizedText(object c) => PRIVIVEX.Localization.GetText((string)c);
 
     internal static void SetControlText(object c, object e) => ((Control)c).Text = (string)e;
 
     internal static object GetGridColumns(object c) => ((DataGridView)c).Columns;
 
-    internal static object LookupById(int c) => Resources2.StringTable.GetString(c);
+    internal static string LookupById(int c) => (string)Resources2.StringTable.GetString(c);
 
     internal static object GetColumnByName(object c, object e) => ((DataGridViewColumnCollection)c)[(string)e];
 

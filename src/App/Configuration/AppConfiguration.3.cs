@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using OperatorType = global::OperatorType;
 
 namespace App.Configuration
 {

@@ -76,7 +76,7 @@ namespace App.Configuration
 			text = (string)ConcatStrings(new string[]
 			{
 				text,
-				GetLocalizedString(17116),
+				(string)GetLocalizedString(17116),
 				(string)quote,
 				(string)value,
 				(string)quote

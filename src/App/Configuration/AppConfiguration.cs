@@ -223,7 +223,7 @@ namespace App.Configuration
         /// </summary>
         public static int MAX_MRU_PROJECT = 5;
         public static List<CurrentProjectEntry> MRUs_Project = new List<CurrentProjectEntry>();
-        public static CurrentProjectEntry piCurrent = null;
+        public static CurrentProjectEntry piCurrent = default;
         public static bool bSaveToProjectMRU = false;
 
         /// <summary>
