@@ -282,7 +282,7 @@ namespace BCF_Manager
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void DisposeContainer(object c, bool e)
         {
-            ((System.Windows.Forms.ContainerControl)c).Dispose(e);
+            ((UcValidation)c).Dispose(e);
         }
 
         /// <summary>

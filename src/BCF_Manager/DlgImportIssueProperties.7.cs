@@ -223,7 +223,7 @@ namespace BCF_Manager
                 && currentSelectedApprovers.Length != 0
                 && currentSelectedApprovers.Length == cmbApprovers.Items.Count)
             {
-                _issueProperties.approvers = Enumerable.Range(0, currentSelectedApprovers.Length).Where(IsApproverSelected).Select(ToApproverId).ToArray();
+                _issueProperties.approvers = Enumerable.Range(0, currentSelectedApprovers.Length).Where(IsApproverSelectedAt).Select(ToApproverId).ToArray();
             }
             else
             {

@@ -399,7 +399,7 @@ namespace BCF_Manager {
             return result;
         }
 
-        private void CreateOfflineProject() {
+        private void CreateOfflineProject(bool saveOnExit = false) {
             // If the data model already has a project, nothing is created, so calling this again
             // does not add more.
             if (GetIssueIndex(AppConfiguration.mDataModel) > 0) {

@@ -260,7 +260,7 @@ namespace BCF_Manager
                 login.currentToken = project.sRefreshToken ?? string.Empty;
                 login.serverAddress = project.sService;
                 ReleaseHelperResource(new System.Action(login.RefreshLogin));
-                Layout.NativeWindowMethods.SetForegroundWindow(GetMainWindowHandle());
+                global::Layout.NativeWindowMethods.SetForegroundWindow(GetMainWindowHandle());
 
                 // A renewed token is looked for only when the login still holds a non-blank token.
                 if (!IsBlankString(login.currentToken))

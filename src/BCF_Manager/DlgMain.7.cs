@@ -127,7 +127,7 @@ namespace BCF_Manager
             // Snapshots which columns are visible at this moment as the defaults. If saved column
             // state were applied before this call, that state would be recorded as the default.
             mIssueGridColumnsDefaultVisible =
-                (from col in GetGridColumns(dgvIssues).OfType<DataGridViewColumn>()
+                (from col in ((DataGridViewColumnCollection)GetGridColumns(dgvIssues)).OfType<DataGridViewColumn>()
                  where col.Visible
                  select col.Name).ToArray();
 

@@ -70,7 +70,7 @@ namespace BCF_Manager
                 // persisted state gave them; only field columns are forced hidden when the field
                 // is unavailable or disabled.
                 FieldId fieldId = GetBcFieldForColumn(dgvColumn.Name);
-                if (fieldId == FieldId.None)
+                if (fieldId == FieldId.fieldIdUnknown)
                     continue;
 
                 if (IsFieldAvailable(dataModel, fieldId) && IsFieldEnabled(GetFieldDefinition(dataModel, fieldId)))

@@ -21,7 +21,7 @@ namespace BCF_Manager
             // controls the caller flagged and leaves the rest as they are.
             var flags = (UIRefreshHintFlag)args.RefreshHints;
 
-            if ((flags & UIRefreshHintFlag.SavedFilters) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshSavedFilterSelect) > 0)
             {
                 cmbSavedFilters.Items.Clear();
 
@@ -45,7 +45,7 @@ namespace BCF_Manager
 
             // This also runs when the list was just rebuilt, because clearing the items drops the
             // combo's selection.
-            if ((flags & (UIRefreshHintFlag.SavedFilters | UIRefreshHintFlag.SavedFilterSelection)) > 0)
+            if ((flags & (UIRefreshHintFlag.RefreshSavedFilterSelect | UIRefreshHintFlag.RefreshSavedFilterSelectedItem)) > 0)
             {
                 string selectedGuid = _presenter.SelectedFilterStringValue();
                 // If no saved filter matches the selected GUID, this default leaves the empty
@@ -83,72 +83,72 @@ namespace BCF_Manager
                 }
             }
 
-            if ((flags & UIRefreshHintFlag.DateTime) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshDeadline) > 0)
             {
                 dateTimePicker.SetRangeOption((int)_presenter.SelectedFilterDeadline());
             }
 
-            if ((flags & UIRefreshHintFlag.DeadlineOperator) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshDeadlineOperator) > 0)
             {
                 PopulateDropdown(cmbDeadlineOperator, UIDropDownId.DeadlineOperator);
             }
 
-            if ((flags & UIRefreshHintFlag.IssueType) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshIssueType) > 0)
             {
                 PopulateDropdown(cmbType, UIDropDownId.IssueType);
             }
 
-            if ((flags & UIRefreshHintFlag.Area) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshArea) > 0)
             {
                 PopulateDropdown(cmbArea, UIDropDownId.Area);
             }
 
-            if ((flags & UIRefreshHintFlag.Milestone) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshMilestone) > 0)
             {
                 PopulateDropdown(cmbMilestone, UIDropDownId.Milestone);
             }
 
-            if ((flags & UIRefreshHintFlag.Label) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshLabel) > 0)
             {
                 PopulateDropdown(cmbLabel, UIDropDownId.Label);
             }
 
-            if ((flags & UIRefreshHintFlag.PriorityOperator) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshPriorityOperator) > 0)
             {
                 PopulateDropdown(cmbPriorityOperator, UIDropDownId.PriorityOperator);
             }
 
-            if ((flags & UIRefreshHintFlag.Priority) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshPriority) > 0)
             {
                 PopulateDropdown(cmbPriorities, UIDropDownId.Priority);
             }
 
-            if ((flags & UIRefreshHintFlag.AssignedTo) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshAssignedTo) > 0)
             {
                 PopulateDropdown(cmbAssignedTo, UIDropDownId.AssignedTo);
             }
 
-            if ((flags & UIRefreshHintFlag.CreatedBy) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshCreatedBy) > 0)
             {
                 PopulateDropdown(cmbCreatedBy, UIDropDownId.CreatedBy);
             }
 
-            if ((flags & UIRefreshHintFlag.Approval) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshApproval) > 0)
             {
                 PopulateDropdown(cmbApproval, UIDropDownId.Approval);
             }
 
-            if ((flags & UIRefreshHintFlag.CustomLabel1) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshCustomLabel1) > 0)
             {
                 PopulateDropdown(cmbCustom1, UIDropDownId.CustomLabel1);
             }
 
-            if ((flags & UIRefreshHintFlag.CustomLabel2) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshCustomLabel2) > 0)
             {
                 PopulateDropdown(cmbCustom2, UIDropDownId.CustomLabel2);
             }
 
-            if ((flags & UIRefreshHintFlag.ActiveIssues) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshActiveIssues) > 0)
             {
                 // The checkbox indices 0 to 4 passed to the presenter follow the UICheckBoxId
                 // order used by the handlers below.
@@ -156,41 +156,41 @@ namespace BCF_Manager
                 chkShowActive.Enabled = _presenter.IsCheckBoxEnabled(0);
             }
 
-            if ((flags & UIRefreshHintFlag.ResolvedIssues) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshResolvedIssues) > 0)
             {
                 chkShowResolved.Checked = _presenter.IsCheckBoxChecked(1);
                 chkShowResolved.Enabled = _presenter.IsCheckBoxEnabled(1);
             }
 
-            if ((flags & UIRefreshHintFlag.ClosedIssues) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshClosedIssues) > 0)
             {
                 chkShowClosed.Checked = _presenter.IsCheckBoxChecked(2);
                 chkShowClosed.Enabled = _presenter.IsCheckBoxEnabled(2);
             }
 
-            if ((flags & UIRefreshHintFlag.HideIssuesNotVisibleForAll) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshHideIssuesNotVisibleForAll) > 0)
             {
                 chkHideInvisibleForAll.Checked = _presenter.IsCheckBoxChecked(3);
                 chkHideInvisibleForAll.Enabled = _presenter.IsCheckBoxEnabled(3);
             }
 
-            if ((flags & UIRefreshHintFlag.IssuesIHaveToApprove) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshIssuesIHaveToApprove) > 0)
             {
                 chkShowToApprove.Checked = _presenter.IsCheckBoxChecked(4);
                 chkShowToApprove.Enabled = _presenter.IsCheckBoxEnabled(4);
             }
 
-            if ((flags & UIRefreshHintFlag.DeleteButton) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshDeleteButton) > 0)
             {
                 btnDelete.Enabled = _presenter.CanDelete();
             }
 
-            if ((flags & UIRefreshHintFlag.ResetButton) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshResetButton) > 0)
             {
                 btnReset.Enabled = _presenter.CanReset();
             }
 
-            if ((flags & UIRefreshHintFlag.SaveButton) > 0)
+            if ((flags & UIRefreshHintFlag.RefreshSaveButton) > 0)
             {
                 btnSave.Enabled = _presenter.CanSave();
             }

@@ -181,7 +181,7 @@ namespace BCF_Manager
             user)));
 
         if (avatar == null
-            || GetAvatarType(avatar) == global::AvatarType.None)
+            || GetAvatarType(avatar) == global::AvatarType.Unknown)
         {
           return;
         }

@@ -167,7 +167,7 @@ namespace Dialogs
             linkSwitchUser.TabIndex = 30;
             linkSwitchUser.TabStop = true;
             linkSwitchUser.Text = DecodeString(30350);
-            linkSwitchUser.Click += new System.EventHandler(SwitchUser);
+            linkSwitchUser.Click += new System.EventHandler(linkSwitchUser_Click);
 
             AcceptButton = btnConnect;
             AutoScaleDimensions = new System.Drawing.SizeF(96f, 96f);

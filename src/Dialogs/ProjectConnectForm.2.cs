@@ -165,7 +165,7 @@ namespace Dialogs
                 else if (iConnectionState == 0 || iConnectionState == 2)
                 {
                     UpdateConnectionHistory();
-                    LoadProjects();
+                    LoadProjects(this, System.EventArgs.Empty);
                     System.Windows.Forms.Application.DoEvents();
 
                     // Result 2 keeps the dialog open by clearing DialogResult and shows the

@@ -56,7 +56,7 @@ namespace App.Configuration
                 // the deadline operator below falls back to LessThan.
                 prm.priorityFilterOperator = Enum.TryParse(ReadStringValue(c, ValueName(83924, entry), ""), out OperatorType priorityOperator)
                     ? priorityOperator
-                    : OperatorType.Equal;
+                    : OperatorType.Equals;
 
                 int favoriteIndex = ReadIntValue(c, ValueName(83986, entry), -1);
                 // Only 0, 1 and 2 are kept as favorite-filter indexes; any other stored number,
@@ -73,7 +73,7 @@ namespace App.Configuration
                 prm.iDeadlineFilter = ConvertDeadlineFilter(ReadIntValue(c, ValueName(84042, entry), 0));
                 prm.deadlineFilterOperator = Enum.TryParse(ReadStringValue(c, ValueName(84086, entry), ""), out OperatorType result)
                     ? result
-                    : OperatorType.LessThan;
+                    : OperatorType.LessThanOrEquals;
                 prm.sSessionId = ReadStringValue(c, ValueName(84148, entry), "");
                 // Here any positive number counts as true, not just 1.
                 prm.bIsBcfApiService = ReadIntValue(c, ValueName(84196, entry), 0) > 0;

@@ -147,8 +147,8 @@ namespace App.Configuration
 
         public static bool _isTileView=false;
 
-        public static BCF_Manager.ZoomToMode zoomToMode = ZoomToMode.SmartZoomNoAsk;
-        public static BCF_Manager.ViewpointCaptureMode viewpointCaptureMode = ViewpointCaptureMode.Box;
+        public static BCF_Manager.ZoomToMode zoomToMode = ZoomToMode.FullZoom;
+        public static BCF_Manager.ViewpointCaptureMode viewpointCaptureMode = ViewpointCaptureMode.OpenImage;
 
         public static string sLanguage = (string)GetLocalizedString(12462);
         public static string sLanguagePath = (string)GetLanguageFilesFolder();
@@ -1634,7 +1634,7 @@ namespace App.Configuration
         public static int iFilterCustom1Index = 0;
         public static int iFilterCustom2Index = 0;
         public static int iFilterPriorityIdx = (int)ZeroOrHighestPriority.WWLC_NULL_PRIORITY;
-        public static OperatorType filterPriorityOperator = OperatorType.EQUAL_OR_HIGHER;
+        public static OperatorType filterPriorityOperator = OperatorType.GreaterThanOrEquals;
         public static int iFilterFavoriteIdx = favoritesSetNone; // -1 is no selection
         /// <summary>
         /// BC_DEADLINE_PASSED is a static field, not a const, so this initializer reads whatever it
@@ -1642,7 +1642,7 @@ namespace App.Configuration
         /// line moved above BC_DEADLINE_PASSED, it would read the default 0.
         /// </summary>
         public static int iFilterDeadline = (int)BC_DEADLINE_PASSED;
-        public static OperatorType filterDeadlineOperator = OperatorType.ON_AND_BEFORE;
+        public static OperatorType filterDeadlineOperator = OperatorType.LessThanOrEquals;
 
         public static string sFilterAssignedToEmail = null;
 
