@@ -2,7 +2,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-public class IssueFilterCallback : IDisposable {
+public partial class IssueFilterCallback : IDisposable {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 SwigDelegateIssueFilterCallback_0 swigDelegate0;

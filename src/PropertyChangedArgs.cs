@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using static System.Runtime.CompilerServices.RuntimeHelpers;
 
-public class PropertyChangedArgs : IDisposable {
+public partial class PropertyChangedArgs : IDisposable {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 

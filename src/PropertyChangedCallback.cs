@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Reflection;
 using static System.Runtime.CompilerServices.RuntimeHelpers;
 
-public class PropertyChangedCallback : IDisposable {
+public partial class PropertyChangedCallback : IDisposable {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
   /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using Autodesk.Navisworks.Api.Interop.ComApi;
 
-public class DropdownItemPair : IDisposable {
+public partial class DropdownItemPair : IDisposable {
   private System.Runtime.InteropServices.HandleRef swigCPtr;
 
   /// <summary>
@@ -174,7 +174,7 @@ public class ICommonRule : IDisposable {
   }
 
 }
-public class IDSModelIndex : IDisposable {
+public partial class IDSModelIndex : IDisposable {
   private System.Runtime.InteropServices.HandleRef swigCPtr;
 
   internal static System.Runtime.InteropServices.HandleRef GetCPtr(IDSModelIndex obj) {

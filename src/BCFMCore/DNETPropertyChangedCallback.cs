@@ -1,6 +1,6 @@
 namespace BCFMCore
 {
-    public class DNETPropertyChangedCallback : PropertyChangedCallback
+    public partial class DNETPropertyChangedCallback : PropertyChangedCallback
     {
         private readonly PropertyUpdated _callback;
 

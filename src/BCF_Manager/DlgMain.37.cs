@@ -275,7 +275,7 @@ namespace BCF_Manager
             return ((FileDialog) dialog).FilterIndex;
         }
         
-        internal static void SaveWithVersion(object model, object path, Ahv5oy17LF35YfPPma.BcfVersion sBcfVersion)
+        internal static void SaveWithVersion(object model, object path, Versioning.BcfVersion sBcfVersion)
         {
             ((BcfModel.DataModel)model).Save((string)path, sBcfVersion);
         }

@@ -187,13 +187,13 @@ namespace BCF_Manager
                     switch (this.saveFileDialog.FilterIndex)
                     {
                         case 1:
-                            SaveWithVersion(model, fileName, Ahv5oy17LF35YfPPma.BcfVersion.bcfVersion_2_1);
+                            SaveWithVersion(model, fileName, Versioning.BcfVersion.bcfVersion_2_1);
                             break;
                         case 2:
-                            SaveWithVersion(model, fileName, Ahv5oy17LF35YfPPma.BcfVersion.bcfVersion_2_0);
+                            SaveWithVersion(model, fileName, Versioning.BcfVersion.bcfVersion_2_0);
                             break;
                         case 3:
-                            SaveWithVersion(model, fileName, Ahv5oy17LF35YfPPma.BcfVersion.bcfVersion_1_1);
+                            SaveWithVersion(model, fileName, Versioning.BcfVersion.bcfVersion_1_1);
                             break;
                     }
                     // The remembered directory and the open dialog's file name are updated only

@@ -1,6 +1,6 @@
 namespace BCFMCore.IssueFilter
 {
-    public class DNETIssueFilterCallback : IssueFilterCallback
+    public partial class DNETIssueFilterCallback : IssueFilterCallback
     {
         private readonly ViewUpdatedCallback _callback;
         private readonly TrackAnalyticsCallback _cbTrackAnalytics;
