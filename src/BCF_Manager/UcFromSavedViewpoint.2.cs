@@ -10,7 +10,7 @@ using BcfModel;
 using BCF_Manager.Navisworks.Utils;
 using FieldIds;
 using IssueModel;
-using IssueOperationCatalog;
+using static IssueOperationCatalog;
 
 namespace BCF_Manager
 {

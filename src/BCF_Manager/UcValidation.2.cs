@@ -19,7 +19,7 @@ namespace BCF_Manager
         /// control does not see it.
         /// </summary>
         internal void Initialize(
-          Func<IssueDataModel> GetActiveProject,
+          Func<BcfModel.DataModel> GetActiveProject,
           Func<int> LoadIssueList,
           ref uint issueIndex,
           ref ClashAssignments.ClashAssigneeIndex clashOwner,

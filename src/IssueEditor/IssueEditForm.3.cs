@@ -6,7 +6,7 @@ using BcfModel;
 using FieldIds;
 using IssueLists;
 using IssueModel;
-using IssueOperationCatalog;
+using static IssueOperationCatalog;
 using Messages;
 
 namespace IssueEditor

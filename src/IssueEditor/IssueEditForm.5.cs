@@ -12,7 +12,7 @@ using ComboItems;
 using CommentModel;
 using FieldIds;
 using IssueModel;
-using IssueOperationCatalog;
+using static IssueOperationCatalog;
 using MarkupModels;
 using Media2;
 
