@@ -4,6 +4,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using Debug = System.Diagnostics.Debug;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
