@@ -63,7 +63,7 @@ namespace Interop.Wrappers.Avatars
 
         public bool IsEnabled()
         {
-            return AvatarNativeMethods.Mcod1tGIiW(swigCPtr);
+            return AvatarNativeMethods.HasImage(swigCPtr);
         }
 
         public AvatarType GetAvatarType()
