@@ -282,7 +282,7 @@ namespace BCF_Manager
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void DisposeContainer(object c, bool e)
         {
-            ((System.Windows.Forms.ContainerControl)c).Dispose(e);
+            ((UcValidation)c).Dispose(e);
         }
 
         /// <summary>
@@ -730,16 +730,6 @@ namespace BCF_Manager
         internal static void PerformControlLayout(object c)
         {
             ((System.Windows.Forms.Control)c).PerformLayout();
-        }
-
-        internal partial class ProjectComboItem
-        {
-            /// <summary>
-            /// These are public fields, not properties, so binding by name through DisplayMember or
-            /// ValueMember cannot reach them. Name stays null and Index 0 until they are assigned.
-            /// </summary>
-            public System.String Name;
-            public System.Int32 Index;
         }
     }
 }

@@ -1,10 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using apDbUv6HCIvPKuRKGn3;
+using App.Win32;
 using App.Configuration;
 using BCF_Manager.ControlExtension;
-using BCF_Manager.Definitions;
 using DataModels;
 using DropDownButtons;
 using MenuItems;

@@ -5,7 +5,7 @@ namespace IssueEditor
     using System.Collections.Generic;
     using System.Drawing;
     using System.Windows.Forms;
-    using FlatComboControls;
+    using ComboBoxStyling;
     using BcfManagerResources;
     using BCF_Manager;
 
@@ -459,11 +459,6 @@ namespace IssueEditor
         static internal uint GetMinimumValue(object c)
         {
             return ((IssueModel.Issue)c).GetMinimum();
-        }
-
-        static internal bool IsIndexValid(object c, uint e)
-        {
-            return ((BcfModel.DataModel)c).IsIndexValid(e);
         }
 
         static internal uint GetTotalCount(object c)
