@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using BCF_Manager;
 using FlatButtonControls;
-using FlatComboControls;
+using ComboBoxStyling;
 
 namespace IssueEditor
 {
