@@ -203,7 +203,12 @@ namespace Autodesk.Navisworks.Api
 
     internal static class Renderer
     {
-        /// <summary>Draws the visible, unclipped items with geometry as the screen rectangles of their boxes, far ones first.</summary>
+        static readonly int[][] Quads = { new[] { 0, 2, 6, 4 }, new[] { 1, 3, 7, 5 }, new[] { 0, 1, 5, 4 }, new[] { 2, 3, 7, 6 }, new[] { 0, 1, 3, 2 }, new[] { 4, 5, 7, 6 } };
+        static readonly Vector3D Light = new Vector3D(0.3, -0.5, 0.81).Normalize();
+        /// <summary>
+        /// Draws the boxes of the visible, unclipped items with geometry: the faces turned to the
+        /// camera, far ones first, shaded by their direction; selected items outlined in blue.
+        /// </summary>
         internal static void Draw(Document d, Viewpoint v, IEnumerable<ClipPlane> planes, System.Drawing.Graphics g, int w, int h)
         {
             g.Clear(System.Drawing.Color.FromArgb(235, 238, 242));
@@ -212,24 +217,36 @@ namespace Autodesk.Navisworks.Api
             var up = v.Up.Normalize();
             var right = dir.Cross(up).Normalize();
             var pos = v.Position.ToVector();
-            double k = v.Projection == ViewpointProjection.Orthographic ? h / Math.Max(v.HeightField, 1e-9) : h / 2 / Math.Tan(v.HeightField / 2);
-            Func<Point3D, double> depth = p => p.ToVector().Add(pos.Scale(-1)).Dot(dir);
-            var selected = new HashSet<ModelItem>(d.CurrentSelection.SelectedItems.SelectMany(i => i.DescendantsAndSelf));
-            var items = d.AllItems.Where(i => i.HasGeometry && i.Visible && planes.All(p => p.Keeps(i.Box.Center))).OrderByDescending(i => depth(i.Box.Center));
-            foreach (var item in items)
+            bool ortho = v.Projection == ViewpointProjection.Orthographic;
+            double k = ortho ? h / Math.Max(v.HeightField, 1e-9) : h / 2 / Math.Tan(v.HeightField / 2);
+            Func<Vector3D, double> depth = p => p.Add(pos.Scale(-1)).Dot(dir);
+            Func<Vector3D, PointF> screen = p =>
             {
-                var pts = item.Box.Corners().Where(p => v.Projection == ViewpointProjection.Orthographic || depth(p) > 1e-3).Select(p =>
+                var r = p.Add(pos.Scale(-1));
+                double s = ortho ? k : k / Math.Max(r.Dot(dir), 1e-3);
+                return new PointF((float)Math.Max(-1e5, Math.Min(1e5, w / 2.0 + r.Dot(right) * s)), (float)Math.Max(-1e5, Math.Min(1e5, h / 2.0 - r.Dot(up) * s)));
+            };
+            var selected = new HashSet<ModelItem>(d.CurrentSelection.SelectedItems.SelectMany(i => i.DescendantsAndSelf));
+            var faces = new List<Tuple<double, ModelItem, Vector3D[], double>>();
+            foreach (var item in d.AllItems.Where(i => i.HasGeometry && i.Visible && planes.All(p => p.Keeps(i.Box.Center))))
+            {
+                Vector3D a = item.Box.Min.ToVector(), b = item.Box.Max.ToVector();
+                Func<int, Vector3D> corner = m => new Vector3D((m & 1) == 0 ? a.X : b.X, (m & 2) == 0 ? a.Y : b.Y, (m & 4) == 0 ? a.Z : b.Z);
+                for (int f = 0; f < 6; f++)
                 {
-                    var r = p.ToVector().Add(pos.Scale(-1));
-                    double s = v.Projection == ViewpointProjection.Orthographic ? k : k / r.Dot(dir);
-                    return new PointF((float)Math.Max(-1e5, Math.Min(1e5, w / 2.0 + r.Dot(right) * s)), (float)Math.Max(-1e5, Math.Min(1e5, h / 2.0 - r.Dot(up) * s)));
-                }).ToList();
-                if (pts.Count == 0) continue;
-                var rect = RectangleF.FromLTRB(pts.Min(p => p.X), pts.Min(p => p.Y), pts.Max(p => p.X), pts.Max(p => p.Y));
-                using (var b = new SolidBrush((item.ActiveColor ?? new Color(0.7, 0.7, 0.7)).ToDrawing(item.ActiveTransparency)))
-                    g.FillRectangle(b, rect);
-                using (var pen = new Pen(selected.Contains(item) ? System.Drawing.Color.Blue : System.Drawing.Color.DimGray, selected.Contains(item) ? 3 : 1))
-                    g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
+                    var n = new Vector3D(f == 0 ? -1 : f == 1 ? 1 : 0, f == 2 ? -1 : f == 3 ? 1 : 0, f == 4 ? -1 : f == 5 ? 1 : 0);
+                    var q = Quads[f].Select(corner).ToArray();
+                    var centre = q.Aggregate((x, y) => x.Add(y)).Scale(0.25);
+                    if (n.Dot(ortho ? dir : centre.Add(pos.Scale(-1))) >= 0 || q.Any(p => !ortho && depth(p) <= 1e-3)) continue;
+                    faces.Add(Tuple.Create(depth(centre), item, q, 0.55 + 0.45 * Math.Abs(n.Dot(Light))));
+                }
+            }
+            foreach (var f in faces.OrderByDescending(f => f.Item1))
+            {
+                var c = (f.Item2.ActiveColor ?? new Color(0.7, 0.7, 0.7));
+                var pts = f.Item3.Select(screen).ToArray();
+                using (var br = new SolidBrush(new Color(c.R * f.Item4, c.G * f.Item4, c.B * f.Item4).ToDrawing(f.Item2.ActiveTransparency))) g.FillPolygon(br, pts);
+                using (var pen = selected.Contains(f.Item2) ? new Pen(System.Drawing.Color.Blue, 2) : new Pen(System.Drawing.Color.FromArgb(90, 90, 90))) g.DrawPolygon(pen, pts);
             }
         }
 
