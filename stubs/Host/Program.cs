@@ -24,7 +24,10 @@ static class Program
         System.Windows.Forms.Application.EnableVisualStyles();
         Nw.ActiveDocument = ModelFile.Read(args[0]);
         var plugin = Assembly.LoadFrom(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BCF_Manager.dll"));
-        foreach (var t in plugin.GetTypes().Where(t => !t.IsAbstract && typeof(Plugin).IsAssignableFrom(t) && t.GetCustomAttribute<PluginAttribute>() != null))
+        Type[] types;
+        try { types = plugin.GetTypes(); }
+        catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
+        foreach (var t in types.Where(t => !t.IsAbstract && typeof(Plugin).IsAssignableFrom(t) && t.GetCustomAttribute<PluginAttribute>() != null))
             Nw.Plugins.AddPlugin(t);
         System.Windows.Forms.Application.Run(new HostWindow(Path.GetFileName(args[0])));
     }

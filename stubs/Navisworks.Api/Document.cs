@@ -12,6 +12,8 @@ using Autodesk.Navisworks.Api.Grids;
 using Autodesk.Navisworks.Api.Interop.ComApi;
 using Autodesk.Navisworks.Api.Plugins;
 
+[assembly: System.Reflection.AssemblyVersion("1.0.0.0")]
+
 namespace Autodesk.Navisworks.Api
 {
     /// <summary>Base of the API objects. Document objects belong to the document, so disposing them releases nothing.</summary>
