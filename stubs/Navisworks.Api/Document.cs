@@ -72,7 +72,7 @@ namespace Autodesk.Navisworks.Api
         internal bool Ended;
         internal Progress(string title, string message) { Title = title; Message = message; }
         public string Title { get; }
-        public string Message { get; private set; }
+        internal string Message { get; private set; }
         public double OverallFractionDone { get; private set; }
         public override bool IsDisposed => Ended;
         /// <summary>Set by the host when the user cancels.</summary>
@@ -123,7 +123,6 @@ namespace Autodesk.Navisworks.Api
             SavedViewpoints = new DocumentSavedViewpoints(this);
             ActiveView = new View { Document = this };
         }
-        public string FileName { get; internal set; }
         public DocumentModels Models { get; }
         public DocumentCurrentSelection CurrentSelection { get; }
         public DocumentCurrentViewpoint CurrentViewpoint { get; }
@@ -140,8 +139,7 @@ namespace Autodesk.Navisworks.Api
 
     public class Model : NativeHandle
     {
-        internal Model(string fileName, Guid guid, ModelItem root) { FileName = fileName; Guid = guid; RootItem = root; root.Model = this; }
-        public string FileName { get; }
+        internal Model(Guid guid, ModelItem root) { Guid = guid; RootItem = root; root.Model = this; }
         public Guid Guid { get; }
         public ModelItem RootItem { get; }
     }
@@ -187,7 +185,6 @@ namespace Autodesk.Navisworks.Api
     {
         readonly ModelItem item;
         internal ModelGeometry(ModelItem item) { this.item = item; }
-        public ModelItem Item => item;
         public Color OriginalColor => item.Original;
         public Color ActiveColor => item.ActiveColor;
         public double ActiveTransparency => item.ActiveTransparency;
@@ -196,7 +193,7 @@ namespace Autodesk.Navisworks.Api
     public class ModelItemEnumerableCollection : NativeHandle, IEnumerable<ModelItem>
     {
         readonly IEnumerable<ModelItem> items;
-        public ModelItemEnumerableCollection(IEnumerable<ModelItem> items) { this.items = items; }
+        internal ModelItemEnumerableCollection(IEnumerable<ModelItem> items) { this.items = items; }
         public IEnumerator<ModelItem> GetEnumerator() => items.GetEnumerator();
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
@@ -228,8 +225,8 @@ namespace Autodesk.Navisworks.Api
     public class VariantData : NativeHandle
     {
         internal VariantData(object value) { Value = value; }
-        public object Value { get; }
-        public string DataType => Value is double || Value is int ? "Double" : Value is bool ? "Boolean" : Value is DateTime ? "DateTime" : "DisplayString";
+        internal object Value { get; }
+        internal string DataType => Value is double || Value is int ? "Double" : Value is bool ? "Boolean" : Value is DateTime ? "DateTime" : "DisplayString";
         public string ToDisplayString() => Convert.ToString(Value, System.Globalization.CultureInfo.InvariantCulture);
         public override string ToString() => DataType + ":" + ToDisplayString();
     }
@@ -257,7 +254,7 @@ namespace Autodesk.Navisworks.Api
     {
         public DataProperty FindPropertyByDisplayName(string categoryDisplayName, string propertyDisplayName) =>
             this.Where(c => c.DisplayName == categoryDisplayName).SelectMany(c => c.Properties).FirstOrDefault(p => p.DisplayName == propertyDisplayName);
-        public DataProperty FindPropertyByName(string categoryName, string propertyName) =>
+        internal DataProperty FindPropertyByName(string categoryName, string propertyName) =>
             this.Where(c => c.Name == categoryName).SelectMany(c => c.Properties).FirstOrDefault(p => p.Name == propertyName);
     }
 
@@ -338,9 +335,8 @@ namespace Autodesk.Navisworks.Api.Grids
 {
     public class GridIntersection : NativeHandle
     {
-        internal GridIntersection(string name, Point3D position) { DisplayName = name; Position = position; }
+        internal GridIntersection(string name) { DisplayName = name; }
         public string DisplayName { get; }
-        public Point3D Position { get; }
     }
 
     /// <summary>Grid lines across X (named, at an X value) and across Y (at a Y value).</summary>
@@ -352,7 +348,7 @@ namespace Autodesk.Navisworks.Api.Grids
             if (XLines.Count == 0 || YLines.Count == 0) return null;
             var x = XLines.OrderBy(l => Math.Abs(l.Item2 - p.X)).First();
             var y = YLines.OrderBy(l => Math.Abs(l.Item2 - p.Y)).First();
-            return new GridIntersection(x.Item1 + "-" + y.Item1, new Point3D(x.Item2, y.Item2, p.Z));
+            return new GridIntersection(x.Item1 + "-" + y.Item1);
         }
     }
 
@@ -383,9 +379,8 @@ namespace Autodesk.Navisworks.Api.DocumentParts
     public class DocumentCurrentSelection : NativeHandle
     {
         public ModelItemCollection SelectedItems { get; } = new ModelItemCollection();
-        public event EventHandler Changed;
-        public void Clear() { SelectedItems.Clear(); Changed?.Invoke(this, EventArgs.Empty); }
-        public void CopyFrom(IEnumerable<ModelItem> items) { var l = items.ToList(); SelectedItems.Clear(); SelectedItems.AddRange(l); Changed?.Invoke(this, EventArgs.Empty); }
+        public void Clear() => SelectedItems.Clear();
+        public void CopyFrom(IEnumerable<ModelItem> items) { var l = items.ToList(); SelectedItems.Clear(); SelectedItems.AddRange(l); }
     }
 
     public class DocumentCurrentViewpoint : NativeHandle
@@ -393,10 +388,9 @@ namespace Autodesk.Navisworks.Api.DocumentParts
         readonly Document document;
         internal DocumentCurrentViewpoint(Document document) { this.document = document; }
         /// <summary>The live camera of the view; its aspect ratio follows the view size.</summary>
-        public Viewpoint Value { get { value.AspectRatio = (double)document.ActiveView.Width / Math.Max(1, document.ActiveView.Height); return value; } }
+        internal Viewpoint Value { get { value.AspectRatio = (double)document.ActiveView.Width / Math.Max(1, document.ActiveView.Height); return value; } }
         readonly Viewpoint value = new Viewpoint();
-        public event EventHandler Changed;
         public Viewpoint CreateCopy() => Value.CreateCopy();
-        public void CopyFrom(Viewpoint viewpoint) { value.CopyFrom(viewpoint); Changed?.Invoke(this, EventArgs.Empty); }
+        public void CopyFrom(Viewpoint viewpoint) { value.CopyFrom(viewpoint); }
     }
 }

@@ -18,7 +18,6 @@ namespace Autodesk.Navisworks.Api
         public double Y { get; }
         public double Z { get; }
         internal Vector3D ToVector() => new Vector3D(X, Y, Z);
-        public override string ToString() => X + " " + Y + " " + Z;
     }
 
     public class Vector3D : NativeHandle
@@ -27,7 +26,7 @@ namespace Autodesk.Navisworks.Api
         public double X { get; }
         public double Y { get; }
         public double Z { get; }
-        public double Length => Math.Sqrt(Dot(this));
+        internal double Length => Math.Sqrt(Dot(this));
         public Vector3D Normalize() { double l = Length; return l == 0 ? this : Scale(1 / l); }
         internal double Dot(Vector3D v) => X * v.X + Y * v.Y + Z * v.Z;
         internal Vector3D Cross(Vector3D v) => new Vector3D(Y * v.Z - Z * v.Y, Z * v.X - X * v.Z, X * v.Y - Y * v.X);
@@ -70,7 +69,7 @@ namespace Autodesk.Navisworks.Api
 
     public class BoundingBox3D : NativeHandle
     {
-        public BoundingBox3D(Point3D min, Point3D max) { Min = min; Max = max; }
+        internal BoundingBox3D(Point3D min, Point3D max) { Min = min; Max = max; }
         public Point3D Min { get; }
         public Point3D Max { get; }
         public Point3D Center => new Point3D((Min.X + Max.X) / 2, (Min.Y + Max.Y) / 2, (Min.Z + Max.Z) / 2);

@@ -21,10 +21,10 @@ namespace Autodesk.Navisworks.Api
         public static Document Read(string path)
         {
             var root = XDocument.Load(path).Root;
-            var d = new Document { FileName = path };
+            var d = new Document();
             d.Units = (Units)Enum.Parse(typeof(Units), A(root, "units", "Meters"), true);
             foreach (var m in root.Elements("model"))
-                d.Models.Add(new Model(A(m, "file"), Id(m), ReadItem(m, null)));
+                d.Models.Add(new Model(Id(m), ReadItem(m, null)));
             var grid = root.Element("grid");
             if (grid != null)
             {

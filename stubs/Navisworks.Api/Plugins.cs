@@ -8,10 +8,7 @@ using System.Windows.Forms;
 
 namespace Autodesk.Navisworks.Api.Plugins
 {
-    public abstract class Plugin
-    {
-        public PluginRecord PluginRecord { get; internal set; }
-    }
+    public abstract class Plugin { }
 
     public abstract class CommandHandlerPlugin : Plugin
     {
@@ -102,7 +99,7 @@ namespace Autodesk.Navisworks.Api.Plugins
         public Plugin LoadedPlugin { get; private set; }
         public Plugin LoadPlugin()
         {
-            if (LoadedPlugin == null) { LoadedPlugin = (Plugin)Activator.CreateInstance(Type, true); LoadedPlugin.PluginRecord = this; }
+            if (LoadedPlugin == null) LoadedPlugin = (Plugin)Activator.CreateInstance(Type, true);
             return LoadedPlugin;
         }
     }

@@ -45,10 +45,10 @@ namespace Autodesk.Navisworks.Api
 
     public class Comment : NativeHandle
     {
-        public Comment(string body, CommentStatus status) { Body = body; Status = status; }
+        internal Comment(string body, CommentStatus status) { Body = body; Status = status; }
         public string Body { get; }
         public CommentStatus Status { get; }
-        public string Author { get; internal set; }
+        internal string Author { get; set; }
         public DateTime CreationDate { get; internal set; } = DateTime.Now;
     }
 
@@ -60,7 +60,6 @@ namespace Autodesk.Navisworks.Api
         internal AnonView View = new AnonView(new Viewpoint());
         internal HashSet<ModelItem> HiddenItems;
         internal Dictionary<ModelItem, Tuple<Color, double?>> Materials;
-        public Viewpoint Viewpoint => View.Camera;
         internal override SavedItem Copy() { var c = (SavedViewpoint)base.Copy(); c.View = View.Copy(); return c; }
         internal void Capture(Document d)
         {
@@ -97,7 +96,6 @@ namespace Autodesk.Navisworks.Api.DocumentParts
         /// <summary>Setting a saved viewpoint applies it to the view.</summary>
         public SavedItem CurrentSavedViewpoint { get => current; set { current = value; (value as SavedViewpoint)?.Apply(document); } }
         public void AddCopy(SavedItem item) => RootItem.Add(item.Copy());
-        public void AddCopy(GroupItem parent, SavedItem item) => parent.Add(item.Copy());
         public bool Remove(SavedItem item)
         {
             if (item?.Parent == null) return false;
