@@ -75,11 +75,13 @@ class HostWindow : Form
             foreach (var r in renderers) r.OverlayRender(v, new Autodesk.Navisworks.Api.Graphics(e.Graphics));
         };
         new Timer { Interval = 300, Enabled = true }.Tick += (s, e) => view.Invalidate();
-        Nw.ProgressBeginning += (s, e) => status.Text = e.Progress.Title;
+        Progress progress = null;
+        var cancel = new ToolStripButton("Cancel", null, (s, e) => progress?.Cancel()) { Visible = false };
+        Nw.ProgressBeginning += (s, e) => { progress = e.Progress; status.Text = e.Progress.Title; cancel.Visible = true; };
         Nw.ProgressUpdating += (s, e) => status.Text = e.Progress.Title + " " + (int)(e.OverallFractionDone * 100) + "%";
-        Nw.ProgressEnded += (s, e) => status.Text = "";
+        Nw.ProgressEnded += (s, e) => { progress = null; status.Text = ""; cancel.Visible = false; };
         var statusStrip = new StatusStrip();
-        statusStrip.Items.Add(status);
+        statusStrip.Items.AddRange(new ToolStripItem[] { status, cancel });
         Controls.AddRange(new Control[] { view, new Splitter { Dock = DockStyle.Right }, dock, ribbon, statusStrip });
         KeyDown += (s, e) =>
         {

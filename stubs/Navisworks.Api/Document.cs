@@ -48,7 +48,7 @@ namespace Autodesk.Navisworks.Api
         /// <summary>Starts a progress operation; nested calls give the same operation until the outer EndProgress.</summary>
         public static Progress BeginProgress(string title, string message = null)
         {
-            var p = progresses.Count > 0 ? progresses[0] : new Progress(title, message);
+            var p = progresses.Count > 0 ? progresses[0] : new Progress(title);
             progresses.Add(p);
             if (progresses.Count == 1) ProgressBeginning?.Invoke(null, new ProgressBeginningEventArgs(p));
             return p;
@@ -70,13 +70,13 @@ namespace Autodesk.Navisworks.Api
         readonly Stack<Tuple<double, double>> subs = new Stack<Tuple<double, double>>();
         double start, span = 1;
         internal bool Ended;
-        internal Progress(string title, string message) { Title = title; Message = message; }
+        internal Progress(string title) { Title = title; }
         public string Title { get; }
-        internal string Message { get; private set; }
         public double OverallFractionDone { get; private set; }
         public override bool IsDisposed => Ended;
-        /// <summary>Set by the host when the user cancels.</summary>
-        public bool IsCanceled { get; set; }
+        public bool IsCanceled { get; private set; }
+        /// <summary>The cancel of the user (the host's cancel button).</summary>
+        public void Cancel() => IsCanceled = true;
         public bool userCanceled => IsCanceled;
         public double Value { set => Update(value); }
         /// <summary>Reports the fraction done of the current (sub)operation; false once canceled.</summary>
@@ -92,15 +92,14 @@ namespace Autodesk.Navisworks.Api
             subs.Push(Tuple.Create(start, span));
             start = OverallFractionDone;
             span *= fraction;
-            if (message != null) Message = message;
         }
-        public void EndSubOperation(bool canceled = false)
+        /// <summary>Ends the current sub-operation, first setting it to done when it completed.</summary>
+        public void EndSubOperation(bool completed = true)
         {
             if (subs.Count == 0) return;
-            Update(1);
+            if (completed) Update(1);
             var s = subs.Pop();
             start = s.Item1; span = s.Item2;
-            IsCanceled |= canceled;
         }
     }
 
