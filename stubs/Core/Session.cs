@@ -1,0 +1,170 @@
+// Stands in for the core library's issue-server session (DataModels.DataModel) and the issue
+// server itself: a local project store, a folder named by the server address (a path or a file:
+// URL) holding one folder per project with the project's BCF files. Sign-in is a plain stand-in.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using CoreLibrary;
+using IssueModel;
+using tgBfQlwDXZTlfdvXDvg;
+
+namespace CoreLibrary
+{
+    public static class Store
+    {
+        public static string Root(string server)
+        {
+            if (string.IsNullOrEmpty(server)) return null;
+            if (server.StartsWith("file:", StringComparison.OrdinalIgnoreCase)) return new Uri(server).LocalPath;
+            return server.Contains("://") ? null : server;
+        }
+
+        static Dictionary<string, byte[]> ReadFolder(string dir) =>
+            Directory.GetFiles(dir, "*", SearchOption.AllDirectories).ToDictionary(f => f.Substring(dir.Length + 1).Replace('\\', '/'), File.ReadAllBytes);
+
+        static void WriteFiles(string dir, Dictionary<string, byte[]> files)
+        {
+            foreach (var f in files)
+            {
+                var path = Path.Combine(dir, f.Key);
+                Directory.CreateDirectory(Path.GetDirectoryName(path));
+                File.WriteAllBytes(path, f.Value);
+            }
+        }
+
+        // Reads a stored project (all issues, or only the one with the given GUID) into p.
+        public static void Load(BcfModel.DataModel p, string guid = null)
+        {
+            var files = ReadFolder(p.Folder);
+            if (guid != null) files = files.Where(f => !f.Key.Contains("/") || f.Key.StartsWith(guid + "/")).ToDictionary(f => f.Key, f => f.Value);
+            Bcf.Read(p, files, true);
+        }
+
+        // Writes one changed issue; refuses it when its rights, its mandatory fields or a change
+        // made in the store since it was loaded (another session's publish) stand in the way.
+        public static bool Publish(BcfModel.DataModel p, Issue issue)
+        {
+            MessageCode? code = null;
+            var user = p.CurrentUser;
+            var dir = p.Folder == null ? null : Path.Combine(p.Folder, issue.Guid);
+            if (!p.Online) code = MessageCode.messageCodeConnectionError;
+            else if (!Directory.Exists(p.Folder)) code = MessageCode.messageCodePublishFailedProjectNotActive;
+            else if (user == null || !user.IsActive || !IssueOperationCatalog.RoleAllows(user.Role, IssueOperationCatalog.IssueOperation.operationIssueCreateComment)) code = MessageCode.messageCodePublishFailedEditRightRevoked;
+            else if (p.Field(1).IsRequired && issue.Owner == uint.MaxValue) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldOwner;
+            else if (p.Field(4).IsRequired && issue.Type == uint.MaxValue) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldType;
+            else if (p.Field(5).IsRequired && issue.Milestone == uint.MaxValue) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldMilestone;
+            else if (p.Field(6).IsRequired && issue.Area == uint.MaxValue) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldArea;
+            else if (p.Field(7).IsRequired && issue.Priority == uint.MaxValue) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldPriority;
+            else if (p.Field(9).IsRequired && issue.Deadline == 0) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldDeadline;
+            else if (Directory.Exists(dir) && Bcf.Hash(ReadFolder(p.Folder), issue.Guid + "/") != issue.Saved) code = MessageCode.messageCodePublishFailedModified;
+            if (code != null)
+            {
+                issue.Message = new Message(code.Value); issue.Failed = true;
+                return false;
+            }
+            if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            var files = Bcf.Topic(p, issue).ToDictionary(f => issue.Guid + "/" + f.Key, f => f.Value);
+            WriteFiles(p.Folder, files);
+            issue.Saved = Bcf.Hash(files, issue.Guid + "/");
+            issue.Modified = issue.Pending = issue.Failed = false; issue.Message = null;
+            foreach (var c in issue.Comments) c.Saved = true;
+            return true;
+        }
+
+        public static void SaveProject(BcfModel.DataModel p) => WriteFiles(p.Folder, Bcf.Write(p, Enumerable.Empty<Issue>(), true));
+    }
+}
+
+namespace DataModels
+{
+    // A session with the local project store; it is also the data model of the project it opened.
+    public class DataModel : BcfModel.DataModel
+    {
+        public string Server = "", Token = "", ClientId = "", ProxyAddress = "";
+        public uint ProxyPort;
+        public string sEmail = "";
+        public bool Connected;
+        public readonly List<BcfModel.DataModel> Projects = new List<BcfModel.DataModel>();
+        public int Current = -1;
+
+        public static DataModel Create(string token, string server, string clientId)
+        {
+            var s = new DataModel { Token = token ?? "", Server = server ?? "", ClientId = clientId ?? "" };
+            s.Session = s;
+            return s;
+        }
+        public static object InvokeCommand(object token, object server, object clientId) => Create((string)token, (string)server, (string)clientId);
+
+        public string sRefreshToken => Connected ? Token : "";
+        static string TokenFor(string email) => "local:" + Convert.ToBase64String(Encoding.UTF8.GetBytes(email));
+        static string EmailOf(string token) { try { return token.StartsWith("local:") ? Encoding.UTF8.GetString(Convert.FromBase64String(token.Substring(6))) : null; } catch (FormatException) { return null; } }
+
+        // Sign-in: a non-empty user and password, or (unless switching user) the token of an earlier sign-in.
+        public void Connect(string user, string password, bool switchUser)
+        {
+            Message = null;
+            var email = !string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(password) ? user : switchUser ? null : EmailOf(Token);
+            if (email == null) { Connected = false; Message = new Message(MessageCode.messageCodeAccessDenied); return; }
+            if (Store.Root(Server) == null || !Directory.Exists(Store.Root(Server))) { Connected = false; Message = new Message(MessageCode.messageCodeConnectionError); return; }
+            sEmail = email; Token = TokenFor(email); Connected = true;
+            Refresh();
+        }
+        public void Connect(string server, Enum mode) { Message = null; if (!string.IsNullOrEmpty(server)) Server = server; if (!Check()) Message = new Message(MessageCode.messageCodeConnectionError); }
+        public bool Check() => Store.Root(Server) != null && Directory.Exists(Store.Root(Server));
+        public int ValidateAddress(string address) => Store.Root(address) != null && Directory.Exists(Store.Root(address)) ? 0 : 1;
+        public void OpenConnection(string address, uint port, string user, string password) { ProxyAddress = address; ProxyPort = port; }
+        public void UpdateConnection(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
+        public void SubmitRequest(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
+        public void SetWebRequestProxy(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
+        public void UpdateProxyConfig(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
+        public void Close() { Connected = false; Projects.Clear(); Current = -1; Folder = null; Issues.Clear(); }
+        public void Reset() { Close(); Message = null; }
+
+        // the projects of the store: one folder each
+        public void Refresh()
+        {
+            Projects.Clear();
+            if (!Connected || !Check()) return;
+            foreach (var dir in Directory.GetDirectories(Store.Root(Server)).OrderBy(d => d))
+            {
+                var p = new BcfModel.DataModel(Path.GetFileName(dir)) { Folder = dir, Session = this };
+                var px = Path.Combine(dir, "project.xml");
+                if (File.Exists(px)) { var x = System.Xml.Linq.XDocument.Load(px).Root; p.Name = (string)x.Attribute("Name") ?? p.Name; p.Guid = (string)x.Attribute("Guid") ?? p.Guid; }
+                Projects.Add(p);
+            }
+        }
+        public uint ProjectCount => (uint)Projects.Count;
+        public uint GetProjectTableSize() => ProjectCount;
+        public uint RKUuC8Rxpf() => ProjectCount;
+        public override BcfModel.DataModel GetProject(uint i) => i < Projects.Count ? Projects[(int)i] : null;
+        public BcfModel.DataModel GetProjectGuiByIndex(uint i) => GetProject(i);
+        public BcfModel.DataModel GetRecordAt(uint i) => GetProject(i);
+
+        // Opens a project of the store into this model: fields, users and issues as stored.
+        public void Open(uint i)
+        {
+            var d = GetProject(i);
+            if (d == null) return;
+            Current = (int)i;
+            Issues.Clear(); Users.Clear(); Fields.Clear();
+            foreach (var f in new BcfModel.DataModel().Fields) Fields[f.Key] = f.Value;
+            Name = d.Name; Guid = d.Guid; Folder = d.Folder; NextNumber = 1;
+            Store.Load(this);
+            CurrentUser = IndexOfUser(sEmail) != uint.MaxValue ? GetUser(IndexOfUser(sEmail)) : AddUser(sEmail, sEmail, Users.Count == 0 ? 0 : 3);
+            if (!File.Exists(Path.Combine(Folder, "project.xml"))) Store.SaveProject(this);
+        }
+        // Reload: read the project again; local changes are lost.
+        public void Reload() { if (Current >= 0) Open((uint)Current); }
+        public void Execute() => Reload();
+        public void RunWorkflowStep() => Reload();
+        public BcfModel.DataModel GetCurrentSession() => Current >= 0 ? this : null;
+        public BcfModel.DataModel GetCurrentEntry() => GetProject((uint)Current);
+        public uint GetId() => (uint)Current;
+        public uint GetVersionNumber() => 21;
+        public string GetBCF2UserName() => sEmail;
+        public string GetCurrentUserId() => sEmail;
+        public void PostMessage(uint code, string text) => Message = new Message((MessageCode)code);
+    }
+}
