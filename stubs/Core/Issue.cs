@@ -57,7 +57,6 @@ namespace IssueModel
         public string GetId() => Guid;
         public string eEJ6UNStPr() => Guid;
         public string GetUniqueId() => Guid;
-        public uint GetHandleId() => Project == null ? None : (uint)Project.Issues.IndexOf(this);
         public int GetNumberInProject() => (int)Number;
         public int gIssueNumber => (int)Number;
         public int aAh698faVT() => (int)Number;
@@ -86,7 +85,6 @@ namespace IssueModel
         public uint PriorityIndex => Priority;
         public uint priority => Priority;
         public uint oXsAGLef5U() => Priority;
-        public void SetPriority(uint v) { Priority = v; Touch(); }
         public uint GetMilestone() => Milestone;
         public uint GetMilestoneIndex() => Milestone;
         public uint LZXAN4QcDs() => Milestone;
@@ -165,13 +163,31 @@ namespace IssueModel
         public bool HasCustomText(Enum id) => IsCustomTextDefined(id);
         public bool HasTextValue(Enum id) => IsCustomTextDefined(id);
 
+        // setters (named as the import from saved viewpoints and the clash update call them)
+        void Set(ref uint field, uint v) { field = v; Touch(); }
+        public void SetPriority(uint status) => Set(ref Status, status);
+        public void RemoveEntry(uint status) => Set(ref Status, status);
+        public void RemoveItemAt(uint type) => Set(ref Type, type);
+        public void SelectItemAt(uint priority) => Set(ref Priority, priority);
+        public void ExpandItemAt(uint visibility) => Set(ref Visib, visibility);
+        public void ActivateItem(uint area) => Set(ref Area, area);
+        public void ShowItem(uint milestone) => Set(ref Milestone, milestone);
+        public void HideItem(uint deadline) { Deadline = deadline; Touch(); }
+        public void SelectEntry(uint owner) => Set(ref Owner, owner);
+        public void SelectIssue(uint owner) => Set(ref Owner, owner);
+        public void DeleteItem(uint label) { if (!Labels.Contains(label)) { Labels.Add(label); Touch(); } }
+        public uint GetHandleId() => Status;
+        public uint GetNextId() => Status;
+        public uint GetCount() => Owner;
+
         // labels
+        public uint GetTotalCount() => GetLabelCount();
+        public uint GetNextValue(uint i) => GetLabelIndex(i);
         public uint GetLabelCount() => (uint)Labels.Count;
         public uint DRBA8tf5p1() => GetLabelCount();
         public uint GetLabelIndex(uint i) => Labels[(int)i];
         public uint nP2AkCrTRX(uint i) => GetLabelIndex(i);
         public bool HasFlag(uint label) => Labels.Contains(label);
-        public void RemoveEntry(uint label) { Labels.Remove(label); Touch(); }
 
         // deadline: seconds since 1970, 0 for none
         public string GetDeadline() => Date(Deadline);
@@ -184,10 +200,10 @@ namespace IssueModel
         public uint GetDeadlineState() => Deadline != 0 && Status != 2 && Date(Deadline).CompareTo(DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ss")) < 0 ? 24u * 3600 : 0u;
 
         // assignee, author, notified users, approvers
-        public bool IsAssigned() => Owner != None;
-        public bool isAssigned => IsAssigned();
-        public bool BAZ6fwytt1() => IsAssigned();
-        public bool HasOwner() => IsAssigned();
+        public bool IsAssigned => Owner != None;
+        public bool isAssigned => IsAssigned;
+        public bool BAZ6fwytt1() => IsAssigned;
+        public bool HasOwner() => IsAssigned;
         public uint assigned => Owner;
         public uint AssignedToId => Owner;
         public UserRecord AssignedTo => User(Owner);
@@ -207,8 +223,6 @@ namespace IssueModel
         public UserRecord GetNotifiedUser(uint i) => GetIssueUserAt(i);
         public bool IssueHasUser(UserRecord u) => Notified.Any(i => User(i) == u);
         public List<UserRecord> GetIssueUserList() => Notified.Select(User).ToList();
-        public void SelectEntry(uint user) { if (!Notified.Contains(user)) Notified.Add(user); Touch(); }
-        public void DeleteItem(uint user) { Notified.Remove(user); Touch(); }
         public uint ApproverCount => (uint)Approvers.Count;
         public uint numberOfApprovers => ApproverCount;
         public uint DySAmMlvjh() => ApproverCount;
@@ -232,9 +246,6 @@ namespace IssueModel
 
         // favourites: one bit per colour set
         public void ApplyFavoriteColor(uint set) { Favorites |= 1u << (int)set; Touch(); }
-        public void HideItem(uint set) { Favorites &= ~(1u << (int)set); Touch(); }
-        public void ShowItem(uint set) => ApplyFavoriteColor(set);
-        public bool TestStoredFlag() => Favorites != 0;
         public void SetFavoriteFlag(bool on) { if (!on) ClearFavorites(); }
         public void ClearFavorites() { Favorites = 0; Touch(); }
         public uint GetMarkState() => Favorites;
@@ -248,18 +259,40 @@ namespace IssueModel
         public Comment2 GetCommentAt(uint i) => GetComment(i);
         public Comment2 bg9s4mCk4c(uint i) => GetComment(i);
         public Comment2 Item(uint i) => GetComment(i);
-        public Comment2 GetFirstComment(ref uint i) { i = 0; return GetComment(0); }
-        public Comment2 GetNextComment(ref uint i) { i++; return GetComment(i); }
+        public bool GetFirstComment(ref uint i) { i = 0; return Comments.Count > 0; }
+        public bool GetNextComment(ref uint i) => ++i < Comments.Count;
+        public Comment2 GetIssueValue() => CreateComment();
+        public Viewpoint2 GetSourceValue() { var v = new Viewpoint2(); Viewpoints.Add(v); Touch(); return v; }
         public Comment2 CreateComment()
         {
             var c = new Comment2(this) { AuthorUser = Project?.CurrentUser, AuthorEmail = Project?.CurrentUser?.Email ?? "" };
             Comments.Add(c); Touch(); return c;
         }
-        public void RemoveItemAt(uint i) { Comments.RemoveAt((int)i); Touch(); }
+        public bool TestStoredFlag() => GetFirstItem() != null;
+        public uint GetItemCount() => GetViewTotal();
         public Viewpoint2 GetFirstItem() => Comments.Select(c => c.Viewpoint).FirstOrDefault(v => v != null) ?? Viewpoints.FirstOrDefault();
-        public Viewpoint2 GetSnapshot() => GetFirstItem();
+        public ByteBuffer GetSnapshot() => GetFirstItem()?.Snapshot;
         public bool HasSnapshot() => GetFirstItem()?.HasSnapshot() ?? false;
         public uint GetViewTotal() => (uint)Comments.Count(c => c.Viewpoint != null);
+
+        // members the call sites name with guessed meanings (see the report)
+        public void CreateArchiveTempFolder() => CreateProjectDataStructure();
+        public string GetKey() => Guid;
+        public string GetText() => Title;
+        public string GetRawText() => Description;
+        public string GetDisplayText() => Title;
+        public string GetDefaultValue() => GetStatusText();
+        public string GetEntryValue() => Guid;
+        public uint GetMinimum() => Number;
+        public uint GetOffset() => Number;
+        public uint GetSecondaryValue() => Priority;
+        public uint GetFieldCount() => GetLabelCount();
+        public uint GetFieldAt(uint i) => GetLabelIndex(i);
+        public List<uint> GetSelectedRows() => Labels;
+        public void SelectRow(uint label) => DeleteItem(label);
+        public Viewpoint2 GetCurrentSelection() => GetFirstItem();
+        public Viewpoint2 GetHandleItem() => GetFirstItem();
+        public uint GetHandleValue() => Status;
 
         // state
         public bool IsModified() => Modified;
@@ -282,9 +315,12 @@ namespace IssueModel
         public bool PublishFailed => Failed;
         public bool IsDeleted => Deleted;
         public bool GetIsVisible() => Visible;
-        public void SetFlag(bool on) => Selected = on;
+        public void SetEntryFlag(bool on) => Selected = on;
         public bool GetFlag() => Selected;
-        public bool CheckState() => Selected;
+        public void SetFlag(bool on) { if (on) Touch(); else Modified = false; }
+        public bool CheckState() => Modified;
+        public void Apply() => Touch();
+        public void Release() => NeedsRefresh = true;
         public void SetNeedsRefresh(bool on) => NeedsRefresh = on;
         public void SetBusy(bool on) => Busy = on;
         public bool IsUnread() => Unread;
@@ -326,6 +362,7 @@ public static class IssueOperationCatalog
         operationIssueChangeType, operationIssueChangeVisibility, operationIssueCreateApprover, operationIssueCreateComment, operationIssueCreateFavoritesSet,
         operationIssueCreateLabel, operationIssueCreateNotifiedUser, operationIssueCreateSnapshot, operationIssueCreateViewpoint, operationIssueRemoveApprover,
         operationIssueRemoveLabel, operationIssueRemoveNotifiedUser, operationIssueRemoveSnapshot, operationCommentActionEdit, operationCommentChangeText,
+        ApproveIssue = operationIssueActionApprove, RejectIssue = operationIssueActionDisapprove,
     }
 
     // What each role may do: 0 project leader (all), 1 editor (all but visibility and client

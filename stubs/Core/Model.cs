@@ -49,11 +49,14 @@ namespace Markup
     public class MarkupElement
     {
         public string Label = "", Value = "", DueDate = "";
+        public string dvX6q4Rq8O() => Label;
         public bool IsActive = true, IsAvailable = true;
         internal CustomSelectField Owner;
         public MarkupElement() { }
         public MarkupElement(string label, string value = null) { Label = label; Value = value ?? label; }
         public override string ToString() => Label;
+        public static implicit operator string(MarkupElement e) => e?.Label;
+        public string GetText() => Label;
         public CustomSelectField GetCollection() => Owner;
         public string GetCurrentItem() => Value;
         public MarkupElement GetNext() { int i = Owner.Options.IndexOf(this); return i + 1 < Owner.Options.Count ? Owner.Options[i + 1] : null; }
@@ -79,7 +82,7 @@ namespace FieldValues
         public bool IsMandatory => IsRequired;
         public bool IsOptional => !IsRequired;
         public bool HasValue => Options.Count > 0;
-        public bool HasOptions => Options.Count > 0;
+        public bool HasOptions() => Options.Count > 0;
         public uint ValueCount => (uint)Options.Count;
         public uint OptionCount => ValueCount;
         public uint ElementCount => ValueCount;
@@ -100,9 +103,13 @@ namespace FieldValues
         public bool HasCheckedState() => SelectedElement != uint.MaxValue;
         public bool HasPendingItems() => Options.Any(o => !o.IsActive);
         public bool IsItemEnabled() => GetSelectedItem()?.IsActive ?? false;
-        public bool JyB660GDsX() => HasOptions;
+        public bool JyB660GDsX() => HasOptions();
         public uint IndexOf(string label) { int i = Options.FindIndex(o => o.Label == label || o.Value == label); return i < 0 ? uint.MaxValue : (uint)i; }
         public string NameAt(uint i) => GetValue(i)?.Label ?? "";
+        public string GetDueDate(uint i) => GetValue(i)?.DueDate is string d && d.Length > 0 ? d : "1970-01-01T00:00:00";
+        public uint GetOptionCount() => ValueCount;
+        public uint TxZ6u91E7i() => ValueCount;
+        public MarkupElement Cns6P4n0Mm(uint i) => GetValue(i);
     }
 }
 
@@ -137,6 +144,7 @@ namespace MarkupModels
         public string GetId() => Email;
         public string GetName() => Name;
         public string GetUserName() => Name;
+        public string GetText() => DisplayName;
         public string GetDisplayName() => DisplayName;
         public string GetUserDetail() => Email;
         public string GetValue() => Email;
@@ -146,6 +154,14 @@ namespace MarkupModels
         public bool IsReady() => IsActive;
         public bool IsCheckedItem() => IsApprover;
         public string q4aPjR1c8q() => Email;
+        public string JvbP0akbGy() => Email;
+        public bool emRPqb6XmX() => IsActive;
+        public bool IsEnabled => IsActive;
+        public string GetGuid() => Email;
+        public bool IsLastItem() => !IsActive;
+        public UserRecord GetNextItem() => this;
+        public UserRecord GetProviderItem() => this;
+        public byte[] GetFieldCollection() => Avatar;
     }
 }
 
@@ -169,7 +185,7 @@ namespace CommentModel
         public string ViewpointGuid { get => Viewpoint?.Guid ?? ""; set { if (Viewpoint == null) CreateViewpoint(); Viewpoint.Guid = value; } }
         public Viewpoint2 Snapshot => Viewpoint;
         public Viewpoint2 GetViewpoint() => Viewpoint;
-        public bool HasViewpoint() => Viewpoint != null;
+        public bool HasViewpoint => Viewpoint != null;
         public Viewpoint2 CreateViewpoint() { Viewpoint = new Viewpoint2 { Comment = this }; Changed(); return Viewpoint; }
         public void DeleteViewpoint() { Viewpoint = null; Changed(); }
         public UserRecord GetAuthor() => AuthorUser ?? new UserRecord(AuthorEmail, AuthorEmail, 3);
@@ -196,8 +212,8 @@ namespace CommentModel
         public Viewpoint2 PciRuc0wLu() => Viewpoint;
         public Viewpoint2 KoCRck6Cvq() => Viewpoint;
         public void iY6RYaTyDB() => DeleteViewpoint();
-        public bool kVEReObuch() => HasViewpoint();
-        public bool TestCommentFlag() => HasViewpoint();
+        public bool kVEReObuch() => HasViewpoint;
+        public bool TestCommentFlag() => HasViewpoint;
         public void SetContent(string t) => SetText(t);
         public void SetFilterText(string t) => SetText(t);
         public void SetSelectedText(string t) => SetText(t);

@@ -109,7 +109,7 @@ namespace BcfModel
         public string GetVisibilityName(uint i) => PH6e88ryU4(i);
         public string GetVisibility(uint i) => PH6e88ryU4(i);
         public uint VisibilityCount => Field(8).ValueCount;
-        public string GetStatus(uint i) => Field(3).NameAt(i);
+        public string GetStatus(uint i) => GetAreaName(i);
         public string fwOev83FNn(uint cameraType) => cameraType == 1 ? "OrthogonalCamera" : cameraType == 2 ? "PerspectiveCamera" : "";
 
         // users
@@ -119,7 +119,7 @@ namespace BcfModel
         public uint p7J5tjiWlt() => UserCount;
         public UserRecord GetUser(uint i) => i < Users.Count ? Users[(int)i] : null;
         public UserRecord GetUserAt(uint i) => GetUser(i);
-        public UserRecord getUser(uint i) => GetUser(i);
+        public string getUser(uint i) => GetUser(i)?.Email;
         public UserRecord nly57oZouF(uint i) => GetUser(i);
         public uint IndexOfUser(string email) { int i = Users.FindIndex(u => string.Equals(u.Email, email, StringComparison.OrdinalIgnoreCase)); return i < 0 ? uint.MaxValue : (uint)i; }
         public uint C4U5i5UrfS(string email) => IndexOfUser(email);
@@ -137,7 +137,7 @@ namespace BcfModel
 
         // issues
         public uint GetIssueCount() => (uint)Issues.Count;
-        public uint GetNumberOfItems() => GetIssueCount();
+        public uint GetNumberOfItems() => UserCount;
         public uint GetItemCount() => GetIssueCount();
         public uint GetTotalCount() => GetIssueCount();
         public uint GetCount() => GetIssueCount();
@@ -148,7 +148,7 @@ namespace BcfModel
         public Issue LoadIssue(uint i) => GetIssue(i);
         public Issue GetEntryAt(uint i) => GetIssue(i);
         public Issue GetItem(uint i) => GetIssue(i);
-        public Issue GetItemAt(uint i) => GetIssue(i);
+        public UserRecord GetItemAt(uint i) => GetUser(i);
         public Issue GetItemByIndex(uint i) => GetIssue(i);
         public Issue GetItemByHandle(uint i) => GetIssue(i);
         public Issue GetItemByPosition(uint i) => GetIssue(i);
@@ -188,6 +188,69 @@ namespace BcfModel
         public void AssignGuids(GuidData.ClashGuidCollection c) { foreach (var g in c.Items) FindClash(g); }
         public void AddItemToViewpoints(GuidData.ClashGuidCollection c) => AssignGuids(c);
         public void UpdateExistingIssueIds(GuidData.ClashGuidCollection c) => AssignGuids(c);
+
+
+        // members the call sites name with guessed meanings (see the report)
+        public string cy45C44IdK() => Name;
+        public string projectName => Name;
+        public string GetUserEmail(string email) => GetUser(IndexOfUser(email))?.Email ?? "";
+        public UserRecord AssignedTo => DefaultAssignee;
+        public bool HasAssignedTo => HasDefaultAssignee;
+        public string GetCamera(uint type) => fwOev83FNn(type);
+        public string GetEntryByIndex(uint type) => fwOev83FNn(type);
+        public CustomSelectField GetEntry(Enum id) => GetField(id);
+        public CustomSelectField GetFieldValue(Enum id) => GetField(id);
+        public CustomSelectField GetRecord(Enum id) => GetField(id);
+        public string GetFlag(uint i) => GetLabelName(i);
+        public string GetItemType(uint i) => GetMilestoneName(i);
+        public string GetName(uint i) => rtueXAaJxp(i);
+        public string GetValue(uint i) => ucYesGvVmu(i);
+        public string GetValueAt(uint i) => ucYesGvVmu(i);
+        public string GetValueByIndex(uint i) => ucYesGvVmu(i);
+        public uint GetIssueVisibilityFieldsCount() => VisibilityCount;
+        public string GetIssueVisibilityField(uint i) => PH6e88ryU4(i);
+        public bool IsIssueVisibilityFieldAvailable(uint i) => Field(8).GetValue(i)?.IsActive ?? false;
+        public uint GetDefaultIndex() => Field(3).DefaultIndex;
+        public uint GetIndexByName(string name) => IndexOfUser(name) != uint.MaxValue ? IndexOfUser(name) : (uint)Users.FindIndex(u => u.Name == name);
+        public uint GetIndexOfKey(string email) => IndexOfUser(email);
+        public Issue GetFirstItem() => GetIssue(0);
+        public Issue GetSelectionSnapshot() => NewIssue();
+        public uint GetNativeId() => (uint)Math.Max(0, Session?.Projects.FindIndex(p => p.Guid == Guid) ?? 0);
+        public uint GetIdentifier() => NextNumber - 1;
+        public uint GetItemIndex() => (uint)Issues.FindIndex(i => i.Selected);
+        public Issue GetSelectedItem() => Issues.FirstOrDefault(i => i.Selected);
+        public Issue GetSelectedEntry() => GetSelectedItem();
+        public Issue GetSelectedValue() => GetSelectedItem();
+        public Issue ReadCurrentValue() => GetSelectedItem();
+        public uint GetSelectedKey() => GetItemIndex();
+        public uint GetSortedIndex() => GetItemIndex();
+        public bool HasSelection() => Issues.Any(i => i.Selected);
+        public List<Issue> GetItemsSnapshot() => Issues.ToList();
+        public uint GetMaximum() => NextNumber - 1;
+        public bool IsIssuePreserved(uint i) => GetIssue(i)?.Saved != null;
+        public bool IsPageModified() => Issues.Any(i => i.Modified);
+        public bool IsOperationAllowed(IssueOperationCatalog.IssueOperation op) => !Online || CurrentUser != null && IssueOperationCatalog.RoleAllows(CurrentUser.Role, op);
+        public bool IsOperationPermittedByConfig(IssueOperationCatalog.IssueOperation op) => IsOperationAllowed(op);
+        public bool TryRemoveEntry(IssueOperationCatalog.IssueOperation op) => !IsOperationAllowed(op);
+        public CustomSelectField Entries => Field(15);
+        public CustomSelectField Milestones => Field(5);
+        public bool ShowClashTests = true, ShowIssues = true, ShowToApprove = true, ShowClosed = true;
+        public void SetOptions(bool clashTests, bool issues, bool toApprove, bool closed) { ShowClashTests = clashTests; ShowIssues = issues; ShowToApprove = toApprove; ShowClosed = closed; }
+        public uint GetHandleValue() => 100000;
+        public uint uDauU1Rq7L() => 6;
+        public string Po6uFN5nQO() => "";
+        public string GetApiVersion() => "2.1";
+        public string GetWebServiceVersion() => "local";
+        public string GetDatabaseVersion() => "1";
+        public string GetWrappedValue() => CurrentUser?.Email ?? "";
+        public UserRecord GetSourceRecord() => CurrentUser;
+        public DataModel GetUnderlyingCollection() => this;
+        public DataModel Gvqu5ImHot() => this;
+        public DataModel GetWorkflowValue() => this;
+        public virtual void UpdateBIMCollabWebApiLocation() { }
+        public virtual void SetWebRequestProxy(string address, uint port, string user, string password) { }
+        public virtual void UpdateProxyConfig(string address, uint port, string user, string password) { }
+        public virtual int webGetProjectNames(string address) => 1;
 
         // files: a BCF 2.1 zip (see Bcf.cs); publish goes to the session's project store (Store.cs)
         public bool Load(string path) => Bcf.Load(this, path);

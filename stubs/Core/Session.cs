@@ -77,10 +77,16 @@ namespace CoreLibrary
     }
 }
 
+namespace SessionFactory
+{
+    // The session as the issue property dialog receives it.
+    public class SessionRequest : BcfModel.DataModel { }
+}
+
 namespace DataModels
 {
     // A session with the local project store; it is also the data model of the project it opened.
-    public class DataModel : BcfModel.DataModel
+    public class DataModel : SessionFactory.SessionRequest
     {
         public string Server = "", Token = "", ClientId = "", ProxyAddress = "";
         public uint ProxyPort;
@@ -117,8 +123,11 @@ namespace DataModels
         public void OpenConnection(string address, uint port, string user, string password) { ProxyAddress = address; ProxyPort = port; }
         public void UpdateConnection(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
         public void SubmitRequest(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
-        public void SetWebRequestProxy(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
-        public void UpdateProxyConfig(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
+        public override void SetWebRequestProxy(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
+        public override void UpdateProxyConfig(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);
+        public override void UpdateBIMCollabWebApiLocation() => Connect(Server, null);
+        // 0: the store answers and the user is signed in; 2: not signed in; 1: no store there
+        public override int webGetProjectNames(string address) => !Check() ? 1 : Connected || EmailOf(Token) != null ? 0 : 2;
         public void Close() { Connected = false; Projects.Clear(); Current = -1; Folder = null; Issues.Clear(); }
         public void Reset() { Close(); Message = null; }
 
@@ -160,6 +169,7 @@ namespace DataModels
         public void Execute() => Reload();
         public void RunWorkflowStep() => Reload();
         public BcfModel.DataModel GetCurrentSession() => Current >= 0 ? this : null;
+        public void RemoveSettingAt(uint i) => Open(i);
         public BcfModel.DataModel GetCurrentEntry() => GetProject((uint)Current);
         public uint GetId() => (uint)Current;
         public uint GetVersionNumber() => 21;
