@@ -177,6 +177,7 @@ namespace IssueModel
         public void SelectIssue(uint owner) => Set(ref Owner, owner);
         public void DeleteItem(uint label) { if (!Labels.Contains(label)) { Labels.Add(label); Touch(); } }
         public uint GetHandleId() => Status;
+        public uint GetState() => Status;
         public uint GetNextId() => Status;
         public uint GetCount() => Owner;
 
@@ -222,7 +223,8 @@ namespace IssueModel
         public UserRecord GetIssueUserAt(uint i) => User(Notified[(int)i]);
         public UserRecord GetNotifiedUser(uint i) => GetIssueUserAt(i);
         public bool IssueHasUser(UserRecord u) => Notified.Any(i => User(i) == u);
-        public List<UserRecord> GetIssueUserList() => Notified.Select(User).ToList();
+        // the users who may be notified: the project's members
+        public UserList GetIssueUserList() { var l = new UserList(); if (Project != null) l.AddRange(Project.Users); return l; }
         public uint ApproverCount => (uint)Approvers.Count;
         public uint numberOfApprovers => ApproverCount;
         public uint DySAmMlvjh() => ApproverCount;

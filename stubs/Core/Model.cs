@@ -115,11 +115,12 @@ namespace FieldValues
 
 namespace MarkupModels
 {
+    using System.Collections.Generic;
     // A project member: name, e-mail, role (0 project leader, 1 editor, 2 reviewer, 3 viewer).
     public class UserRecord
     {
         static readonly List<UserRecord> handles = new List<UserRecord>();
-        public string Name = "", Email = "";
+        public string Name = "", Email = "", Key;
         public int Role = 1;
         public bool IsActive = true, IsApprover;
         public byte[] Avatar;
@@ -142,6 +143,9 @@ namespace MarkupModels
         public bool MayHaveRole(Enum role) => Role <= Convert.ToInt32(role);
         public dynamic GetRole() => CoreLibrary.Bridge.Enum("TeamRoles.TeamMemberRole", Role);
         public string GetId() => Email;
+        public string GetUserId() => Email;
+        public string GetUserKey() => Key ?? "";
+        public string GetUserLogin() => Email;
         public string GetName() => Name;
         public string GetUserName() => Name;
         public string GetText() => DisplayName;
@@ -152,6 +156,7 @@ namespace MarkupModels
         public object GetAvatar() => Avatar;
         public object GetSnapshot() => Avatar;
         public bool IsReady() => IsActive;
+        public bool IsValid() => IsActive;
         public bool IsCheckedItem() => IsApprover;
         public string q4aPjR1c8q() => Email;
         public string JvbP0akbGy() => Email;
@@ -165,7 +170,14 @@ namespace MarkupModels
     }
 }
 
-namespace Media2 { }
+namespace MarkupModels
+{
+    public class UserList : List<UserRecord>
+    {
+        public uint GetUserCount() => (uint)Count;
+        public UserRecord GetUserAt(uint i) => this[(int)i];
+    }
+}
 
 namespace CommentModel
 {

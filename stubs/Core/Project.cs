@@ -14,9 +14,34 @@ namespace IssueLookup
     public enum FindResult { notFound = 0, findResultFound = 1, findResultInvisible = 2 }
 }
 
+namespace FeatureCatalog
+{
+    public enum FeatureName { featureIDSEditor }
+    // Whether a project offers a feature: the store's projects offer the IDS editor.
+    public class FeatureChecker
+    {
+        readonly BcfModel.DataModel project;
+        public FeatureChecker(BcfModel.DataModel p) { project = p; }
+        public bool IsAvailable() => project.Online;
+    }
+}
+
 namespace BcfModel
 {
     using IssueLookup;
+
+    public class IssueList : List<Issue> { public Issue GetIssueAt(uint i) => i < Count ? this[(int)i] : null; }
+
+    // The project's entries as the issue property dialog reads them: label names by index, and
+    // users added by free text under a key.
+    public class EntryList
+    {
+        readonly DataModel p;
+        internal EntryList(DataModel p) { this.p = p; }
+        public string GetValue(uint label) => p.GetLabelName(label);
+        public void Add(string key, string name, string role, string email, string display) => p.AddUser(email, name, 1).Key = key;
+        public uint GetId(string key) => (uint)p.Users.FindIndex(u => u.Key == key);
+    }
 
     // The part of the project the issue import dialogs read: fields, areas, milestones, settings.
     public class IssueDataModel
@@ -65,6 +90,7 @@ namespace BcfModel
         public string sProjectGuid => Guid;
         public string Od256dVeX9() => Name;
         public virtual DataModel GetProject(uint i) => Session == null || Session == this ? null : Session.GetProject(i);
+        public FeatureCatalog.FeatureChecker GetFeatureChecker(FeatureCatalog.FeatureName f) => new FeatureCatalog.FeatureChecker(this);
         public DataModel GetData() => this;
         public DataModel GetModel() => this;
         public bool GmduVj3ywE() => Online;
@@ -159,7 +185,7 @@ namespace BcfModel
         public bool IsValidIndex(uint i) => IsIndexValid(i);
         public bool ContainsIndex(uint i) => IsIndexValid(i);
         public bool HasItemAt(uint i) => IsIndexValid(i);
-        public List<Issue> GetIssueCollection() => Issues;
+        public IssueList GetIssueCollection() { var l = new IssueList(); l.AddRange(Issues); return l; }
         public Issue NewIssue()
         {
             var s = Field(3); var p = Field(7);
@@ -232,7 +258,7 @@ namespace BcfModel
         public bool IsOperationAllowed(IssueOperationCatalog.IssueOperation op) => !Online || CurrentUser != null && IssueOperationCatalog.RoleAllows(CurrentUser.Role, op);
         public bool IsOperationPermittedByConfig(IssueOperationCatalog.IssueOperation op) => IsOperationAllowed(op);
         public bool TryRemoveEntry(IssueOperationCatalog.IssueOperation op) => !IsOperationAllowed(op);
-        public CustomSelectField Entries => Field(15);
+        public EntryList Entries => new EntryList(this);
         public CustomSelectField Milestones => Field(5);
         public bool ShowClashTests = true, ShowIssues = true, ShowToApprove = true, ShowClosed = true;
         public void SetOptions(bool clashTests, bool issues, bool toApprove, bool closed) { ShowClashTests = clashTests; ShowIssues = issues; ShowToApprove = toApprove; ShowClosed = closed; }
