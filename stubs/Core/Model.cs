@@ -158,9 +158,13 @@ namespace MarkupModels
         public bool IsReady() => IsActive;
         public bool IsValid() => IsActive;
         public bool IsCheckedItem() => IsApprover;
-        public string q4aPjR1c8q() => Email;
+        public string q4aPjR1c8q() => Name;
         public string JvbP0akbGy() => Email;
         public bool emRPqb6XmX() => IsActive;
+        public bool LQIoq70eG6() => emRPqb6XmX();
+        public string bDcoj7RMNO() => q4aPjR1c8q();
+        public string Pbvo4k6tiJ() => ePyP4c7LkB();
+        public string AgNoBB37rE() => JvbP0akbGy();
         public bool IsEnabled => IsActive;
         public string GetGuid() => Email;
         public bool IsLastItem() => !IsActive;
