@@ -278,7 +278,7 @@ namespace CoreLibrary
                 if (vg != null && vps.TryGetValue(vg, out var v)) { c.Viewpoint = v; v.Comment = c; vps.Remove(vg); }
                 i.Comments.Add(c);
             }
-            i.Viewpoints.AddRange(vps.Values);
+            foreach (var v in vps.Values) { v.Issue = i; i.Viewpoints.Add(v); }
             i.Modified = false;
             return i;
         }

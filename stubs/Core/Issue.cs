@@ -264,7 +264,7 @@ namespace IssueModel
         public bool GetFirstComment(ref uint i) { i = 0; return Comments.Count > 0; }
         public bool GetNextComment(ref uint i) => ++i < Comments.Count;
         public Comment2 GetIssueValue() => CreateComment();
-        public Viewpoint2 GetSourceValue() { var v = new Viewpoint2(); Viewpoints.Add(v); Touch(); return v; }
+        public Viewpoint2 GetSourceValue() { var v = new Viewpoint2 { Issue = this }; Viewpoints.Add(v); Touch(); return v; }
         public Comment2 CreateComment()
         {
             var c = new Comment2(this) { AuthorUser = Project?.CurrentUser, AuthorEmail = Project?.CurrentUser?.Email ?? "" };
@@ -330,6 +330,29 @@ namespace IssueModel
         public bool IsClashIssue() => Viewpoints.Concat(Comments.Select(c => c.Viewpoint)).Any(v => v != null && v.ClashGuid != null);
         public bool IsEligible() => !Deleted;
         public bool IsEntryReady() => HasMessage();
+
+        // Discarding local changes: the issue takes back its stored (or saved file) version; false
+        // when there is none, i.e. the issue is new.
+        public bool IsNew() => Saved == null && Project?.Online == true;
+        public bool HasLocalChanges() => Modified;
+        public bool Revert()
+        {
+            var p = Project;
+            if (p == null) return false;
+            var t = new BcfModel.DataModel();
+            foreach (var f in p.Fields) t.Fields[f.Key] = f.Value;
+            t.Users.AddRange(p.Users);
+            if (p.Online) { t.Folder = p.Folder; Store.Load(t, Guid); }
+            else if (System.IO.File.Exists(p.FilePath)) t.Load(p.FilePath);
+            var o = t.Issues.FirstOrDefault(x => x.Guid == Guid);
+            if (o == null) return false;
+            foreach (var f in typeof(Issue).GetFields()) if (f.Name != nameof(Project) && !f.IsInitOnly) f.SetValue(this, f.GetValue(o));
+            Approvals.Clear(); foreach (var a in o.Approvals) Approvals[a.Key] = a.Value;
+            Saved = o.Saved;
+            foreach (var c in Comments) c.Issue = this;
+            Modified = false;
+            return true;
+        }
 
         // publish to the project store: checks, then writes (see BcfModel.DataModel.Publish)
         public void CreateProjectDataStructure() { Message = null; Failed = false; }

@@ -157,7 +157,7 @@ namespace BcfModel
         public UserRecord DefaultAssignee => null;
         public bool HasDefaultAssignee => DefaultAssignee != null;
         public bool AllowUnassigned => !(Field(1)?.IsRequired ?? false);
-        public uint GetUserId() => IndexOfUser(CurrentUser?.Email);
+        public string GetUserId() => CurrentUser?.Email ?? "";
         public UserRecord AddUser(string email, string name, int role)
         {
             var i = IndexOfUser(email);

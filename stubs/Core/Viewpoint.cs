@@ -13,6 +13,7 @@ namespace AttachmentLibrary
     {
         public string Guid = System.Guid.NewGuid().ToString(), ClashGuid;
         public CommentModel.Comment2 Comment;
+        public IssueModel.Issue Issue;
         // camera: 0 none, 1 orthogonal, 2 perspective; Scale is the view-to-world scale or the field of view
         public uint CameraType;
         public double[] Position = new double[3], Direction = { 0, 0, -1 }, Up = { 0, 1, 0 };
@@ -25,7 +26,7 @@ namespace AttachmentLibrary
         public bool ManualColors;
         int cursor;
 
-        public BcfModel.DataModel GetDataModel() => Comment?.Issue?.Project ?? new BcfModel.DataModel();
+        public BcfModel.DataModel GetDataModel() => (Comment?.Issue ?? Issue)?.Project ?? new BcfModel.DataModel();
         public string GetGuid() => Guid;
         public string GetTargetName() => ClashGuid ?? "";
         public void SetCamera(uint type, double[] position, double[] direction, double[] up, double scale)
