@@ -48,7 +48,12 @@ namespace CoreLibrary
             return true;
         }
 
-        static byte[] Bytes(XElement e) { var m = new MemoryStream(); new XDocument(new XDeclaration("1.0", "utf-8", null), e).Save(m); return m.ToArray(); }
+        static byte[] Bytes(XElement e)
+        {
+            var m = new MemoryStream();
+            using (var w = System.Xml.XmlWriter.Create(m, new System.Xml.XmlWriterSettings { Encoding = new System.Text.UTF8Encoding(false), Indent = true })) e.Save(w);
+            return m.ToArray();
+        }
         static XElement Xml(byte[] b) => XDocument.Load(new MemoryStream(b)).Root;
         static XElement Xyz(string tag, double[] v) => new XElement(tag, new XElement("X", v[0].ToString("R", Inv)), new XElement("Y", v[1].ToString("R", Inv)), new XElement("Z", v[2].ToString("R", Inv)));
         static double[] Xyz(XElement e) => e == null ? new double[3] : new[] { D(e.Element("X")), D(e.Element("Y")), D(e.Element("Z")) };

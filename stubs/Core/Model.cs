@@ -207,7 +207,7 @@ namespace CommentModel
         public UserRecord GetAuthor() => AuthorUser ?? new UserRecord(AuthorEmail, AuthorEmail, 3);
         public string GetBodyText() => Text;
         public void SetText(string t) { Text = t ?? ""; Changed(); }
-        void Changed() { ModifiedDate = CoreLibrary.Bridge.Now(); Saved = false; Issue?.Touch(); }
+        void Changed() { ModifiedDate = CoreLibrary.Bridge.Now(); ModifiedAuthor = Issue?.Project?.CurrentUser?.Email ?? AuthorEmail; Saved = false; Issue?.Touch(); }
         public string GetId() => Guid;
         public ulong GetKey() => (ulong)(Issue?.Comments.IndexOf(this) ?? -1);
         public IssueModel.Issue GetParentIssue() => Issue;
