@@ -278,7 +278,6 @@ namespace IssueModel
         public uint GetViewTotal() => (uint)Comments.Count(c => c.Viewpoint != null);
 
         // members the call sites name with guessed meanings (see the report)
-        public void CreateArchiveTempFolder() => CreateProjectDataStructure();
         public string GetKey() => Guid;
         public string GetText() => Title;
         public string GetRawText() => Description;
@@ -356,6 +355,14 @@ namespace IssueModel
 
         // publish to the project store: checks, then writes (see BcfModel.DataModel.Publish)
         public void CreateProjectDataStructure() { Message = null; Failed = false; }
+        // Before publishing one issue on request (publish now, keep my changes after a conflict):
+        // after a "modified in the store" refusal, the stored version becomes the base, so the
+        // next publish overwrites it with the local changes.
+        public void CreateArchiveTempFolder()
+        {
+            if (Message?.Value == MessageCode.messageCodePublishFailedModified) Saved = Store.StoredHash(Project, Guid);
+            CreateProjectDataStructure();
+        }
         public bool ExtendProgressBar() => Project != null && Project.Publish(this);
         public void Commit() => ExtendProgressBar();
 

@@ -58,7 +58,7 @@ namespace CoreLibrary
             else if (p.Field(6).IsRequired && issue.Area == uint.MaxValue) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldArea;
             else if (p.Field(7).IsRequired && issue.Priority == uint.MaxValue) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldPriority;
             else if (p.Field(9).IsRequired && issue.Deadline == 0) code = MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldDeadline;
-            else if (Directory.Exists(dir) && Bcf.Hash(ReadFolder(p.Folder), issue.Guid + "/") != issue.Saved) code = MessageCode.messageCodePublishFailedModified;
+            else if (Directory.Exists(dir) && StoredHash(p, issue.Guid) != issue.Saved) code = MessageCode.messageCodePublishFailedModified;
             if (code != null)
             {
                 issue.Message = new Message(code.Value); issue.Failed = true;
@@ -72,6 +72,8 @@ namespace CoreLibrary
             foreach (var c in issue.Comments) c.Saved = true;
             return true;
         }
+
+        public static string StoredHash(BcfModel.DataModel p, string guid) => p?.Folder == null || !Directory.Exists(Path.Combine(p.Folder, guid)) ? null : Bcf.Hash(ReadFolder(p.Folder), guid + "/");
 
         public static void SaveProject(BcfModel.DataModel p) => WriteFiles(p.Folder, Bcf.Write(p, Enumerable.Empty<Issue>(), true));
     }
