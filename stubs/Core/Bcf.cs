@@ -280,10 +280,10 @@ namespace CoreLibrary
                 var c = new Comment2(i) { Guid = (string)cx.Attribute("Guid"), Date = S(cx, "Date"), AuthorEmail = S(cx, "Author"), Text = S(cx, "Comment"), ModifiedDate = cx.Element("ModifiedDate")?.Value, ModifiedAuthor = cx.Element("ModifiedAuthor")?.Value, Saved = true };
                 c.AuthorUser = p.GetUser(User(p, c.AuthorEmail));
                 var vg = (string)cx.Element("Viewpoint")?.Attribute("Guid");
-                if (vg != null && vps.TryGetValue(vg, out var v)) { c.Viewpoint = v; v.Comment = c; vps.Remove(vg); }
+                if (vg != null && vps.TryGetValue(vg, out var v)) { c.Viewpoint = v; v.Comment = v.Comment ?? c; }
                 i.Comments.Add(c);
             }
-            foreach (var v in vps.Values) { v.Issue = i; i.Viewpoints.Add(v); }
+            foreach (var v in vps.Values) { v.Issue = i; if (v.Comment == null) i.Viewpoints.Add(v); }
             i.Modified = false;
             return i;
         }

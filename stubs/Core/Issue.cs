@@ -303,7 +303,6 @@ namespace IssueModel
         public bool IsPendingPublish() => Pending;
         public bool GetIfSelectedSaveFile() => SaveSelected && Modified;
         public void SetSelectedSaveFile(bool on) => SaveSelected = on;
-        public void SetSelectedSaveFile2(bool on) => SaveSelected = on;
         public bool HasMessage() => Message != null;
         public CoreLibrary.Message GetMessage() => Message;
         public CoreLibrary.Message PublishMessage => Message;

@@ -198,7 +198,17 @@ namespace CommentModel
         public Comment2(IssueModel.Issue issue) { Issue = issue; }
         public string Author => AuthorUser?.DisplayName ?? AuthorEmail;
         public string Comment => Text;
-        public string ViewpointGuid { get => Viewpoint?.Guid ?? ""; set { if (Viewpoint == null) CreateViewpoint(); Viewpoint.Guid = value; } }
+        // Setting it links the comment to the issue's viewpoint of that GUID (a new one when there is none).
+        public string ViewpointGuid
+        {
+            get => Viewpoint?.Guid ?? "";
+            set
+            {
+                var v = Issue?.Viewpoints.Concat(Issue.Comments.Select(c => c.Viewpoint)).FirstOrDefault(x => x?.Guid == value);
+                if (v != null) Viewpoint = v; else if (string.IsNullOrEmpty(value)) Viewpoint = null; else CreateViewpoint().Guid = value;
+                Changed();
+            }
+        }
         public Viewpoint2 Snapshot => Viewpoint;
         public Viewpoint2 GetViewpoint() => Viewpoint;
         public bool HasViewpoint => Viewpoint != null;

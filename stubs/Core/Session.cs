@@ -171,7 +171,6 @@ namespace DataModels
         public void Execute() => Reload();
         public void RunWorkflowStep() => Reload();
         public BcfModel.DataModel GetCurrentSession() => Current >= 0 ? this : null;
-        public void RemoveSettingAt(uint i) => Open(i);
         public BcfModel.DataModel GetCurrentEntry() => GetProject((uint)Current);
         public uint GetId() => (uint)Current;
         public uint GetVersionNumber() => 21;

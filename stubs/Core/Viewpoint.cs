@@ -62,7 +62,6 @@ namespace AttachmentLibrary
             if (c == null) Components.Add(c = new NativeHandle { IfcGuid = ifcGuid });
             c.Color = color ?? ""; c.Selected |= selected; c.Linked = linked;
         }
-        public void AddComponent(string ifcGuid, bool visible, bool selected, string color) { AddComponent(ifcGuid, color, selected, false); Components.Last().Visible = visible; }
         public bool ContainsComponent(string ifcGuid) => Components.Any(x => x.IfcGuid == ifcGuid);
         public uint GetComponentCount() => (uint)Components.Count;
         public bool IsComponentSelected() => Components.Any(x => x.Selected);
