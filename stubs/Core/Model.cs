@@ -212,7 +212,7 @@ namespace CommentModel
         public Viewpoint2 Snapshot => Viewpoint;
         public Viewpoint2 GetViewpoint() => Viewpoint;
         public bool HasViewpoint => Viewpoint != null;
-        public Viewpoint2 CreateViewpoint() { Viewpoint = new Viewpoint2 { Comment = this }; Changed(); return Viewpoint; }
+        public Viewpoint2 CreateViewpoint() { Viewpoint = new Viewpoint2 { Comment = this, Issue = Issue }; Changed(); return Viewpoint; }
         public void DeleteViewpoint() { Viewpoint = null; Changed(); }
         public UserRecord GetAuthor() => AuthorUser ?? new UserRecord(AuthorEmail, AuthorEmail, 3);
         public string GetBodyText() => Text;
@@ -242,7 +242,7 @@ namespace CommentModel
         public bool TestCommentFlag() => HasViewpoint;
         public void SetContent(string t) => SetText(t);
         public void SetFilterText(string t) => SetText(t);
-        public void SetSelectedText(string t) => SetText(t);
+        public void SetSelectedText(string viewpointGuid) => ViewpointGuid = viewpointGuid;
         public void SetTitle(string t) => SetText(t);
         public void Reset() { Text = ""; Viewpoint = null; }
     }

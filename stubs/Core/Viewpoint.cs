@@ -22,7 +22,7 @@ namespace AttachmentLibrary
         public readonly List<double[]> Planes = new List<double[]>();   // location xyz, direction xyz
         public readonly List<double[]> Lines = new List<double[]>();    // start xyz, end xyz
         public ByteBuffer Snapshot;
-        public uint Counter, NativeIndex;
+        public uint Counter;
         public bool ManualColors;
         int cursor;
 
@@ -51,6 +51,9 @@ namespace AttachmentLibrary
         // clipping planes and lines (points are the plug-in's point proxies or double[3])
         public object k9SdPh6q5a(object direction, object location) { Planes.Add(Bridge.Xyz(location).Concat(Bridge.Xyz(direction)).ToArray()); return Planes.Count; }
         public uint GetClippingPlaneCount() => (uint)Planes.Count;
+        public uint GetNativeIndex() => GetClippingPlaneCount();
+        public void SetNativeIndex(uint i) { if (i < Planes.Count) Planes.RemoveAt((int)i); }
+        public APf4Vy3fC3aypaw4E1.NativeTree qVtdeQfp1C(uint i) => i < Planes.Count ? new APf4Vy3fC3aypaw4E1.NativeTree(Planes[(int)i]) : null;
         public void AddLine(object start, object end) => Lines.Add(Bridge.Xyz(start).Concat(Bridge.Xyz(end)).ToArray());
         public uint GetLineCount() => (uint)Lines.Count;
 
@@ -67,7 +70,7 @@ namespace AttachmentLibrary
         public bool IsComponentSelected() => Components.Any(x => x.Selected);
         public bool HasSelection() => IsComponentSelected();
         public void ClearSelection() { foreach (var c in Components) c.Selected = false; }
-        public string GetSelectedValue() => string.Join(",", Components.Where(x => x.Selected).Select(x => x.IfcGuid));
+        public string GetSelectedValue() => Guid;
         public void SetManualColors() => ManualColors = Components.Any(x => x.Color.Length > 0);
         public void SetComponentFlag(uint count) => Counter = count;
         // walking the components: reset, current, next
@@ -77,20 +80,17 @@ namespace AttachmentLibrary
         public NativeHandle GetValue() => GetCurrentComponent();
         public bool MoveToNextComponent() => ++cursor < Components.Count;
         public bool IsActive() => MoveToNextComponent();
-        public NativeHandle qVtdeQfp1C(uint i) => i < Components.Count ? Components[(int)i] : null;
-        public NativeHandle GetCurrentItem() => GetCurrentComponent();
+        public ByteBuffer GetCurrentItem() => Snapshot;
         // all components are held locally, so every requested count is reached at once
         public uint GetCounterValue() => GetComponentCount();
         public uint GetCounterCurrent() => GetComponentCount();
         public bool IsCounterReached() => true;
         public void SetCounterValue(uint n) => Counter = n;
-        public void FlushState() => cursor = 0;
-        public uint GetNativeIndex() => NativeIndex;
-        public void SetNativeIndex(uint i) => NativeIndex = i;
+        public void FlushState() { Components.Clear(); cursor = 0; }
         public bool IsValid() => CameraType != 0 || Components.Count > 0 || HasSnapshot();
         public bool HasResultSet() => Components.Count > 0;
         public List<NativeHandle> GetResultSet() => Components;
-        public List<NativeHandle> n3vP5a6mhy() => Components;
+        public ByteBuffer n3vP5a6mhy() => GetSnapshotBuffer();
         public CommentModel.Comment2 GetIssueSource() => Comment;
 
         // snapshot
@@ -99,5 +99,17 @@ namespace AttachmentLibrary
         public ByteBuffer GetSnapshot() => Snapshot;
         public ByteBuffer GetSnapshotBuffer() => Snapshot ?? (Snapshot = new ByteBuffer());
         public void SetSnapshot(byte[] png) => Snapshot = new ByteBuffer(png);
+    }
+}
+
+namespace APf4Vy3fC3aypaw4E1
+{
+    // A clipping plane of a viewpoint: location and direction as the plug-in's point proxies.
+    public class NativeTree
+    {
+        readonly double[] plane;
+        public NativeTree(double[] p) { plane = p; }
+        public object ASYR2mW8Dw() => Bridge.Point(plane.Take(3).ToArray());
+        public object A0hRyulNV0() => Bridge.Point(plane.Skip(3).ToArray());
     }
 }
