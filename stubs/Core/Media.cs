@@ -15,7 +15,7 @@ namespace Media2
 
         public uint GetSize() => (uint)Data.Length;
         public bool HasData() => Data.Length > 0;
-        public void Write(byte[] bytes, uint size) { Data = new byte[size]; Array.Copy(bytes, Data, size); }
+        public void SetData(byte[] bytes, uint size) { Data = new byte[size]; Array.Copy(bytes, Data, size); }
         public void Append(byte[] bytes, uint size)
         {
             var d = new byte[Data.Length + size];
@@ -48,10 +48,11 @@ namespace Media2
         public bool IsEmpty() => !HasData();
         public void readSnapshot(byte[] bytes, uint size) => GetBytes(bytes, size);
         public void CopyTo(byte[] bytes, uint size) => GetBytes(bytes, size);
-        public void SetData(byte[] bytes, uint size) => Write(bytes, size);
-        public void WriteBlock(byte[] bytes, uint size) => Write(bytes, size);
+        // Write and WriteBlock copy the bytes out into the caller's array (as their callers read them)
+        public void Write(byte[] bytes, uint size) => GetBytes(bytes, size);
+        public void WriteBlock(byte[] bytes, uint size) => GetBytes(bytes, size);
         public void WriteChunk(byte[] bytes, uint size) => Append(bytes, size);
-        public void ztjuowqRX6(byte[] bytes, uint size) => Write(bytes, size);
+        public void ztjuowqRX6(byte[] bytes, uint size) => SetData(bytes, size);
     }
 }
 

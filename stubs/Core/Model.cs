@@ -57,7 +57,7 @@ namespace Markup
         public override string ToString() => Label;
         public static implicit operator string(MarkupElement e) => e?.Label;
         public string GetText() => Label;
-        public CustomSelectField GetCollection() => Owner;
+        public string GetCollection() => Label;
         public string GetCurrentItem() => Value;
         public MarkupElement GetNext() { int i = Owner.Options.IndexOf(this); return i + 1 < Owner.Options.Count ? Owner.Options[i + 1] : null; }
         public bool IsLast() => GetNext() == null;
@@ -92,7 +92,7 @@ namespace FieldValues
         public MarkupElement GetElement(uint i) => GetValue(i);
         public MarkupElement GetEntry(uint i) => GetValue(i);
         public MarkupElement GetOption(uint i) => GetValue(i);
-        public object GetEntryCount() => ValueCount;
+        public string GetEntryCount() => Label;
         public uint GetTotal() => ValueCount;
         public uint GetCurrentIndex() => SelectedElement;
         public uint GetIndex() => SelectedElement;
@@ -123,7 +123,6 @@ namespace MarkupModels
         public string Name = "", Email = "", Key;
         public int Role = 1;
         public bool IsActive = true, IsApprover;
-        public byte[] Avatar;
         public UserRecord() { }
         public UserRecord(string email, string name, int role) { Email = email; Name = name; Role = role; }
         // The proxy form (a handle and an ownership flag) of the native original: the handle is an
@@ -152,9 +151,9 @@ namespace MarkupModels
         public string GetDisplayName() => DisplayName;
         public string GetUserDetail() => Email;
         public string GetValue() => Email;
-        public string ePyP4c7LkB() => Email;
-        public object GetAvatar() => Avatar;
-        public object GetSnapshot() => Avatar;
+        public string ePyP4c7LkB() => DisplayName;
+        public object GetAvatar() => null;   // the local store keeps no avatars
+        public string GetSnapshot() => DisplayName;
         public bool IsReady() => IsActive;
         public bool IsValid() => IsActive;
         public bool IsCheckedItem() => IsApprover;
@@ -170,7 +169,7 @@ namespace MarkupModels
         public bool IsLastItem() => !IsActive;
         public UserRecord GetNextItem() => this;
         public UserRecord GetProviderItem() => this;
-        public byte[] GetFieldCollection() => Avatar;
+        public string GetFieldCollection() => Email;
     }
 }
 
