@@ -217,8 +217,8 @@ namespace CommentModel
         public string GetBodyText() => Text;
         public void SetText(string t) { Text = t ?? ""; Changed(); }
         void Changed() { ModifiedDate = CoreLibrary.Bridge.Now(); ModifiedAuthor = Issue?.Project?.CurrentUser?.Email ?? AuthorEmail; Saved = false; Issue?.Touch(); }
-        public string GetId() => Guid;
-        public ulong GetKey() => (ulong)(Issue?.Comments.IndexOf(this) ?? -1);
+        public uint GetId() => (uint)(Issue?.Comments.IndexOf(this) ?? -1);
+        public ulong GetKey() => GetId();
         public IssueModel.Issue GetParentIssue() => Issue;
         public bool HasSnapshot() => Viewpoint != null && Viewpoint.HasSnapshot();
         public bool IsSnapshot() => HasSnapshot();

@@ -47,7 +47,7 @@ namespace BcfModel
     public class IssueDataModel
     {
         internal readonly Dictionary<int, CustomSelectField> Fields = new Dictionary<int, CustomSelectField>();
-        public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
+        public readonly Dictionary<string, object> Settings = new Dictionary<string, object>();
         internal static readonly string[] FieldNames = { "", "AssignedTo", "Title", "Status", "Type", "Milestone", "Area", "Priority", "Visibility", "DueDate", "Description", "CustomSelect1", "CustomSelect2", "CustomText1", "CustomText2", "Labels", "Approvers" };
 
         public IssueDataModel()
@@ -62,7 +62,7 @@ namespace BcfModel
         public CustomSelectField Field(int id) => Fields.TryGetValue(id, out var f) ? f : null;
         internal static int Id(Enum id) => Convert.ToInt32(id);
         public CustomSelectField GetField(Enum id) => Field(Id(id));
-        public string GetSetting(string key) => Settings.TryGetValue(key, out var v) ? v : "";
+        public object GetSetting(string key) => Settings.TryGetValue(key, out var v) ? v : null;
         public uint AreaCount => Field(6).ValueCount;
         public uint MilestoneCount => Field(5).ValueCount;
         public string GetAreaName(uint i) => Field(6).NameAt(i);
@@ -112,7 +112,7 @@ namespace BcfModel
         public string GetLabelName(uint i) => Field(15).NameAt(i);
         public string XNFeZeOOFA(uint i) => GetLabelName(i);
         public string GetLabel(uint i) => GetLabelName(i);
-        public string GetLabelColor(uint i) => Field(15).GetValue(i)?.Value ?? "";
+        public bool GetLabelColor(uint i) => IsLabelAvailable(i);
         public bool IsLabelAvailable(uint i) => Field(15).GetValue(i)?.IsActive ?? false;
         public string getAreaDescription(uint i) => GetAreaName(i);
         public string taf5vDpsZr(uint i) => GetAreaName(i);
