@@ -162,12 +162,19 @@ namespace DataModels
             Issues.Clear(); Users.Clear(); Fields.Clear();
             foreach (var f in new BcfModel.DataModel().Fields) Fields[f.Key] = f.Value;
             Name = d.Name; Guid = d.Guid; Folder = d.Folder; NextNumber = 1;
-            Store.Load(this);
+            if (Folder != null) Store.Load(this);
             CurrentUser = IndexOfUser(sEmail) != uint.MaxValue ? GetUser(IndexOfUser(sEmail)) : AddUser(sEmail, sEmail, Users.Count == 0 ? 0 : 3);
-            if (!File.Exists(Path.Combine(Folder, "project.xml"))) Store.SaveProject(this);
+            if (Folder != null && !File.Exists(Path.Combine(Folder, "project.xml"))) Store.SaveProject(this);
+        }
+        // An offline project (no store folder) for the given user; returns its index.
+        public uint AddOfflineProject(string email, string name)
+        {
+            sEmail = email ?? "";
+            Projects.Add(new BcfModel.DataModel(name ?? "") { Session = this });
+            return ProjectCount - 1;
         }
         // Reload: read the project again; local changes are lost.
-        public void Reload() { if (Current >= 0) Open((uint)Current); }
+        public void Reload() { if (Current >= 0 && Folder != null) Open((uint)Current); }
         public void Execute() => Reload();
         public void RunWorkflowStep() => Reload();
         public BcfModel.DataModel GetCurrentSession() => Current >= 0 ? this : null;
