@@ -31,8 +31,8 @@ namespace IssueModel
     {
         const uint None = uint.MaxValue;
         public BcfModel.DataModel Project;
-        public string Guid = System.Guid.NewGuid().ToString(), Title = "", Description = "", Text1 = "", Text2 = "", TopicType = "", TopicStatus = "";
-        public string CreationDate = Bridge.Now(), ModifiedDate, CreationAuthor = "", ModifiedAuthor = "", ServerStamp;
+        public string Guid = System.Guid.NewGuid().ToString(), Title = "", Description = "", Text1 = "", Text2 = "";
+        public string CreationDate = Bridge.Now(), ModifiedDate, CreationAuthor = "", ModifiedAuthor = "";
         public uint Status, Type = None, Priority = None, Milestone = None, Area = None, Visib = None, Select1 = None, Select2 = None, Owner = None, Number;
         public long Deadline;
         public uint Favorites;
