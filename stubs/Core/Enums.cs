@@ -75,14 +75,6 @@ namespace PublishMessages
     }
 }
 
-namespace NativeInterop2
-{
-    // Licence interface enums: only named by the plug-in's licence wrapper, never given a value.
-    public enum OptionKey { }
-    public enum Feature { }
-    public enum ColumnType { }
-}
-
 namespace BCFLicenseManager
 {
     public enum ActivationExitCode { OK = 0, NotActivated = 1 }
