@@ -1,0 +1,138 @@
+// Classes that the pieces name and that are other names of the project's own classes: each
+// member calls the class it stands for.
+using System;
+using System.Drawing;
+using App.Configuration;
+
+namespace BCF_Manager
+{
+    /// <summary>
+    /// An issue's status index, as the issue and the status field number them.
+    /// </summary>
+    public enum IssueStatus : uint
+    {
+        Active = 0,
+        Resolved = 1,
+        Closed = 2
+    }
+
+    internal static class FileLanguageHandler
+    {
+        internal static string gStrGetLanguageString(string key) => PRIVIVEX.Localization.GetText(key);
+    }
+
+    internal static class Localizer
+    {
+        internal static string getString(string key) => PRIVIVEX.Localization.GetText(key);
+    }
+}
+
+namespace Dialogs
+{
+    internal static class Translator
+    {
+        internal static string GetTranslation(string key) => PRIVIVEX.Localization.GetText(key);
+    }
+}
+
+namespace AppGlobals
+{
+    /// <summary>
+    /// The settings of the snapshot preview window, kept in AppConfiguration.
+    /// </summary>
+    internal static class ViewerSettings
+    {
+        internal static int iZoomScreenPosX { get => AppConfiguration.iZoomScreenPosX; set => AppConfiguration.iZoomScreenPosX = value; }
+        internal static int iZoomScreenPosY { get => AppConfiguration.iZoomScreenPosY; set => AppConfiguration.iZoomScreenPosY = value; }
+        internal static int iZoomScreenSizeX { get => AppConfiguration.iZoomScreenSizeX; set => AppConfiguration.iZoomScreenSizeX = value; }
+        internal static int iZoomScreenSizeY { get => AppConfiguration.iZoomScreenSizeY; set => AppConfiguration.iZoomScreenSizeY = value; }
+        internal static string GUI_BIG_SNAPSHOT => AppConfiguration.GUI_BIG_SNAPSHOT;
+        internal static string GUI_TLTP_RESIZE_CLICK => AppConfiguration.GUI_TLTP_RESIZE_CLICK;
+        internal static string FILE_SNAPSHOT => AppConfiguration.FILE_SNAPSHOT;
+        internal static void SaveSettings() => AppConfiguration.SaveSettings();
+        internal static void ReportError(Exception ex) => AppConfiguration.LogException(ex);
+    }
+}
+
+namespace ResourceIcons
+{
+    internal static class AppIconHolder
+    {
+        internal static Icon Icon => BcfManagerResources.Resources.Icon;
+    }
+}
+
+namespace EditCommentModels
+{
+    /// <summary>
+    /// The snapshot preview window under the name the main panel uses.
+    /// </summary>
+    internal class PreviewForm : ImagePreview.PreviewForm
+    {
+    }
+}
+
+namespace BCF_Manager
+{
+    /// <summary>
+    /// Column names of the saved-viewpoint table (UcFromSavedViewpoint.cs) and of its grid.
+    /// The clash guid column is the one whose name is a hidden string (18218).
+    /// </summary>
+    internal static class OwnCollections
+    {
+        internal const string vpisVisibleColumnName = "Checked";
+        internal const string vptopFolderColumnName = "Top Group";
+        internal const string vpSVPColumnName = "Save Viewpoint";
+        internal const string vpTestNameColumnName = "clTopGroupName";
+        internal const string vpResultNameColumnName = "clName";
+        internal const string clashTestToolTipNameColumnName = "Top Group";
+        internal const string clashResultToolTipNameColumnName = "Name";
+        internal static string vpClashGuidColumnName => Resources2.StringTable.GetString(18218);
+    }
+}
+
+namespace BcfPublishing
+{
+    /// <summary>
+    /// The conflict dialog's designer texts (ApplyLocalizedText translates them afterwards).
+    /// </summary>
+    internal static class STRINGS
+    {
+        internal static string gui_cancel => AppConfiguration.GUI_CANCEL;
+        internal static string gui_ok => AppConfiguration.GUI_OK;
+        internal static string gui_view_in_bc => AppConfiguration.GUI_VIEW_IN_BC;
+        internal static string gui_save_changes => AppConfiguration.GUI_SAVE_CHANGES;
+        internal static string gui_discard_reload_changes => AppConfiguration.GUI_DISCARD_RELOAD_CHANGES;
+        internal static string gui_choose_action => AppConfiguration.GUI_CHOOSE_ACTION;
+        internal static string issue_changed => AppConfiguration.GUI_ISSUE_CHANGED;
+        internal const string issue_url = "";
+    }
+}
+
+namespace ClashReporting
+{
+    internal static class UnitConverter
+    {
+        // Metres per unit, in the order of Autodesk.Navisworks.Api.Units.
+        private static readonly double[] Metres = { 1, 0.01, 0.001, 0.3048, 0.0254, 0.9144, 1000, 1609.344, 1e-6, 2.54e-8, 2.54e-5 };
+
+        internal static double Convert(Autodesk.Navisworks.Api.Units from, Autodesk.Navisworks.Api.Units to, double value) =>
+            value * Metres[(int)from] / Metres[(int)to];
+    }
+}
+
+namespace ClashReporting2
+{
+    internal static class UnitConverter
+    {
+        internal static void SetVisibility(Autodesk.Navisworks.Api.ModelItemCollection items, bool visible) =>
+            Autodesk.Navisworks.Api.Application.ActiveDocument.Models.SetHidden(items, !visible);
+    }
+
+    internal static class Constants
+    {
+        internal static string sUnzipPath => AppConfiguration.sUnzipPath;
+        internal static string FILE_SNAPSHOT => AppConfiguration.FILE_SNAPSHOT;
+        internal static void LogHelper(Exception ex) => AppConfiguration.LogException(ex);
+    }
+}
