@@ -3,7 +3,7 @@
 using System;
 using FieldIds;
 using IssueModel;
-using IssueOperationCatalog;
+using IssueOperation = IssueOperationCatalog.IssueOperation;
 
 namespace IssueEditor
 {

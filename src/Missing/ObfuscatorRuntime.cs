@@ -114,3 +114,12 @@ namespace TokenHost
         internal static RuntimeTypeHandle LUaB5dQNbvNZJ(int token) => App.Metadata.MetadataTokenResolver.GetTypeHandle(token);
     }
 }
+
+namespace Tracking
+{
+    internal static class NativeRuntime
+    {
+        internal static void Initialize() => App.Startup.StartupHelper.WarmUp();
+        internal static void henM2lWz5Cqan() => App.Startup.StartupHelper.WarmUp();
+    }
+}
