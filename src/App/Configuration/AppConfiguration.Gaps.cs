@@ -6,6 +6,7 @@ namespace App.Configuration
     using System.Reflection;
     using System.Threading;
     using System.Windows.Forms;
+    using Microsoft.Win32;
 
     /// <summary>
     /// Members the other pieces of AppConfiguration call and no piece holds. Many are second
@@ -102,5 +103,63 @@ namespace App.Configuration
         internal static System.Windows.MessageBoxResult ShowWpfMessage(object text, object caption, System.Windows.MessageBoxButton buttons, System.Windows.MessageBoxImage icon) => ShowMessageBox(text, caption, buttons, icon);
         internal static void ShowForm(object form, object owner) => ((Form)form).ShowDialog(owner as IWin32Window);
         internal static void HandleException(Exception ex) => LogException(ex);
+        internal static object OpenRegistryKey(object key, object name, bool writable) => OpenRegistrySubKey(key, name, writable);
+        internal static RegistryKey PrepareSettingsKey(object pluginKey) => OpenRegistryKey(pluginKey);
+        internal static void LoadAdditionalSettings(object key) => LoadFilterState(key);
+        internal static object DecodeProxyPassword(object text) => GetXv8Value(text);
+        internal static object ProtectPassword(object text) => GetDjwValue(text);
+        internal static void SaveLanguageSetting() => WriteRegistryValue(OpenSettingsKey(), REG_VALUE26, sLanguage);
+        internal static bool HasText(object text) => !IsNullOrEmptyText(text);
+        internal static bool IsEmptyText(object text) => IsNullOrEmptyText(text);
+        internal static object LocalizeText(object key) => GetLocalizedText(key);
+        internal static object TranslateText(object key) => GetLocalizedText(key);
+        internal static bool MessageContains(object text, object part) => StringContains(text, part);
+        internal static string BFGetLanguageString(string key) => PRIVIVEX.Localization.GetText(key);
+
+        /// <summary>
+        /// A stored deadline filter below zero means none (0).
+        /// </summary>
+        internal static int ConvertDeadlineFilter(int value) => Math.Max(value, 0);
+
+        /// <summary>
+        /// The licence manager's message keys.
+        /// </summary>
+        internal static class strings
+        {
+            internal const string _INVALID_LICENSE = "_INVALID_LICENSE";
+            internal const string _INVALID_PLUGIN_VERSION = "_INVALID_PLUGIN_VERSION";
+            internal const string _LA_CANT_VALIDATE_MESSAGE = "_LA_CANT_VALIDATE_MESSAGE";
+            internal const string _LICENSE_MANAGER_LICENSE_EXPIRED = "_LICENSE_MANAGER_LICENSE_EXPIRED";
+            internal const string _LICENSE_MANAGER_NOT_VALID_PC = "_LICENSE_MANAGER_NOT_VALID_PC";
+            internal const string _LICENSE_MANAGER_USER_NAME_NOT_VALID = "_LICENSE_MANAGER_USER_NAME_NOT_VALID";
+        }
+
+        /// <summary>
+        /// Priority filter index for "no priority chosen".
+        /// </summary>
+        internal enum ZeroOrHighestPriority
+        {
+            WWLC_NULL_PRIORITY = -1
+        }
+    }
+
+    internal static class PluginSettings
+    {
+        internal static void SetAutoSyncActive(bool active) => AppConfiguration.SetAutoSyncEnabled(active);
+    }
+}
+
+/// <summary>
+/// The hash the compiler uses for switch statements over strings (32-bit FNV-1a).
+/// </summary>
+internal static class StringHasher
+{
+    internal static uint ComputeStringHash(string text)
+    {
+        uint hash = 2166136261u;
+        if (text != null)
+            foreach (char c in text)
+                hash = (c ^ hash) * 16777619u;
+        return hash;
     }
 }
