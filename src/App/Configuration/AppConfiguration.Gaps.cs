@@ -114,6 +114,8 @@ namespace App.Configuration
         internal static object LocalizeText(object key) => GetLocalizedText(key);
         internal static object TranslateText(object key) => GetLocalizedText(key);
         internal static bool MessageContains(object text, object part) => StringContains(text, part);
+        internal static object GetFieldDefinitions(object model) => model;
+        internal static System.Drawing.Bitmap CropRegion(System.Drawing.Bitmap picture, System.Drawing.Rectangle region) => picture.Clone(region, picture.PixelFormat);
         internal static string BFGetLanguageString(string key) => PRIVIVEX.Localization.GetText(key);
 
         /// <summary>
