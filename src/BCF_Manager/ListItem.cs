@@ -1,13 +1,14 @@
-// One selected issue of the issue list, as the context menu's commands receive it.
+// One selected issue of the issue list, as the context menu's commands receive it: the issue,
+// its index in the project, its row or tile in the view, and its favourite colours.
 namespace IssueRecords
 {
     internal class ListItem
     {
         public IssueModel.Issue Issue { get; set; }
         public uint IssueIndex { get; set; }
-        public int RowIndex { get; set; }
-        public bool Red { get; set; }
-        public bool Yellow { get; set; }
-        public bool Green { get; set; }
+        public int ItemIndex { get; set; }
+        public bool IsInFavoritesSetRed { get; set; }
+        public bool IsInFavoritesSetYellow { get; set; }
+        public bool IsInFavoritesSetGreen { get; set; }
     }
 }
