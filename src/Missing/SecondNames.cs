@@ -136,3 +136,27 @@ namespace ClashReporting2
         internal static void LogHelper(Exception ex) => AppConfiguration.LogException(ex);
     }
 }
+
+namespace ClashReporting
+{
+    /// <summary>
+    /// The clash report's labels: keys of the language file, kept in AppConfiguration.
+    /// </summary>
+    internal static class LocalizationKeys
+    {
+        internal static string NW_META_DATA_CLASH_STATUS => AppConfiguration.NW_META_DATA_CLASH_STATUS;
+        internal static string NW_META_DATA_FOUND => AppConfiguration.NW_META_DATA_FOUND;
+        internal static string NW_META_DATA_CLASH_POINT => AppConfiguration.NW_META_DATA_CLASH_POINT;
+        internal static string NW_META_DATA_DISTANCE => AppConfiguration.NW_META_DATA_DISTANCE;
+        internal static string NW_META_DATA_ASSIGNED_TO => AppConfiguration.NW_META_DATA_ASSIGNED_TO;
+        internal static string NW_META_DATA_APPROVED_BY => AppConfiguration.NW_META_DATA_APPROVED_BY;
+        internal static string NW_META_DATA_CLASH_NAME => AppConfiguration.NW_META_DATA_CLASH_NAME;
+        internal static string NW_META_DATA_FIRST_ITEM => AppConfiguration.NW_META_DATA_FIRST_ITEM;
+        internal static string NW_META_DATA_SECOND_ITEM => AppConfiguration.NW_META_DATA_SECOND_ITEM;
+        internal static string NW_META_DATA_ELEMENT_ID => AppConfiguration.NW_META_DATA_ELEMENT_ID;
+        internal static string NW_META_DATA_LAYER => AppConfiguration.NW_META_DATA_LAYER;
+        internal static string NW_META_DATA_QUICK_PROPERTIES => AppConfiguration.NW_META_DATA_QUICK_PROPERTIES;
+        internal static string NW_META_DATA_ITEM_NAME => AppConfiguration.NW_META_DATA_ITEM_NAME;
+        internal static string NW_META_DATA_ITEM_TYPE => AppConfiguration.NW_META_DATA_ITEM_TYPE;
+    }
+}
