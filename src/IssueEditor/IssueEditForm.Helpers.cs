@@ -27,21 +27,21 @@ namespace IssueEditor
         internal static bool HasAssignedTo(Issue issue) => issue.HasOwner();
         internal static uint GetAssignedToUserID(Issue issue) => issue.GetOwnerId();
         internal static void SetAssignedToUserID(Issue issue, uint userId) => issue.SetOwnerId(userId);
-        internal static void ClearAssignedTo(Issue issue) => issue.ClearOwner();
+        internal static void ClearAssignedTo(Issue issue) => issue.SetOwner(uint.MaxValue);
         internal static uint GetPriorityId(Issue issue) => issue.GetPriority();
-        internal static void SetPriorityId(Issue issue, uint id) => issue.SetPriority(id);
+        internal static void SetPriorityId(Issue issue, uint id) => issue.SetItemValue(FieldId.fieldIdPriority, id);
         internal static uint GetMilestone(Issue issue) => issue.GetMilestone();
-        internal static void SetMilestone(Issue issue, uint id) => issue.SetMilestone(id);
+        internal static void SetMilestone(Issue issue, uint id) => issue.SetItemValue(FieldId.fieldIdMilestone, id);
         internal static uint GetAreaID(Issue issue) => issue.GetArea();
-        internal static void SetAreaID(Issue issue, uint id) => issue.SetArea(id);
+        internal static void SetAreaID(Issue issue, uint id) => issue.SetItemValue(FieldId.fieldIdArea, id);
         internal static uint GetTypeID(Issue issue) => issue.GetTypeIndex();
-        internal static void SetTypeID(Issue issue, uint id) => issue.SetTypeIndex(id);
+        internal static void SetTypeID(Issue issue, uint id) => issue.SetItemValue(FieldId.fieldIdType, id);
         internal static uint GetComboBoxSelectedName(Issue issue) => issue.GetVisibility();
-        internal static void SetComboBoxSelectedName(Issue issue, uint id) => issue.SetVisibility(id);
+        internal static void SetComboBoxSelectedName(Issue issue, uint id) => issue.SetItemValue(FieldId.fieldIdVisibility, id);
         internal static bool HasComboBoxValue(Issue issue, FieldId field) => issue.IsCustomSelectDefined(field);
         internal static uint GetComboBoxSelectedValue(Issue issue, FieldId field) => issue.GetCustomSelect(field);
-        internal static void SetComboBoxSelectedValue(Issue issue, FieldId field, uint id) => issue.SetCustomSelect(field, id);
-        internal static void SetComboBoxStringValue(Issue issue, FieldId field, string text) => issue.SetCustomText(field, text);
+        internal static void SetComboBoxSelectedValue(Issue issue, FieldId field, uint id) => issue.SetItemValue(field, id);
+        internal static void SetComboBoxStringValue(Issue issue, FieldId field, string text) => issue.SetItemText(field, text);
     }
 
     internal static class Utils
