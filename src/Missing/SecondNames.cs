@@ -160,3 +160,23 @@ namespace ClashReporting
         internal static string NW_META_DATA_ITEM_TYPE => AppConfiguration.NW_META_DATA_ITEM_TYPE;
     }
 }
+
+namespace BCF_Manager.Navisworks.API
+{
+    internal static class Interfaces
+    {
+        /// <summary>
+        /// Part of the runtime name of the host edition without clash detection.
+        /// </summary>
+        internal const string SIMULATE = "Simulate";
+    }
+}
+
+namespace BCF_Manager.UI
+{
+    internal static class MessageBox
+    {
+        internal static void ShowWarningMessage(string text) =>
+            System.Windows.Forms.MessageBox.Show(text, App_Interface.GetApplicationName(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+    }
+}
