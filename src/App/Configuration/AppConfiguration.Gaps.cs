@@ -116,6 +116,12 @@ namespace App.Configuration
         internal static bool MessageContains(object text, object part) => StringContains(text, part);
         internal static object GetFieldDefinitions(object model) => model;
         internal static System.Drawing.Bitmap CropRegion(System.Drawing.Bitmap picture, System.Drawing.Rectangle region) => picture.Clone(region, picture.PixelFormat);
+        // Project members, as the member lists read them: the project (model) holds them.
+        internal static object GetItemModel(object model) => model;
+        internal static object GetDisplayText(object user) => ((MarkupModels.UserRecord)user).GetName();
+        internal static object GetKeyText(object user) => ((MarkupModels.UserRecord)user).GetUserDetail();
+        internal static bool IsItemChecked(object user) => ((MarkupModels.UserRecord)user).IsCheckedItem();
+        internal static TeamRoles.TeamMemberRole GetMemberRole(object user) => (TeamRoles.TeamMemberRole)((MarkupModels.UserRecord)user).Role;
         internal static string BFGetLanguageString(string key) => PRIVIVEX.Localization.GetText(key);
 
         /// <summary>
