@@ -77,3 +77,37 @@ namespace IssueEditor
         }
     }
 }
+
+namespace IssueEditor
+{
+    partial class IssueEditForm
+    {
+        internal static void LogException(Exception ex) => Logging.ErrorLog.LogException(ex);
+        internal static void LogError(Exception ex) => Logging.ErrorLog.LogException(ex);
+        internal static void ReportError(Exception ex) => Logging.ErrorLog.LogException(ex);
+    }
+}
+
+namespace Dialogs
+{
+    partial class ProjectConnectForm
+    {
+        internal static void HandleException(Exception ex) => Logging.ErrorLog.LogException(ex);
+    }
+}
+
+namespace BCF_Manager
+{
+    partial class DlgMain
+    {
+        internal static void LogInfo(object text) => System.Diagnostics.Trace.TraceInformation("{0}", text);
+
+        /// <summary>
+        /// The panel's name for the error log.
+        /// </summary>
+        internal static class Trace
+        {
+            internal static void Exception(Exception ex) => Logging.ErrorLog.LogException(ex);
+        }
+    }
+}
