@@ -180,3 +180,30 @@ namespace BCF_Manager.UI
             System.Windows.Forms.MessageBox.Show(text, App_Interface.GetApplicationName(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
     }
 }
+
+/// <summary>
+/// Label order: case is ignored and an underscore sorts before every other character.
+/// </summary>
+internal static class StringHelpersW
+{
+    internal static int CompareUnderscoreAwareCI(string first, string second) => string.CompareOrdinal(SortKey(first), SortKey(second));
+
+    private static string SortKey(string text) => (text ?? string.Empty).ToUpperInvariant().Replace('_', '\u0001');
+}
+
+namespace BCF_Manager
+{
+    partial class DlgImportIssueProperties
+    {
+        /// <summary>
+        /// The cached label comparison the owner list is sorted with.
+        /// </summary>
+        private sealed class ComparisonCache
+        {
+            internal static readonly ComparisonCache Instance = new ComparisonCache();
+            private readonly Comparers.LabelComparer _comparer = new Comparers.LabelComparer();
+
+            internal int CompareLabels(IssueLists.LabeledEntry first, IssueLists.LabeledEntry second) => _comparer.Compare(first, second);
+        }
+    }
+}
