@@ -62,6 +62,19 @@ namespace ResourceIcons
     }
 }
 
+namespace BCF_Manager
+{
+    partial class DlgMain
+    {
+        internal static System.Drawing.Image GetLargeSnapshotImage(EditCommentShowLargeSnapshotEventArgs e) => e.SnapshotImage;
+
+        /// <summary>
+        /// Shows the image in the preview window (modal).
+        /// </summary>
+        internal static void SetSnapshotTargetImage(ImagePreview.PreviewForm window, System.Drawing.Image image) => window.SetPreviewImage(image);
+    }
+}
+
 namespace EditCommentModels
 {
     /// <summary>
