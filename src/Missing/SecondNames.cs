@@ -1,0 +1,222 @@
+// Classes that the pieces name and that are other names of the project's own classes: each
+// member calls the class it stands for.
+using System;
+using System.Drawing;
+using App.Configuration;
+
+namespace BCF_Manager
+{
+    /// <summary>
+    /// An issue's status index, as the issue and the status field number them.
+    /// </summary>
+    public enum IssueStatus : uint
+    {
+        Active = 0,
+        Resolved = 1,
+        Closed = 2
+    }
+
+    internal static class FileLanguageHandler
+    {
+        internal static string gStrGetLanguageString(string key) => PRIVIVEX.Localization.GetText(key);
+    }
+
+    internal static class Localizer
+    {
+        internal static string getString(string key) => PRIVIVEX.Localization.GetText(key);
+    }
+}
+
+namespace Dialogs
+{
+    internal static class Translator
+    {
+        internal static string GetTranslation(string key) => PRIVIVEX.Localization.GetText(key);
+    }
+}
+
+namespace AppGlobals
+{
+    /// <summary>
+    /// The settings of the snapshot preview window, kept in AppConfiguration.
+    /// </summary>
+    internal static class ViewerSettings
+    {
+        internal static int iZoomScreenPosX { get => AppConfiguration.iZoomScreenPosX; set => AppConfiguration.iZoomScreenPosX = value; }
+        internal static int iZoomScreenPosY { get => AppConfiguration.iZoomScreenPosY; set => AppConfiguration.iZoomScreenPosY = value; }
+        internal static int iZoomScreenSizeX { get => AppConfiguration.iZoomScreenSizeX; set => AppConfiguration.iZoomScreenSizeX = value; }
+        internal static int iZoomScreenSizeY { get => AppConfiguration.iZoomScreenSizeY; set => AppConfiguration.iZoomScreenSizeY = value; }
+        internal static string GUI_BIG_SNAPSHOT => AppConfiguration.GUI_BIG_SNAPSHOT;
+        internal static string GUI_TLTP_RESIZE_CLICK => AppConfiguration.GUI_TLTP_RESIZE_CLICK;
+        internal static string FILE_SNAPSHOT => AppConfiguration.FILE_SNAPSHOT;
+        internal static void SaveSettings() => AppConfiguration.SaveSettings();
+        internal static void ReportError(Exception ex) => AppConfiguration.LogException(ex);
+    }
+}
+
+namespace ResourceIcons
+{
+    internal static class AppIconHolder
+    {
+        internal static Icon Icon => BcfManagerResources.Resources.Icon;
+    }
+}
+
+namespace BCF_Manager
+{
+    partial class DlgMain
+    {
+        internal static System.Drawing.Image GetLargeSnapshotImage(EditCommentShowLargeSnapshotEventArgs e) => e.SnapshotImage;
+
+        /// <summary>
+        /// Shows the image in the preview window (modal).
+        /// </summary>
+        internal static void SetSnapshotTargetImage(ImagePreview.PreviewForm window, System.Drawing.Image image) => window.SetPreviewImage(image);
+    }
+}
+
+namespace EditCommentModels
+{
+    /// <summary>
+    /// The snapshot preview window under the name the main panel uses.
+    /// </summary>
+    internal class PreviewForm : ImagePreview.PreviewForm
+    {
+    }
+}
+
+namespace BCF_Manager
+{
+    /// <summary>
+    /// Column names of the saved-viewpoint table (UcFromSavedViewpoint.cs) and of its grid.
+    /// The clash guid column is the one whose name is a hidden string (18218).
+    /// </summary>
+    internal static class OwnCollections
+    {
+        internal const string vpisVisibleColumnName = "Checked";
+        internal const string vptopFolderColumnName = "Top Group";
+        internal const string vpSVPColumnName = "Save Viewpoint";
+        internal const string vpTestNameColumnName = "clTopGroupName";
+        internal const string vpResultNameColumnName = "clName";
+        internal const string clashTestToolTipNameColumnName = "Top Group";
+        internal const string clashResultToolTipNameColumnName = "Name";
+        internal static string vpClashGuidColumnName => Resources2.StringTable.GetString(18218);
+    }
+}
+
+namespace BcfPublishing
+{
+    /// <summary>
+    /// The conflict dialog's designer texts (ApplyLocalizedText translates them afterwards).
+    /// </summary>
+    internal static class STRINGS
+    {
+        internal static string gui_cancel => AppConfiguration.GUI_CANCEL;
+        internal static string gui_ok => AppConfiguration.GUI_OK;
+        internal static string gui_view_in_bc => AppConfiguration.GUI_VIEW_IN_BC;
+        internal static string gui_save_changes => AppConfiguration.GUI_SAVE_CHANGES;
+        internal static string gui_discard_reload_changes => AppConfiguration.GUI_DISCARD_RELOAD_CHANGES;
+        internal static string gui_choose_action => AppConfiguration.GUI_CHOOSE_ACTION;
+        internal static string issue_changed => AppConfiguration.GUI_ISSUE_CHANGED;
+        internal const string issue_url = "";
+    }
+}
+
+namespace ClashReporting
+{
+    internal static class UnitConverter
+    {
+        // Metres per unit, in the order of Autodesk.Navisworks.Api.Units.
+        private static readonly double[] Metres = { 1, 0.01, 0.001, 0.3048, 0.0254, 0.9144, 1000, 1609.344, 1e-6, 2.54e-8, 2.54e-5 };
+
+        internal static double Convert(Autodesk.Navisworks.Api.Units from, Autodesk.Navisworks.Api.Units to, double value) =>
+            value * Metres[(int)from] / Metres[(int)to];
+    }
+}
+
+namespace ClashReporting2
+{
+    internal static class UnitConverter
+    {
+        internal static void SetVisibility(Autodesk.Navisworks.Api.ModelItemCollection items, bool visible) =>
+            Autodesk.Navisworks.Api.Application.ActiveDocument.Models.SetHidden(items, !visible);
+    }
+
+    internal static class Constants
+    {
+        internal static string sUnzipPath => AppConfiguration.sUnzipPath;
+        internal static string FILE_SNAPSHOT => AppConfiguration.FILE_SNAPSHOT;
+        internal static void LogHelper(Exception ex) => AppConfiguration.LogException(ex);
+    }
+}
+
+namespace ClashReporting
+{
+    /// <summary>
+    /// The clash report's labels: keys of the language file, kept in AppConfiguration.
+    /// </summary>
+    internal static class LocalizationKeys
+    {
+        internal static string NW_META_DATA_CLASH_STATUS => AppConfiguration.NW_META_DATA_CLASH_STATUS;
+        internal static string NW_META_DATA_FOUND => AppConfiguration.NW_META_DATA_FOUND;
+        internal static string NW_META_DATA_CLASH_POINT => AppConfiguration.NW_META_DATA_CLASH_POINT;
+        internal static string NW_META_DATA_DISTANCE => AppConfiguration.NW_META_DATA_DISTANCE;
+        internal static string NW_META_DATA_ASSIGNED_TO => AppConfiguration.NW_META_DATA_ASSIGNED_TO;
+        internal static string NW_META_DATA_APPROVED_BY => AppConfiguration.NW_META_DATA_APPROVED_BY;
+        internal static string NW_META_DATA_CLASH_NAME => AppConfiguration.NW_META_DATA_CLASH_NAME;
+        internal static string NW_META_DATA_FIRST_ITEM => AppConfiguration.NW_META_DATA_FIRST_ITEM;
+        internal static string NW_META_DATA_SECOND_ITEM => AppConfiguration.NW_META_DATA_SECOND_ITEM;
+        internal static string NW_META_DATA_ELEMENT_ID => AppConfiguration.NW_META_DATA_ELEMENT_ID;
+        internal static string NW_META_DATA_LAYER => AppConfiguration.NW_META_DATA_LAYER;
+        internal static string NW_META_DATA_QUICK_PROPERTIES => AppConfiguration.NW_META_DATA_QUICK_PROPERTIES;
+        internal static string NW_META_DATA_ITEM_NAME => AppConfiguration.NW_META_DATA_ITEM_NAME;
+        internal static string NW_META_DATA_ITEM_TYPE => AppConfiguration.NW_META_DATA_ITEM_TYPE;
+    }
+}
+
+namespace BCF_Manager.Navisworks.API
+{
+    internal static class Interfaces
+    {
+        /// <summary>
+        /// Part of the runtime name of the host edition without clash detection.
+        /// </summary>
+        internal const string SIMULATE = "Simulate";
+    }
+}
+
+namespace BCF_Manager.UI
+{
+    internal static class MessageBox
+    {
+        internal static void ShowWarningMessage(string text) =>
+            System.Windows.Forms.MessageBox.Show(text, App_Interface.GetApplicationName(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+    }
+}
+
+/// <summary>
+/// Label order: case is ignored and an underscore sorts before every other character.
+/// </summary>
+internal static class StringHelpersW
+{
+    internal static int CompareUnderscoreAwareCI(string first, string second) => string.CompareOrdinal(SortKey(first), SortKey(second));
+
+    private static string SortKey(string text) => (text ?? string.Empty).ToUpperInvariant().Replace('_', '\u0001');
+}
+
+namespace BCF_Manager
+{
+    partial class DlgImportIssueProperties
+    {
+        /// <summary>
+        /// The cached label comparison the owner list is sorted with.
+        /// </summary>
+        private sealed class ComparisonCache
+        {
+            internal static readonly ComparisonCache Instance = new ComparisonCache();
+            private readonly Comparers.LabelComparer _comparer = new Comparers.LabelComparer();
+
+            internal int CompareLabels(IssueLists.LabeledEntry first, IssueLists.LabeledEntry second) => _comparer.Compare(first, second);
+        }
+    }
+}
