@@ -2,7 +2,7 @@ using App.Configuration;
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
 using BCF_Manager.DataGridViewUtils;
-using ClashLookup;
+using IssueLookup;
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;

@@ -16,11 +16,6 @@ namespace IssueEditor
         /// traces.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static uint GetNodeId(object c)
-        {
-            return ((IReportView)c).GetNodeId();
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void ResetControlText(object c)
         {
             ((Control)c).ResetText();
@@ -82,41 +77,11 @@ namespace IssueEditor
             /// Compares the index reported for the item against the stored index. Both are uint, so
             /// no sign conversion happens and index 0 is an ordinary value.
             /// </summary>
-            [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-            internal bool IsCurrentOption(LabelItem c)
-            {
-                return GetIndex(c) == currentOptionIndex;
-            }
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool CanHandleFilter(object c, IssueFieldKey e)
-        {
-            return ((IReportDraft)c).CanHandle(e);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetTextBoxReadOnly(object c, bool e)
         {
             ((TextBoxBase)c).ReadOnly = e;
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetPrimaryId(object c, uint e)
-        {
-            ((IReportView)c).SetPrimaryId(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetSecondaryId(object c, uint e)
-        {
-            ((IReportView)c).SetSecondaryId(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static uint GetStateCode(object c)
-        {
-            return ((IReportView)c).GetStateCode();
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetStateCode(object c, uint e)
-        {
-            ((IReportView)c).SetStateCode(e);
         }
         /// <summary>
         /// All five string arguments are cast from object. A null passes through as a null string,
@@ -133,26 +98,6 @@ namespace IssueEditor
         {
             return ((IItemList)c).LookupIndexByName((string)e);
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ResetItems(object c)
-        {
-            ((IReportView)c).ResetItems();
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SelectIndex(object c, uint e)
-        {
-            ((IReportView)c).SelectIndex(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RemoveIndex(object c, uint e)
-        {
-            ((IReportView)c).RemoveIndex(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void InsertAtIndex(object c, uint e)
-        {
-            ((IReportView)c).InsertAtIndex(e);
-        }
         /// <summary>
         /// The name is cast from object. A non-string throws InvalidCastException before the lookup
         /// runs.
@@ -162,51 +107,6 @@ namespace IssueEditor
         {
             return ((IItemList)c).FindPosition(e, (string)g);
         }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetActiveOption(object c, uint e)
-        {
-            ((IReportView)c).SetActiveOption(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ClearActiveOption(object c, uint e)
-        {
-            ((IReportView)c).ClearActiveOption(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AddItemAt(object c, ItemKey e, uint g)
-        {
-            ((IReportView)c).AddItemAt(e, g);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void AddNamedItem(object c, ItemKey e, object g)
-        {
-            ((IReportView)c).AddNamedItem(e, (string)g);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ToggleOption(object c, uint e)
-        {
-            ((IReportView)c).ToggleOption(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SelectByName(object c, object e)
-        {
-            ((IReportView)c).SelectByName((string)e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SelectByKey(object c, object e)
-        {
-            ((IReportView)c).SelectByKey((string)e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void CloseSession(object c)
-        {
-            ((IReportView)c).CloseSession();
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void SetCursorPosition(object c, uint e)
-        {
-            ((IReportView)c).SetCursorPosition(e);
-        }
         /// <summary>
         /// Returns the current count of the List&lt;uint&gt;. An empty list gives 0.
         /// </summary>
@@ -214,26 +114,6 @@ namespace IssueEditor
         internal static int CountIds(object c)
         {
             return ((List<uint>)c).Count;
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void MarkItemDone(object c, uint e)
-        {
-            ((IReportView)c).MarkItemDone(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void UnmarkItem(object c, uint e)
-        {
-            ((IReportView)c).UnmarkItem(e);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ApproveItem(object c, bool approve)
-        {
-            ((IReportView)c).Approve(approve);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void ClearPending(object c, uint e)
-        {
-            ((IReportView)c).ClearPending(e);
         }
         /// <summary>
         /// The Graphics object belongs to the paint event. Use it only inside the handler that

@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Drawing;
+using rkqasn6DwOUBffEXYcM;
 
 namespace LabelSelection
 {

@@ -246,3 +246,20 @@ namespace CommentModel
         public void Reset() { Text = ""; Viewpoint = null; }
     }
 }
+
+namespace Q6mkvNc3xL3YyDj4r4o
+{
+    using System.Runtime.InteropServices;
+    using IssueModel;
+
+    // The native side of the plug-in's approver entry proxy (Interop.Wrappers.Users.UserProxy):
+    // the entry is an IssueModel.Approver reached through its handle.
+    public static class NativeUserApi
+    {
+        public static void YS4MgADCPq(HandleRef entry) { }
+        public static IntPtr nEMMTZLGJ8(HandleRef entry) => Approver.FromHandle(entry.Handle)?.User is MarkupModels.UserRecord u ? MarkupModels.UserRecord.cK5uzFK1wQ(u).Handle : IntPtr.Zero;
+        public static void LgZMQIfjI1(HandleRef entry, HandleRef user) => Approver.FromHandle(entry.Handle).User = (MarkupModels.UserRecord)user.Wrapper;
+        public static bool pWwMDwT52y(HandleRef entry) => Approver.FromHandle(entry.Handle).HasApproved;
+        public static void rrmMoJq1CN(HandleRef entry, bool approved) => Approver.FromHandle(entry.Handle).HasApproved = approved;
+    }
+}

@@ -1,15 +1,15 @@
 using System.Collections.Generic;
 
-namespace FavoritesState
+namespace ViewEvents
 {
     /// <summary>
     /// Holds the favourites list and six colour flags, one "all in" and one "none in" per colour.
     /// </summary>
-    internal class FavoritesStateHolder
+    internal class RightClickEventData
     {
         #region Private Fields
 
-        private List<FavoriteItem> m_category;
+        private List<IssueRecords.ListItem> m_category;
         private bool m_favoritesSetColorRed;
         private bool m_favoritesSetColorYellow;
         private bool m_favoritesSetColorGreen;
@@ -24,7 +24,7 @@ namespace FavoritesState
         /// The list is returned and replaced by reference, so callers share and can change it in
         /// place. It stays null until assigned.
         /// </summary>
-        public List<FavoriteItem> ItemData
+        public List<IssueRecords.ListItem> ItemData
         { get { return m_category; } set { m_category = value; } }
 
         public bool AllInFavoritesSetRed
@@ -48,7 +48,7 @@ namespace FavoritesState
         /// <summary>
         /// Every colour flag starts true, so all of them must be cleared explicitly.
         /// </summary>
-        public FavoritesStateHolder()
+        public RightClickEventData()
         {
             m_favoritesSetColorRed = true;
             m_favoritesSetColorGreen = true;
