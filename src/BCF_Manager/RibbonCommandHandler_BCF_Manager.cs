@@ -131,9 +131,9 @@ namespace BCF_Manager
             }
             try
             {
-                // The id is the plugin name joined with its developer id from the PluginAttribute
-                // above; renaming either breaks this lookup.
-                PluginRecord prRECORD = Autodesk.Navisworks.Api.Application.Plugins.FindPlugin("BCF_Manager.NORVARIA");
+                // The id is the dock pane's plugin name joined with its developer id from its
+                // PluginAttribute (DockPane_BCF_Manager); renaming either breaks this lookup.
+                PluginRecord prRECORD = Autodesk.Navisworks.Api.Application.Plugins.FindPlugin("BCF_Manager.DockPane_BCF_Manager.NORVARIA");
 
                 if (prRECORD != null && prRECORD is DockPanePluginRecord && prRECORD.IsEnabled == true)
                 {
