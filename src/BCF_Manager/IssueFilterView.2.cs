@@ -85,7 +85,7 @@ namespace BCF_Manager
 
             if ((flags & UIRefreshHintFlag.RefreshDeadline) > 0)
             {
-                dateTimePicker.SetRangeOption((int)_presenter.SelectedFilterDeadline());
+                dateTimePicker.SetDeadLineInDays((int)_presenter.SelectedFilterDeadline());
             }
 
             if ((flags & UIRefreshHintFlag.RefreshDeadlineOperator) > 0)
