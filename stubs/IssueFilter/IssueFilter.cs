@@ -13,6 +13,8 @@ public class IssueFilterValues
     public OperatorType mPriorityOperator, mTimeOperator;
     public uint mTimeFilter;
     public string mAssignedToEmail, mCreatedByEmail, mApprovalEmail;
+    // The e-mail values: empty for all, the plug-in's "Unassigned" marker for issues with no assignee.
+    public const string Unassigned = "Unassigned";
     public uint iFilterFavoriteIdx = uint.MaxValue;
     public string sFilterText = string.Empty;
     public bool bSearchComments;
@@ -143,7 +145,7 @@ public class IssueFilterController
         if (v.iPriorityFilterIndex > 0 && !Compare(v.mPriorityOperator, i.Priority, v.iPriorityFilterIndex - 1, i.Priority >= 0, false)) return false;
         if (v.mTimeFilter > 0 && !Compare(v.mTimeOperator, i.DeadlineDay, v.mTimeFilter, i.DeadlineDay > 0, v.mTimeOperator != OperatorType.Equals)) return false;
         string assigned = IssueFilterValues.Email(v.mAssignedToEmail);
-        if (assigned != null && IssueFilterValues.Email(i.AssignedTo ?? string.Empty) != assigned) return false;
+        if (!string.IsNullOrEmpty(assigned) && IssueFilterValues.Email(i.AssignedTo ?? string.Empty) != (assigned == IssueFilterValues.Email(IssueFilterValues.Unassigned) ? string.Empty : assigned)) return false;
         string creator = IssueFilterValues.Email(v.mCreatedByEmail);
         if (!string.IsNullOrEmpty(creator) && IssueFilterValues.Email(i.CreatedBy) != creator) return false;
         string approver = IssueFilterValues.Email(v.mApprovalEmail);
@@ -198,7 +200,7 @@ public class IssueFilterController
     public void ChangeSavedIssueFilter(string guid)
     {
         int index = Saved.FindIndex(s => s.Guid == guid);
-        if (index < 0) return;
+        if (index < 0 || _presenter.SelectedFilterStringValue() == guid) return;
         _presenter.Select(Saved[index].Values.Copy(), index);
         _presenter.Track(IssueFilterAnalyticsEvent.SavedIssueFilterSelectedEvent);
         UpdateView();
@@ -280,6 +282,7 @@ public class IssueFilterPresenter
 
     public void ChangeIssueFilterCheckBox(uint id, bool value)
     {
+        if (IsCheckBoxChecked((int)id) == value) return;
         switch ((UICheckBoxId)id)
         {
             case UICheckBoxId.ActiveIssues: Values.mShowOpen = value; break;
@@ -293,7 +296,7 @@ public class IssueFilterPresenter
 
     // Deadline (days since 1970-01-01)
     public uint SelectedFilterDeadline() => Values.mTimeFilter;
-    public void ChangeIssueFilterDeadline(uint days) { Values.mTimeFilter = days; Changed(); }
+    public void ChangeIssueFilterDeadline(uint days) { if (Values.mTimeFilter == days) return; Values.mTimeFilter = days; Changed(); }
 
     // Dropdowns (UIDropDownId): item values are 0 for all and n for the option at index n - 1;
     // user dropdowns use the same numbering over the project's users, plus ItemUnassigned.
@@ -344,14 +347,14 @@ public class IssueFilterPresenter
 
     uint UserItem(string email)
     {
-        if (email == null) return ItemAll;
-        if (email.Length == 0) return ItemUnassigned;
+        if (string.IsNullOrEmpty(email)) return ItemAll;
+        if (email == IssueFilterValues.Unassigned) return ItemUnassigned;
         int i = _project.Users.FindIndex(u => IssueFilterValues.Email(u.Key) == IssueFilterValues.Email(email));
         return i < 0 ? ItemAll : (uint)i + 1;
     }
 
     string UserEmail(uint item) =>
-        item == ItemUnassigned ? string.Empty : item == ItemAll || item > _project.Users.Count ? null : _project.Users[(int)item - 1].Key;
+        item == ItemUnassigned ? IssueFilterValues.Unassigned : item == ItemAll || item > _project.Users.Count ? string.Empty : _project.Users[(int)item - 1].Key;
 
     public uint SelectedFilterIdFrom(uint id)
     {
