@@ -16,8 +16,6 @@ namespace NativeInterop
 }
 namespace Bcfm.Interop { partial class NativeModule { internal static void InitializeInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace App.Configuration { partial class AppConfiguration { internal static void InitializeInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-partial class IDSSpecificationSet { internal static void InitializeInstance(object instance) => App.Startup.StartupHelper.WarmUp(); }
-partial class IDSToHTMLGenerator { internal static void InitializeInstance(object instance) => App.Startup.StartupHelper.WarmUp(); }
 partial class TrackIssueFilterAnalyticsEventArgs { internal static void InitializeInstance(object instance) => App.Startup.StartupHelper.WarmUp(); }
 // The same base-constructor stand-in under the other names the pieces give it.
 namespace NativeLineInterop
