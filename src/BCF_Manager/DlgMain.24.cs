@@ -4,6 +4,7 @@ using System.Data;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Configuration;
+using IssueFields = FieldIds;
 
 namespace BCF_Manager
 {

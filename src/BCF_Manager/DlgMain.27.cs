@@ -76,7 +76,7 @@ namespace BCF_Manager
         private void CreateSnapshot()
         {
             SnapshotState state = new SnapshotState();
-            state.owner = this;
+            state.Owner = this;
             if (!IsSingleItemSelected())
                 return;
             if (GetSelectedCommentIndex(ucIssueDetails) == uint.MaxValue)

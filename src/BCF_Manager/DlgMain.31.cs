@@ -40,7 +40,7 @@ namespace BCF_Manager
 				col = ColorSelectedText;
 				// When the issue section is not the active one, the selection is drawn in the
 				// non-active colours so the user can tell which view has focus.
-				if (mActiveSection != IssueSection.Issues)
+				if (mActiveSection != IssueSection.IssuesSection)
 				{
 					xBrush = ColorSelectedNonActive;
 					col = ColorSelectedTextNonActive;

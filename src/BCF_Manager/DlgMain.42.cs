@@ -268,7 +268,7 @@ namespace BCF_Manager
     /// Each method wraps its arguments in a new runnable without running it; the caller decides
     /// when Run executes.
     /// </summary>
-    internal class CommandFactory
+    internal partial class CommandFactory
     {
       internal Execution.IRunnable CreateAutoSyncCommand(DlgMain dlg)
       {
@@ -413,7 +413,7 @@ namespace BCF_Manager
               // With no managed Form to own it, the palette is tied to the native main window
               // through its handle. Reading Handle creates the palette's window if it does not
               // exist yet.
-              BCF_Manager.Layout.NativeWindowMethods.SetWindowLong(mDlgMain.dlgIDSPalette.Handle, -8,
+              global::Layout.NativeWindowMethods.SetWindowLong(mDlgMain.dlgIDSPalette.Handle, -8,
                 App_Interface.GetApplicationMainWindowHandle());
             }
             else

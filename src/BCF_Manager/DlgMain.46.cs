@@ -6,7 +6,7 @@ namespace BCF_Manager
 		/// Holds the lambdas used to filter and order grid columns, menu items, users and issue
 		/// action flags. The static Func fields are null until something assigns them.
 		/// </summary>
-		private sealed class ColumnDelegateCache
+		private sealed partial class ColumnDelegateCache
 		{
 			public static readonly global::BCF_Manager.DlgMain.ColumnDelegateCache SharedInstance;
 

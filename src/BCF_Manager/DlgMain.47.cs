@@ -44,7 +44,7 @@ namespace BCF_Manager
       }
     }
 
-    private sealed class IssueRangeContext
+    private sealed partial class IssueRangeContext
     {
       public BcfModel.DataModel project;
 
@@ -60,7 +60,7 @@ namespace BCF_Manager
       }
     }
 
-    private sealed class IssueValueContext
+    private sealed partial class IssueValueContext
     {
       public IssueModel.Issue issue;
 
@@ -77,7 +77,7 @@ namespace BCF_Manager
     /// Every handler passes the eventData stored when the menu was built, not data from the click
     /// itself.
     /// </summary>
-    private sealed class MenuContext
+    private sealed partial class MenuContext
     {
       public DlgMain Owner;
 
@@ -177,7 +177,7 @@ namespace BCF_Manager
       }
     }
 
-    private sealed class ImageSaveContext
+    private sealed partial class ImageSaveContext
     {
       public byte[] modifiedImageData;
 
@@ -191,7 +191,7 @@ namespace BCF_Manager
       }
     }
 
-    private sealed class ImageRequest
+    private sealed partial class ImageRequest
     {
       public string imageFileName;
 
@@ -207,7 +207,7 @@ namespace BCF_Manager
       }
     }
 
-    private sealed class ClipboardState
+    private sealed partial class ClipboardState
     {
       public System.Drawing.Image clipboardImage;
 
@@ -221,7 +221,7 @@ namespace BCF_Manager
       }
     }
 
-    private sealed class SnapshotState
+    private sealed partial class SnapshotState
     {
       public byte[] imageArray;
 

@@ -18,7 +18,7 @@ namespace BCF_Manager
         private ContextMenuStrip BuildContextMenu(int index)
         {
             MenuContext context = new MenuContext();
-            context.owner = this;
+            context.Owner = this;
             ContextMenuStrip menu = new ContextMenuStrip();
             List<IssueActionFlags> actions = new List<IssueActionFlags>();
             context.eventData = new ViewEvents.RightClickEventData();
