@@ -249,7 +249,7 @@ namespace BCF_Manager
       try
       {
         uint commentIndex = GetSelectedCommentIndex(this.ucIssueDetails);
-        IssueModel.IssueRecord issue = GetIssueAt(this._issueDataIssueIndex);
+        IssueModel.Issue issue = GetIssueAt(this._issueDataIssueIndex);
         // The comment is read before the callback runs, and the callback decides whether anything
         // is refreshed.
         CommentModel.Comment2 comment = (CommentModel.Comment2)GetCommentAt(issue, commentIndex);
@@ -279,7 +279,7 @@ namespace BCF_Manager
         // the same length and order.
         if (ShouldSyncIssues())
         {
-          IList<IssueModel.IssueRecord> issues = new List<IssueModel.IssueRecord>() { issue };
+          IList<IssueModel.Issue> issues = new List<IssueModel.Issue>() { issue };
           IList<uint> issueIndices = new List<uint>() { this._issueDataIssueIndex };
           SyncIssues(issues, issueIndices, false);
         }

@@ -109,7 +109,7 @@ namespace BCF_Manager{
 
       this.PassCommandCallerInfo(commandFactory.MakeChangeIssueStatusCommand(
         this, changedIssues, indexes,
-        e.issuesCurrentStatus, e.issuesNewStatus
+        e.Status, e.AnalyticsEvent
       ));
     }
 
@@ -133,13 +133,13 @@ namespace BCF_Manager{
 
       // Analytics is recorded only when issuesNewOwner is false; the command is issued in both
       // cases.
-      if(e.issuesNewOwner == false){
+      if(e.Unassigned == false){
         TrackEvent(GetAnalyticsCategory(), GetOwnerChangedAction());
       }
 
       this.PassCommandCallerInfo(commandFactory.MakeChangeIssueOwnerCommand(
         this, changedIssues, indexes,
-        e.issuesCurrentOwner, e.issuesNewOwner
+        e.OwnerIndex, e.Unassigned
       ));
     }
 
@@ -245,7 +245,7 @@ namespace BCF_Manager{
 
                   MemoryStream mStream = new MemoryStream();
                   ImageTools.ImageConverter.SaveImageAsFormat(
-                    viewEdited, mStream,
+                    (System.Drawing.Image)viewEdited, mStream,
                     AppConfiguration.SNAPSHOT_IMAGE_FORMAT
                   );
                   image = mStream.ToArray();
@@ -321,8 +321,8 @@ namespace BCF_Manager{
       }else{
         this.RefreshIssueList(editedIssues, indexes, false, false, false, true);
       }
-      this.ucIssueDetails.RefreshComments();
-      this.ucQuickComment.clearState();
+      this.ucIssueDetails.RefreshDetails();
+      this.ucQuickComment.ClearComment();
 
       // The comments page is opened only for a single edited issue, because the details view shows
       // one issue.

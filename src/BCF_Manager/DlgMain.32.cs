@@ -82,7 +82,7 @@ namespace BCF_Manager
             { return; }
 
             _issueDataIssueIndex = ix;
-            IssueModel.IssueRecord issue = GetIssueAt(ix);
+            IssueModel.Issue issue = GetIssueAt(ix);
             ApplyDataModelItem(issue);
             BcfModel.IssueDataModel model = (BcfModel.IssueDataModel)GetIssueValue(AppConfiguration.mDataModel);
             GetAssigneeText(issue);

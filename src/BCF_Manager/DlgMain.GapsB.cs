@@ -17,13 +17,14 @@ namespace BCF_Manager
         // State
         private bool bIssueColumnSelectEscapeKeyPressed, bIssueGridColumnStructureChanged, bKeepIssueGridColumnSelectVisible, bResetIssueGridColumnsVisibility, bResizeIssueGridColumns;
         private bool _listCellClicked, _tilesClicked, _lastItemVisible, _arrowsPressed, editIssueEnabled, deleteIssueEnabled;
-        private ListViewItem _lastItem, currentTile, lvi, emptyItem;
+        private ListViewItem _lastItem, currentTile, lvi;
         private DataGridViewColumn newColumn, oldColumn, previousSortedColumn;
         private ListSortDirection direction;
         private int iTileWidth, iTileHeight;
-        private Color col;
-        private List<string> IFCelemsZoomedTo;
         private static Pen BlackPen;
+        private static ListViewItem emptyItem;
+        private static Color col;
+        private static List<string> IFCelemsZoomedTo;
         private static readonly SolidBrush WhiteBrush = new SolidBrush(Color.White), ColorBrush = new SolidBrush(Color.Black);
         private IdsPalette.IdsPaletteForm dlgIDSPalette;
         private const uint WM_MOUSEFIRST = 0x0200, WM_MOUSELAST = 0x020E;
@@ -49,6 +50,8 @@ namespace BCF_Manager
         private void ConnectWebService() => InitializeWebServices();
         internal void RefreshIssueSection(IssueSection section, bool force) => SetActiveSection(section, force);
         private object getFilters() => CreateDefaultSet();
+        private void ReloadIssues() => ReloadIssueList(false);
+        internal static object AddIssueComment(object issue) => ((IssueModel.Issue)issue).CreateComment();
 
         // Selection
         private List<uint> GetSelectedListIssueIndices() => GetSelectedGridIssues();
@@ -59,15 +62,16 @@ namespace BCF_Manager
         private List<IssueModel.Issue> GetIssuesFromLastSelection(bool includeAll) => GetSelectedBCFIssues(includeAll);
         private uint GetIssueIndexForRow(int rowIndex) => _dictItemIndexToIssueIndex[rowIndex];
         private void SelectTile(int index) => SelectTiles(new List<int> { index });
-        private Size sizeTileActions() => IconHelper.LoadBitmap((string)GetRowValue(21550))?.Size ?? Size.Empty;
-        private void StoreSelection(List<IssueModel.Issue> issues, List<uint> issueIndices) => SetIssueGuidsLastSelection(autoSyncState, issues);
-        private bool CanEditIssues(IList<IssueModel.Issue> issues) => issues != null && issues.Count > 0 && issues.All(i => i.IsOperationAllowed(IssueOperationCatalog.IssueOperation.operationIssueChangeStatus));
+        private Size sizeTileActions() => IconResources.IconHelper.LoadBitmap((string)GetRowValue(21550))?.Size ?? Size.Empty;
+        private void StoreSelection(List<IssueModel.Issue> issues, List<uint> issueIndices) => AutoSyncIssueSet(issues, issueIndices);
         internal bool ShouldShowFavoritesOnly() => AppConfiguration.iFilterFavoriteIdx >= 0;
         internal void FilterFavoriteIssues(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) => RefreshFilteredIssues(issues, issueIndices, option);
-        internal bool IsIssueFilterActive() => AppConfiguration.iFilterFavoriteIdx >= 0 || IsFilterSet();
+        internal bool IsIssueFilterActive() => _dictIssueIndexToItemIndex.Count < AppConfiguration.mDataModel.GetData().GetIssueCount();
+        internal bool CanEditIssues() => IsIssueFilterActive();
+        internal bool q5UVph3GMp() => CanAutoSync();
         internal void RefreshFilteredIssues(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) { LoadFilteredIssues(); RefreshIssueView3(); RefreshIssueView(true); }
         private void MarkIssuesModified(IList<IssueModel.Issue> issues) { foreach (var i in issues) i.Apply(); }
-        private void UpdateIssueList(IList<IssueModel.Issue> issues, IList<uint> issueIndices) => RefreshIssueList(issues, issueIndices, false, false, false, true);
+        internal void UpdateIssueList(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) => RefreshFilteredIssues(issues, issueIndices, option);
         internal bool IsIssueViewReady() => IsIssueListReady();
         private void UpdateStatusInfo() => UpdateFilterInfo();
         private void UpdateFilterControls(bool enabled) => UpdateFilterInfo();
@@ -129,7 +133,7 @@ namespace BCF_Manager
         internal static void SetSnapshot(object buffer, byte[] bytes, uint size) => ((Media2.ByteBuffer)buffer).SetData(bytes, size);
         internal static object GetCommentViewpoint(object comment) => ((CommentModel.Comment2)comment).Viewpoint;
         internal static void RemoveComment(object issue, uint index) => ((IssueModel.Issue)issue).Comments.RemoveAt((int)index);
-        internal static bool CanDeleteComment(object issue, uint index) => IssueOperationCatalog.IsCommentOperationAllowed(((IssueModel.Issue)issue).GetComment(index), IssueOperationCatalog.IssueOperation.operationCommentActionDelete);
+        internal static bool CanDeleteComment(object issue, uint index) => IssueOperationCatalog.IsCommentOperationAllowed(((IssueModel.Issue)issue).GetComment(index), IssueOperationCatalog.IssueOperation.operationCommentActionEdit);
         internal static object GetIssueTitle(object issue) => ((IssueModel.Issue)issue).YBt6aGKwa8();
         internal static uint GetIssueStatus(object issue) => ((IssueModel.Issue)issue).GetStatus();
         internal static bool IssueHasDistributionUsers(object issue) => ((IssueModel.Issue)issue).BAZ6fwytt1();
@@ -177,7 +181,7 @@ namespace BCF_Manager
         internal static object GetIssueTypeName(object model, uint index) => ((BcfModel.DataModel)model).GetTypeName(index);
         internal static object GetVisibilityName(object model, uint index) => ((BcfModel.DataModel)model).GetVisibilityName(index);
         internal static object GetCustomField(object model, Enum id) => ((BcfModel.DataModel)model).GetCustomField(id);
-        internal static object GetEntryName(object entry) => ((Markup.MarkupElement)entry).Name;
+        internal static object GetEntryName(object entry) => ((Markup.MarkupElement)entry).Label;
         internal static object GetEntryValue(object project) => GetProjectGuid(project);
         internal static string GetProjectGuid(object project) => ((BcfModel.DataModel)project).Guid;
         internal static object ToDisplayText(object text) => text ?? string.Empty;
@@ -198,7 +202,7 @@ namespace BCF_Manager
         // Control shims
         internal static object GetTableRows(object table) => ((DataTable)table).Rows;
         internal static object GetColumnEnumerator(object columns) => ((DataGridViewColumnCollection)columns).GetEnumerator();
-        internal static object GetRowEnumerator(object rows) => ((DataGridViewRowCollection)rows).GetEnumerator();
+        internal static object GetRowEnumerator(object rows) => ((IEnumerable)rows).GetEnumerator();
         internal static object GetRowDataBoundItem(object row) => ((DataGridViewRow)row).DataBoundItem;
         internal static object GetDataRow(object view) => ((DataRowView)view).Row;
         internal static void SetBackColor(object style, Color color) => ((DataGridViewCellStyle)style).BackColor = color;
@@ -238,10 +242,10 @@ namespace BCF_Manager
         internal static bool IsRangeSelected(ListViewVirtualItemsSelectionRangeChangedEventArgs e) => e.IsSelected;
         internal static int GetRangeStartIndex(ListViewVirtualItemsSelectionRangeChangedEventArgs e) => e.StartIndex;
         internal static int GetRangeEndIndex(ListViewVirtualItemsSelectionRangeChangedEventArgs e) => e.EndIndex;
-        internal static object GetIssueDetailsMode(object details) => (int)((UcIssueDetails)details).ActiveDetailPage;
-        internal static void SetCommentsActive(object details, bool active) => ((UcIssueDetails)details).CommentsActive = active;
-        internal static void RefreshDetails(object details) => ((UcIssueDetails)details).RefreshComments();
-        internal static void ResetQuickComment(object control) => ((UcQuickComment)control).clearState();
+        internal static object GetIssueDetailsMode(object details) => (int)((UcIssueDetails)details).ActivePage;
+        internal static void SetCommentsActive(object details, bool active) => ((UcIssueDetails)details).Active = active;
+        internal static void RefreshDetails(object details) => ((UcIssueDetails)details).RefreshDetails();
+        internal static void ResetQuickComment(object control) => ((UcQuickComment)control).ClearComment();
         internal static void SetQuickIssueInfo(object control, object issue) => SetQuickIssueInfoData(control, issue);
         internal static void SetQuickInfoIssue(object control, object issue) => SetQuickIssueInfo(control, issue);
         internal static void SetQuickIssueInfoEnabled(object control, bool enabled) => SetQuickIssueInfoState(control, enabled);
@@ -252,7 +256,10 @@ namespace BCF_Manager
         private void DisposeUserControl(bool disposing) => base.Dispose(disposing);
         internal static void ClearState() => AppConfiguration.ResetState(null);
         internal static DialogResult SA4V8X9Apk(bool first, bool second, object text) => MessageBox.Show((string)text, sMessageBoxCaption, first ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, second ? MessageBoxIcon.Question : MessageBoxIcon.Asterisk);
-        private void panel_main_Scroll(object sender, ScrollEventArgs e) => UpdateTileGridLayout();
+        internal void panel_main_Scroll() => UpdateTileGridLayout();
+
+        // Loads the captured view image from the temporary snapshot file into memory, so the file can close.
+        private static class ImageExporter { internal static object ModifyViewTempImage(System.IO.Stream stream) { using (Image i = Image.FromStream(stream)) return new Bitmap(i); } }
 
         // Nested helpers: second names for the members they already have.
         private sealed partial class MenuContext
@@ -293,9 +300,42 @@ namespace BCF_Manager
             internal string GetUserText(MarkupModels.UserRecord user) => GetTreeItemName(user);
             internal bool ReloadComment(CommentModel.Comment2 comment) => ApplyToEligibleItem(comment);
         }
+        internal partial class IssueActionAdapter
+        {
+            private void RunStatusCommand() => ChangeStatus(mIssues, mIssueIndices, mStatus, mAnalyticsEvent);
+
+            // A context-menu status entry: the target status and event follow the entry; the issues come from the right-click data.
+            private void DispatchStatusCommand()
+            {
+                ContextMenuStatus c = mContextMenuStatusCommand;
+                uint status = c == ContextMenuStatus.ResolveNow ? 1u : c == ContextMenuStatus.ResolveAndCloseNow || c == ContextMenuStatus.CloseNow ? 2u : 0u;
+                object evt = c == ContextMenuStatus.ResolveNow ? GetResolveIssueEvent() : c == ContextMenuStatus.ResolveAndCloseNow ? GetResolveAndCloseEvent() : c == ContextMenuStatus.CloseNow ? GetCloseIssueEvent() : c == ContextMenuStatus.ReopenNow ? GetReopenIssueEvent() : GetReactivateIssueEvent();
+                ChangeStatus(mRightClickEventData.ItemData.Select(i => (IssueModel.Issue)GetIssue(i)).ToList(), mRightClickEventData.ItemData.Select(i => GetIssueIndex(i)).ToList(), status, (string)evt);
+            }
+
+            private void ChangeStatus(List<IssueModel.Issue> issues, List<uint> issueIndices, uint status, string analyticsEvent)
+            {
+                bool changed = false;
+                foreach (IssueModel.Issue issue in issues)
+                {
+                    if (issue.GetStatus() == status || !CanPerformOperationFor(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeStatus, status))
+                        continue;
+                    issue.SetPriority(status);
+                    changed = true;
+                }
+                if (!changed)
+                    return;
+                TrackAnalyticsEvent(GetIssueCategory(), analyticsEvent);
+                if (mDlgMain.CanEditIssues())
+                    mDlgMain.UpdateIssueList(issues, issueIndices, false);
+                else
+                    mDlgMain.RefreshIssueList(issues, issueIndices, false, false, false, true);
+            }
+        }
         internal partial class CommandFactory
         {
             internal Execution.IRunnable CreateIssueCommand(DlgMain dlg, IssueModel.IssueRecord issue, uint issueIndex, uint commentIndex) => CreateCommentUpdateCommand(dlg, (IssueModel.Issue)issue, issueIndex, commentIndex);
+            internal Execution.IRunnable RunIndexedAction(DlgMain dlg, IssueModel.Issue issue, uint issueIndex, uint commentIndex) => CreateCommentUpdateCommand(dlg, issue, issueIndex, commentIndex);
             internal Execution.IRunnable MakeChangeIssueStatusCommand(DlgMain dlg, List<IssueModel.Issue> issues, List<uint> ids, uint status, string analyticsEvent) => CreateTopicCommand(dlg, issues, ids, status, analyticsEvent);
             internal Execution.IRunnable MakeChangeIssueOwnerCommand(DlgMain dlg, List<IssueModel.Issue> issues, List<uint> ids, uint owner, bool unassigned) => CreateSelectionCommand(dlg, issues, ids, owner, unassigned);
         }

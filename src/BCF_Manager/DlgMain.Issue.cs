@@ -393,7 +393,7 @@ namespace BCF_Manager
       internal static bool IsAssigned(
           object issue)
       {
-        return ((IssueModel.Issue)issue).IsAssigned();
+        return ((IssueModel.Issue)issue).IsAssigned;
       }
 
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
