@@ -159,7 +159,7 @@ namespace BCF_Manager
         internal static bool IsIssueDeleted(object issue) => ((IssueModel.Issue)issue).IsDeleted;
         internal static bool IsIssueMissing(object issue) => issue == null || IsIssueDeleted(issue);
         internal static bool IsIssueValid(object issue) => issue != null && !IsIssueDeleted(issue);
-        internal static bool IsIssueReadOnly(object issue) => !((IssueModel.Issue)issue).IsOperationAllowed(IssueOperationCatalog.IssueOperation.operationIssueChangeStatus);
+        internal static bool IsIssueReadOnly(object issue) => IsIssueDeleted(issue);
         internal static void ValidateIssueLink(object issue) { if (((IssueModel.Issue)issue).GetProject()?.Online != true) throw new InvalidOperationException(); }
         internal static bool ContainsStatusFilter(object issue, IssueOperationCatalog.IssueOperation op, uint status) => ((IssueModel.Issue)issue).CanPerformAction(op, status);
         internal static object GetAllowedOperations(object model) => model;
@@ -237,7 +237,7 @@ namespace BCF_Manager
         internal static void SetItemImageScaling(object item, ToolStripItemImageScaling scaling) => ((ToolStripItem)item).ImageScaling = scaling;
         internal static void SetContextMenuOption(object menu, bool value) => ((ContextMenuStrip)menu).ShowImageMargin = value;
         internal static void CopyDropDownItems(object menu, object button) { foreach (ToolStripItem i in ((ToolStripDropDownItem)button).DropDownItems) ((ContextMenuStrip)menu).Items.Add(i.Text, i.Image, (s, e) => i.PerformClick()); }
-        internal static void SetListViewItemState(object listView, int index, int state, int mask) { foreach (ListViewItem i in ((ListView)listView).Items) i.Selected = (state & 2) != 0; }
+        internal static void SetListViewItemState(object listView, int index, int state, int mask) { var l = (ListView)listView; int n = l.VirtualMode ? l.VirtualListSize : l.Items.Count; for (int i = Math.Max(index, 0); i < (index < 0 ? n : index + 1); i++) if ((mask & 2) != 0) l.Items[i].Selected = (state & 2) != 0; }
         internal static void SetListViewItemTag(object item, object tag) => ((ListViewItem)item).Tag = tag;
         internal static bool IsRangeSelected(ListViewVirtualItemsSelectionRangeChangedEventArgs e) => e.IsSelected;
         internal static int GetRangeStartIndex(ListViewVirtualItemsSelectionRangeChangedEventArgs e) => e.StartIndex;
