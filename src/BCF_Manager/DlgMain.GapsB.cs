@@ -171,7 +171,7 @@ namespace BCF_Manager
         internal static object GetIssueLabel(object issue) => GetIssueTitle(issue);
         internal static object GetModelIssueLabel(object model, object guid) => ((BcfModel.DataModel)model).GetIssue(((BcfModel.DataModel)model).IndexOfGuid((string)guid))?.Title;
         internal static uint GetModelViewpointCount(object model, object guid) => ((BcfModel.DataModel)model).GetIssue(((BcfModel.DataModel)model).IndexOfGuid((string)guid))?.GetViewTotal() ?? 0;
-        internal static object GetComponentGuid(object model, uint index) => ((BcfModel.DataModel)model).GetSelectedItem()?.GetFirstItem()?.Components[(int)index].IfcGuid;
+        private object GetComponentGuid(object model, uint index) => GetIssueAt(_issueDataIssueIndex).GetFirstItem().Components[(int)index].IfcGuid;
         internal static object GetModelEntry(object model, uint index) => ((BcfModel.DataModel)model).GetUser(index)?.ePyP4c7LkB();
         internal static object GetModelValue(object model, uint index) => ((BcfModel.DataModel)model).GetPriorityName(index);
         internal static object GetUserById(object model, uint index) => ((BcfModel.DataModel)model).GetUser(index);
