@@ -130,7 +130,7 @@ namespace BCF_Manager
       if (IsSingleItemSelected())
       {
         uint commentIndex = GetSelectedCommentIndex(this.ucIssueDetails);
-        this.ZoomTo(this._issueDataIssueIndex, commentIndex);
+        this.ZoomTo(_issueDataIssueIndex, commentIndex);
       }
     }
 
@@ -155,8 +155,8 @@ namespace BCF_Manager
       {
         return;
       }
-      IssueModel.IssueRecord issue = GetIssueAt(this._issueDataIssueIndex);
-      this.commandFactory.CreateIssueCommand(this, issue, this._issueDataIssueIndex, commentIndex).Run();
+      IssueModel.IssueRecord issue = GetIssueAt(_issueDataIssueIndex);
+      this.commandFactory.CreateIssueCommand(this, issue, _issueDataIssueIndex, commentIndex).Run();
       TrackEvent(GetAnalyticsCategory(), GetAnalyticsAction());
     }
 
@@ -249,7 +249,7 @@ namespace BCF_Manager
       try
       {
         uint commentIndex = GetSelectedCommentIndex(this.ucIssueDetails);
-        IssueModel.Issue issue = GetIssueAt(this._issueDataIssueIndex);
+        IssueModel.Issue issue = GetIssueAt(_issueDataIssueIndex);
         // The comment is read before the callback runs, and the callback decides whether anything
         // is refreshed.
         CommentModel.Comment2 comment = (CommentModel.Comment2)GetCommentAt(issue, commentIndex);
@@ -272,7 +272,7 @@ namespace BCF_Manager
           InvalidateControl(this.dgvIssues);
         }
 
-        UpdateViewpointButtons(this._issueDataIssueIndex);
+        UpdateViewpointButtons(_issueDataIssueIndex);
         RefreshIssueDetails(this.ucIssueDetails);
 
         // When syncing, only the current issue and its index are passed. The two lists must stay
@@ -280,7 +280,7 @@ namespace BCF_Manager
         if (ShouldSyncIssues())
         {
           IList<IssueModel.Issue> issues = new List<IssueModel.Issue>() { issue };
-          IList<uint> issueIndices = new List<uint>() { this._issueDataIssueIndex };
+          IList<uint> issueIndices = new List<uint>() { _issueDataIssueIndex };
           SyncIssues(issues, issueIndices, false);
         }
         else
@@ -328,7 +328,7 @@ namespace BCF_Manager
         uint commentIndex = GetSelectedCommentIndex(this.ucIssueDetails);
         // The reload runs only when image data could be read. The context carries that data into
         // the callback.
-        if (ImageTools.ImageConverter.TryGetImageData(GetCommentAt(GetIssueAt(this._issueDataIssueIndex), commentIndex), out context.modifiedImageData))
+        if (ImageTools.ImageConverter.TryGetImageData(GetCommentAt(GetIssueAt(_issueDataIssueIndex), commentIndex), out context.modifiedImageData))
         {
           ReloadIssues(new ActionCallback(context.ApplyModifiedImage));
         }
