@@ -328,7 +328,7 @@ namespace BCF_Manager
         uint commentIndex = GetSelectedCommentIndex(this.ucIssueDetails);
         // The reload runs only when image data could be read. The context carries that data into
         // the callback.
-        if (ImageTools.ImageConverter.TryGetImageData(GetCommentAt(GetIssueAt(_issueDataIssueIndex), commentIndex), out context.modifiedImageData))
+        if (ImageTools.ImageConverter.TryGetImageData((CommentModel.Comment2)GetCommentAt(GetIssueAt(_issueDataIssueIndex), commentIndex), out context.modifiedImageData))
         {
           ReloadIssues(new ActionCallback(context.ApplyModifiedImage));
         }
