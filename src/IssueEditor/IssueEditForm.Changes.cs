@@ -235,7 +235,7 @@ namespace IssueEditor
                         {
                             for (uint o3 = 0; o3 < currentSelectedApprovers.Length; o3++)
                             {
-                                if (IsSelected(currentSelectedApprovers[o3]) && !originalSelectedApprovers[o3])
+                                if (IsSelected(currentSelectedApprovers[o3]) && !originalSelectedApprovers[(int)o3])
                                 {
                                     try
                                     {
@@ -248,7 +248,7 @@ namespace IssueEditor
                                     }
                                 }
 
-                                if (!IsSelected(currentSelectedApprovers[o3]) && originalSelectedApprovers[o3])
+                                if (!IsSelected(currentSelectedApprovers[o3]) && originalSelectedApprovers[(int)o3])
                                 {
                                     try
                                     {
