@@ -36,7 +36,7 @@ namespace IssueEditor {
 			ApplyLocalizedCaptions();
 			Load += new EventHandler(OnFormLoad);
 
-			ButtonItem.Apply(new ButtonItem[] {
+			IconResources.IconHelper.ApplyButtonImages(new ButtonItem[] {
 				new ButtonItem(btnClearDeadline, ""),
 				new ButtonItem(btnEditSnapshot, ""),
 				new ButtonItem(btnChangeSnapshot, ""),

@@ -8,6 +8,7 @@ using IssueLists;
 using IssueModel;
 using static IssueOperationCatalog;
 using Messages;
+using Resources2;
 
 namespace IssueEditor
 {

@@ -82,5 +82,31 @@ namespace IssueEditor
         internal static object GetUserInfo(object c) => ((UserProxy)c).m_pUser;
         internal static string GetUserName(object c) => ((MarkupModels.UserRecord)c).ToString();
         internal static uint LookupUserStamp(object c, string e) => ((BcfModel.DataModel)c).GetIndexByName(e);
+
+        // field combos: the project's options of the field, the single issue's value preselected
+        void FillFieldCombo(ref BcfModel.DataModel m, bool e, ref List<Issue> g, FieldId f, ComboBox o) =>
+            FillCustomSelectComboBox(AppConfiguration.mDataModel, ref m, e, ref g, f, m.GetCustomField(f), o);
+        void LoadIssueOptions(ref BcfModel.DataModel c, bool e, ref List<Issue> g) => FillFieldCombo(ref c, e, ref g, FieldId.fieldIdType, cmbType);
+        void LoadPriorityOptions(ref BcfModel.DataModel c, bool e, ref List<Issue> g) => FillFieldCombo(ref c, e, ref g, FieldId.fieldIdPriority, cmbPriority);
+        void LoadAreaOptions(BcfModel.DataModel c, bool e, ref List<Issue> g) => FillFieldCombo(ref c, e, ref g, FieldId.fieldIdArea, cmbArea);
+        void PublishIssueMilestone(DataModels.DataModel c, ref BcfModel.DataModel e, bool g, ref List<Issue> o) => FillFieldCombo(ref e, g, ref o, FieldId.fieldIdMilestone, cmbMilestone);
+        void mXvKSSBjqw(DataModels.DataModel c, ref BcfModel.DataModel e, bool g, ref List<Issue> o) => LoadCustomFields(c, ref e, g, ref o);
+        void luifLZoJ2e(ref List<Issue> c) => ApplyVisibilityChange(ref c);
+        string NormalizeMilestone(string c) => (c ?? "").Trim();
+
+        // favourites: bit 0 red, 1 yellow, 2 green
+        System.Drawing.Image GetStarImage(Issue c, bool e)
+        {
+            uint m = c.GetMarkState();
+            return (m & 1) != 0 ? BcfManagerResources.Resources.Favorites_R_16 : (m & 2) != 0 ? BcfManagerResources.Resources.Favorites_Y_16 : (m & 4) != 0 ? BcfManagerResources.Resources.Favorites_G_16 : null;
+        }
+
+        // form life cycle
+        void OnFormLoad(object c, EventArgs e) => LayoutControls();
+        void RefreshIssue() { UpdateLabelVisibility(); UpdateButtonStates(); }
+        void brRhliltAi() => OnFormFieldChanged(txtSubjectTopic, EventArgs.Empty);
+        void re4FCKbPGQ2gbBT7xrTs() => AppConfiguration.SaveSettings();
+        internal static void RunTypeInitializer() => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializeInstance(object c) => App.Startup.StartupHelper.WarmUp();
     }
 }
