@@ -48,18 +48,17 @@ namespace IssueEditor
         // combo entries: Index is the option or user index, GUID the user key
         internal static uint GetEntryStamp(object c) => ((LabeledEntry)c).Index;
         internal static string GetEntryName(object c) => ((LabeledEntry)c).GUID;
-        static int SelectedIndexOf(ComboBox c) => c.SelectedItem is LabeledEntry l ? (int)l.Index : -1;
-        int GetComboValue(ComboBox c) => SelectedIndexOf(c);
-        int GetComboBoxValue(ComboBox c) => SelectedIndexOf(c);
-        uint GetIssueType() => (uint)SelectedIndexOf(cmbType);
-        uint GetPriority() => (uint)SelectedIndexOf(cmbPriority);
-        int GetAreaIndex() => SelectedIndexOf(cmbArea);
-        uint GetSelectedTypeId() => GetIssueType();
-        uint GetSelectedPriorityId() => GetPriority();
-        int GetSelectedAreaId() => GetAreaIndex();
-        uint GetSelectedMilestoneId() => (uint)SelectedIndexOf(cmbMilestone);
+        int GetComboValue(ComboBox c) => GetComboEntryId(c);
+        int GetComboBoxValue(ComboBox c) => GetComboEntryId(c);
+        uint GetIssueType() => GetTypeId();
+        uint GetSelectedTypeId() => GetTypeId();
+        uint GetPriority() => GetPriorityId();
+        uint GetSelectedPriorityId() => GetPriorityId();
+        int GetAreaIndex() => GetAreaId();
+        int GetSelectedAreaId() => GetAreaId();
+        uint GetSelectedMilestoneId() => GetMilestoneId();
         uint GetSelectedNameId() => GetVisibility();
-        LabeledEntry GetSelectedAssignee() => cmbAssignedTo.SelectedItem as LabeledEntry;
+        LabeledEntry GetSelectedAssignee() => GetAssignedTo();
 
         // issue fields
         internal static uint GetIssueStatus(object c) => ((Issue)c).GetStatus();
@@ -101,7 +100,8 @@ namespace IssueEditor
             return (m & 1) != 0 ? BcfManagerResources.Resources.Favorites_R_16 : (m & 2) != 0 ? BcfManagerResources.Resources.Favorites_Y_16 : (m & 4) != 0 ? BcfManagerResources.Resources.Favorites_G_16 : null;
         }
 
-        // form life cycle
+        // form life cycle; the two handlers the designer part does not wire
+        void GJsKiUnT6L() { btnOk.Click += OnEditModeChanged; cmbApprovers.DropDownClosed += CloseForm; }
         void OnFormLoad(object c, EventArgs e) => LayoutControls();
         void RefreshIssue() { UpdateLabelVisibility(); UpdateButtonStates(); }
         void brRhliltAi() => OnFormFieldChanged(txtSubjectTopic, EventArgs.Empty);
