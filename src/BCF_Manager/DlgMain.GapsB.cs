@@ -341,24 +341,3 @@ namespace BCF_Manager
         }
     }
 }
-
-namespace IdsPalette
-{
-    // The tool window that shows the IDS palette view; PaletteClosed is raised when it closes.
-    internal class IdsPaletteForm : System.Windows.Forms.Form
-    {
-        public System.EventHandler PaletteClosed;
-
-        public IdsPaletteForm()
-        {
-            FormBorderStyle = System.Windows.Forms.FormBorderStyle.SizableToolWindow;
-            Controls.Add(new System.Windows.Forms.Integration.ElementHost { Dock = System.Windows.Forms.DockStyle.Fill, Child = new BCF_Manager.IDSPaletteView() });
-        }
-
-        protected override void OnFormClosed(System.Windows.Forms.FormClosedEventArgs e)
-        {
-            base.OnFormClosed(e);
-            PaletteClosed?.Invoke(this, e);
-        }
-    }
-}
