@@ -183,7 +183,7 @@ namespace BCF_Manager
 
                 // With a snapshot the creator line gives up one padding width so the name and date
                 // stay clear of the snapshot.
-                if (card.HasSnapshot)
+                if (card.HasSnapshotImage)
                     rect.Width -= mCardPaddingPx;
 
                 rect.Offset(scrollOffsetPt);
@@ -219,7 +219,7 @@ namespace BCF_Manager
                 graphics.DrawString(card.Comment.Text, Font, textBrush, rect, sp);
 
                 // Draws the snapshot.
-                if (card.HasSnapshot)
+                if (card.HasSnapshotImage)
                 {
                     rect = card.SnapshotRectangle;
                     rect.Offset(scrollOffsetPt);

@@ -131,7 +131,7 @@ namespace BCF_Manager
             x[6] = width;
             x[5] = x[6] - mCardMarginPx;
             x[4] = x[5] - mCardPaddingPx;
-            x[3] = x[4] - (card.HasSnapshot ? mSnapshotWidth : 0);
+            x[3] = x[4] - (card.HasSnapshotImage ? mSnapshotWidth : 0);
 
             int[] y = new int[7];
             y[0] = top;
@@ -144,7 +144,7 @@ namespace BCF_Manager
             Size proposedSize = new Size(x[3] - x[2] - 2 * mCardTextPaddingPx, -1);
             Size textSize = TextRenderer.MeasureText(card.Comment.Comment, Font, proposedSize, flags);
 
-            if (card.HasSnapshot)
+            if (card.HasSnapshotImage)
             {
                 // A card with a snapshot always reserves three lines, so its text block matches
                 // the snapshot height whatever the text length.

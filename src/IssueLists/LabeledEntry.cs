@@ -5,7 +5,7 @@ namespace IssueLists
     /// <summary>
     /// Pairs a display label with its index and an optional GUID, and sorts by label alone.
     /// </summary>
-    class LabeledEntry : System.IComparable<LabeledEntry>
+    partial class LabeledEntry : System.IComparable<LabeledEntry>
     {
         private string m_label;      
         private uint m_index;

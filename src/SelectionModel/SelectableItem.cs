@@ -4,7 +4,7 @@ namespace SelectionModel
     /// Holds one item's selected and approved flags; the two are independent, so an item can be
     /// approved without being selected.
     /// </summary>
-    class SelectableItem
+    partial class SelectableItem
     {
         private bool m_bSelected;
         private bool m_bApproved;
