@@ -8,6 +8,7 @@ using App.Configuration;
 using DataTable = System.Data.DataTable;
 using ComboBox = System.Windows.Forms.ComboBox;
 using BCF_Manager.Navisworks.Utils;
+using IssueLookup;
 
 namespace BCF_Manager
 {

@@ -1,6 +1,8 @@
 using App.Configuration;
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
+using Autodesk.Navisworks.Api.Grids;
+using IssueLookup;
 using BCF_Manager.Navisworks.Utils;
 using System;
 using System.Collections.Generic;
