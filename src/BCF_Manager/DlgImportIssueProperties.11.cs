@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using BCF_Manager;
 using PRIVIVEX;
+using Markup;
 
 namespace BCF_Manager
 {

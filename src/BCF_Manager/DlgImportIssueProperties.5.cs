@@ -6,6 +6,7 @@ namespace BCF_Manager
     using System.Windows.Forms;
 
     using App.Configuration;
+    using PRIVIVEX;
 
     //////////////////////////////////////////////////////////////////////////
     #endregion // Using Directives
@@ -20,7 +21,7 @@ namespace BCF_Manager
         {
             // This overload passes each field of the ImportIssueProperties instance by ref, so
             // what the user picks is written straight back into iip.
-            return ShowForm(
+            return ShowPropertiesDialog(
                 fromClash,
                 useGroup,
                 ref iip.cip,

@@ -46,7 +46,8 @@ namespace BCF_Manager
                 this.fillViewpointOptimizationCombobox(oModel);
                 this.PopulatePriorityCombo(oModel);
                 this.LoadVisibilityOptions(oModel);
-                this.LoadCustomFields(AppConfiguration.mDataModel, ref oModel);
+                BcfModel.IssueDataModel oData = oModel;
+                this.LoadCustomFields(AppConfiguration.mDataModel, ref oData);
 
                 this.cmbLabels.Items.Clear();
 
