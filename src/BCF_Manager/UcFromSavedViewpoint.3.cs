@@ -13,7 +13,7 @@ namespace BCF_Manager
 {
     public partial class UcFromSavedViewpoint : UserControl
     {
-        private void ApplyIssueStatusFromComment(ref IssueModel.IssueRecord issue, ref Autodesk.Navisworks.Api.Comment mostRecentComment, ImportIssueProperties issueProperties)
+        private void ApplyIssueStatusFromComment(ref IssueModel.Issue issue, ref Autodesk.Navisworks.Api.Comment mostRecentComment, ImportIssueProperties issueProperties)
         {
             // Returns before touching the issue when status updating is off or no comment was
             // found, so the issue keeps its current priority.
@@ -42,14 +42,14 @@ namespace BCF_Manager
             // earlier.
             SetPriority(issue, 0u);
         }
-        private void LogWhenEnabled(ref IssueModel.IssueRecord issue, string guidString)
+        private void LogWhenEnabled(ref IssueModel.Issue issue, string guidString)
         {
             if (AppConfiguration.mWS_Params.IsEnabled)
             {
                 SetAuthor(issue, guidString);
             }
         }
-        private void UpdateIssueFromViewpoint(ref IssueModel.IssueRecord issue, ref SavedViewpoint viewpoint, ImportIssueProperties issueProperties)
+        private void UpdateIssueFromViewpoint(ref IssueModel.Issue issue, ref SavedViewpoint viewpoint, ImportIssueProperties issueProperties)
         {
             // Uses the panel's own _importIssueProperties for color and camera-only options, not
             // the issueProperties argument used for comments and status.

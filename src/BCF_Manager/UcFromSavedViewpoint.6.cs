@@ -10,7 +10,7 @@ namespace BCF_Manager
             /// Pairs a saved viewpoint with its folder name; both fields stay null until a caller
             /// sets them.
             /// </summary>
-            public class SavedViewpointItem
+            public partial class SavedViewpointItem
             {
                 public SavedViewpoint Viewpoint;
                 public string sFolderName;
