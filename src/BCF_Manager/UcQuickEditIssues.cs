@@ -474,10 +474,10 @@ namespace BCF_Manager
                     var bcfuser = project.GetUser(i);
                     // The current shared owner is listed even if no longer assignable, so it can
                     // still be shown as selected.
-                    if (i == firstOwnerIndex || bcfuser.IsAssignable())
+                    if (i == firstOwnerIndex || bcfuser.IsAssignable)
                     {
                         var name = AppConfiguration.GetItemText(project, i, true);
-                        userlist.Add(new AssignableUserItem(i, name, bcfuser.GetGuid(), bcfuser.IsAssignable()));
+                        userlist.Add(new AssignableUserItem(i, name, bcfuser.GetGuid(), bcfuser.IsAssignable));
                     }
                 }
 

@@ -422,7 +422,7 @@ namespace Dialogs
         /// <summary>
         /// Carries the switch-user choice into the connect call.
         /// </summary>
-        private sealed class ConnectState
+        private sealed partial class ConnectState
         {
             public ProjectConnectForm Owner;
 
