@@ -8,7 +8,7 @@ using App.Configuration;
 
 namespace BCF_Manager
 {
-  public sealed class UcIssueDetails
+  public sealed partial class UcIssueDetails
     : UserControl
   {
     public enum DetailPage

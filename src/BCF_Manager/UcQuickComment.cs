@@ -12,7 +12,7 @@ namespace BCF_Manager
   /// <summary>
   /// This is the quick comment user control responsible for allowing the user to write a quick comment and save a snapshot.
   /// </summary>
-  public class UcQuickComment : UserControl
+  public partial class UcQuickComment : UserControl
   {
     private System.ComponentModel.IContainer components = null;
     private System.Windows.Forms.TextBox edComment;

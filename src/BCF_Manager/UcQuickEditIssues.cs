@@ -15,7 +15,7 @@ namespace BCF_Manager
     /// <summary>
     ///     User Control that allows quick editing of issue status and ownership
     /// </summary>
-    public sealed class UcQuickEditIssues : UserControl
+    public sealed partial class UcQuickEditIssues : UserControl
     {
         private static readonly object EVENT_CHANGE_ISSUE_STATUS = new object();
         private static readonly object EVENT_CHANGE_ISSUE_OWNER = new object();

@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+
+namespace BCF_Manager
+{
+  public partial class UcQuickComment : UserControl
+  {
+    public void Clear() { ClearComment(); }
+    public void clearState() { ClearComment(); }
+    public void SetDoubleBuffered(bool value) { DoubleBuffered = value; }
+    public void UpdateRemoveCommentButtonEnabledState() { updateButtonStates(); }
+
+    // The comment box takes input only while an issue is selected.
+    public void UpdateAddCommentButtonEnabledState(bool enabled)
+    {
+      edComment.Enabled = enabled;
+      if (enabled)
+        updateButtonStates();
+      else
+        btnCommitComment.Enabled = btnTakeSnapshot.Enabled = btnSnapshotDropDown.Enabled = false;
+    }
+  }
+}
