@@ -8,7 +8,7 @@ using App.Configuration;
 
 namespace BCF_Manager
 {
-    public static class SettingsLanguage
+    public static partial class SettingsLanguage
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<string> GetSortedApplicationLanguageNames()

@@ -62,6 +62,7 @@ namespace IssueModel
         public int aAh698faVT() => (int)Number;
         public string Name => Title;
         public string GetTitle() => Title;
+        public string Subject => Title;
         public string YBt6aGKwa8() => Title;
         public string GetDescription() => Description;
         public string REp6hvTHGB() => Description;
@@ -238,6 +239,9 @@ namespace IssueModel
             var a = Approvers.FirstOrDefault(x => x.User == me);
             return Bridge.Enum("Approvals.ApprovalStatus", a == null || !Approvals.ContainsKey(a) ? 0 : Approvals[a] ? 1 : 2);
         }
+        // the web-service view of the topic: the current user's approval and the status name
+        public class Topic { public ApprovalState Approved; public string TopicStatus; }
+        public Topic mWS_Topic { get { var a = Approvers.FirstOrDefault(x => x.User == Project?.CurrentUser); return new Topic { Approved = a == null || !Approvals.ContainsKey(a) ? ApprovalState.Unknown : Approvals[a] ? ApprovalState.Yes : ApprovalState.No, TopicStatus = Project == null ? null : GetStatusText() }; } }
         internal readonly Dictionary<Approver, bool> Approvals = new Dictionary<Approver, bool>();
         public void Approve(bool yes)
         {
@@ -263,6 +267,7 @@ namespace IssueModel
         public Comment2 Item(uint i) => GetComment(i);
         public bool GetFirstComment(ref uint i) { i = 0; return Comments.Count > 0; }
         public bool GetNextComment(ref uint i) => ++i < Comments.Count;
+        public bool objsPH7t0d(ref uint i) => GetFirstComment(ref i);
         public Comment2 GetIssueValue() => CreateComment();
         public Viewpoint2 GetSourceValue() { var v = new Viewpoint2 { Issue = this }; Viewpoints.Add(v); Touch(); return v; }
         public Comment2 CreateComment()
@@ -333,6 +338,9 @@ namespace IssueModel
         // when there is none, i.e. the issue is new.
         public bool IsNew() => Saved == null && Project?.Online == true;
         public bool HasLocalChanges() => Modified;
+        // auto-sync pull: an issue with local changes keeps them; others take the stored version
+        public bool FcHsALbwSi() => HasLocalChanges();
+        public void IwLAHeVcoL() => Revert();
         public bool Revert()
         {
             var p = Project;

@@ -105,6 +105,7 @@ public partial class DropdownItemPair
 {
     public DropdownItemPair(uint value, string text) : this(NativeMethods.new_DropdownItemPair(value, text), true) { }
     public uint _value => first;
+    public string Name => second;
     public override string ToString() => second;
 }
 

@@ -8,7 +8,7 @@ namespace Interop.Wrappers.Measurements
     /// <summary>
     /// Managed wrapper around a native 3D point.
     /// </summary>
-    internal class GaugeProxy : NativeWrapper
+    internal partial class GaugeProxy : NativeWrapper
     {
         private HandleRef swigCPtr;
 

@@ -8,7 +8,7 @@ namespace Interop.Wrappers.Metrics
     /// <summary>
     /// Managed wrapper around a native 2D point.
     /// </summary>
-    internal class MeterProxy : NativeWrapper
+    internal partial class MeterProxy : NativeWrapper
     {
         /// <summary>
         /// Null handle here means the native point is already released, so Dispose can run more
