@@ -95,3 +95,12 @@ namespace BCFLicenseManager
         public static void DisableSectionBoxPlugin() { }
     }
 }
+
+namespace PCProtect
+{
+    // Licence library stand-in: only the name of its licence file.
+    public static class PCProtection
+    {
+        public static string sLicenseFilename = "license.lic";
+    }
+}

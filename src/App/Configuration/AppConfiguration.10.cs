@@ -297,7 +297,7 @@ namespace App.Configuration
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static bool TryReadLanguage(object c, ref string e)
         {
-            return new UninstallRegistryReader().TryReadValue((string)c, ref e);
+            return new UninstallRegistryReader().TryGetInstallLocation((string)c, ref e);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -105,7 +105,7 @@ namespace App.Configuration
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetCollection(object c)
         {
-            return ((MarkupElement)c).GetCollection();
+            return ((Markup.MarkupElement)c).GetCollection();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetSnapshot(object c)
