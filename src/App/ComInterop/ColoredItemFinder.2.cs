@@ -140,7 +140,7 @@ namespace App.ComInterop
             {
                 Parallel.For(0, ifcGuids.Count, i =>
                 {
-                    guidsToSearch[i] = ConvertIfcGUIDToGuid(new System.Guid(ifcGuids[i]));
+                    guidsToSearch[i] = ConvertIfcGUIDToGuid(ifcGuids[i]);
                 });
 
                 var bags = new ConcurrentBag<int>[collectionToSearchIn.Count];

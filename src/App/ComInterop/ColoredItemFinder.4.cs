@@ -222,7 +222,7 @@ namespace App.ComInterop {
 		{
 
 			// Items are grouped by colour code so each colour is applied in one override call.
-			ILookup<string, string> settings = colorItemsTemp.ToLookup((x => x.ColorCode), (x => x.Id));
+			ILookup<string, string> settings = colorItemsTemp.ToLookup((x => x.Color), (x => x.IfcGuid));
 
 			long totalItems = 0;
 

@@ -6,7 +6,7 @@ namespace BCF_Manager.Navisworks.Utils
     /// <summary>
     /// Cached item data for one model, keyed by ModelGuid.
     /// </summary>
-    public class ModelCacheEntry
+    public partial class ModelCacheEntry
     {
         private Guid[] _itemGuids;
 
