@@ -129,7 +129,7 @@ namespace BCF_Manager
 			{
 				typeof(DataGridColumnStateGroup),
 				typeof(SettingsGroup),
-				typeof(StateColumn)
+				typeof(DataGridColumnState)
 			};
 			try
 			{
@@ -172,7 +172,7 @@ namespace BCF_Manager
 			{
 				typeof(DataGridColumnStateGroup),
 				typeof(SettingsGroup),
-				typeof(StateColumn)
+				typeof(DataGridColumnState)
 			};
 			try
 			{

@@ -17,7 +17,7 @@ namespace BCF_Manager
         }
     }
 
-    public class SettingsGroup : SettingsGroupBase, IXmlSerializable
+    public partial class SettingsGroup : SettingsGroupBase, IXmlSerializable
     {
         protected Dictionary<string, object> storage = new Dictionary<string, object>();
 

@@ -171,7 +171,7 @@ internal class BimCollabNative {
       pendingException = e;
       // The counter is shared across threads, so changes to it are done under a lock, while the
       // thread-static field needs none.
-      lock(typeof(BIMcollab)) {
+      lock(typeof(BimCollabNative)) {
         numExceptionsPending++;
       }
     }
@@ -187,7 +187,7 @@ internal class BimCollabNative {
         if (pendingException != null) {
           e = pendingException;
           pendingException = null;
-          lock(typeof(BIMcollab)) {
+          lock(typeof(BimCollabNative)) {
             numExceptionsPending--;
           }
         }

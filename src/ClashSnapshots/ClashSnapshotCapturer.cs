@@ -149,9 +149,9 @@ namespace ClashSnapshots
                 // The overlay is turned off only while the file is written, so it does not appear
                 // in the snapshot. If DriveIOPlugin throws, the catch below runs and EnableOverlay
                 // is skipped, so the overlay stays off.
-                wPEcmaKooJCuXlbI3od.ClashOverlayPlugin.DisableOverlay();
+                ClashImport.ClashOverlayPlugin.DisableOverlay();
                 opState.DriveIOPlugin((string)GetResourceString(17604), text, inwOaPropertyVec);
-                wPEcmaKooJCuXlbI3od.ClashOverlayPlugin.EnableOverlay();
+                ClashImport.ClashOverlayPlugin.EnableOverlay();
             }
             catch (Exception ex)
             {

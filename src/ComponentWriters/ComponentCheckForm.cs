@@ -656,7 +656,7 @@ namespace ComponentWriters
             Controls.Add(lblInfo1);
             Controls.Add(btnCheckPresence);
             Controls.Add(btnOk);
-            Icon = BCF_Manager.NORVARIA.BcfManagerResources.Resources.Icon;
+            Icon = BcfManagerResources.Resources.Icon;
             MaximizeBox = false;
             MinimizeBox = false;
             MinimumSize = new System.Drawing.Size(592, 250);

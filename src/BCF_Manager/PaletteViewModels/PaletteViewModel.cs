@@ -12,7 +12,7 @@ namespace BCF_Manager.PaletteViewModels
     /// model and are read on each access; filters, icons and selection are held here and raised
     /// through the base notifier.
     /// </summary>
-    internal class PaletteViewModel : PropertyNotifier
+    internal partial class PaletteViewModel : PropertyNotifier
     {
         private readonly IDSPaletteModel _model;
 

@@ -27,7 +27,7 @@ public class ClashIssueHelper
 
         // Maps each current approver slot to its user id, indexing slots 0 to the count minus one,
         // so it can be set-compared with the imported id list.
-        uint[] array = Enumerable.Select(Enumerable.Select(Enumerable.Range(0, (int)issue.DySAmMlvjh()), (int idx) => (uint)idx), (uint idx) => project.C4U5i5UrfS(issue.qfqAfbQ5NV(idx).m_pUser.JvbP0akbGy())).ToArray();
+        uint[] array = Enumerable.Select(Enumerable.Select(Enumerable.Range(0, (int)issue.DySAmMlvjh()), (int idx) => (uint)idx), (uint idx) => (uint)project.C4U5i5UrfS(issue.qfqAfbQ5NV(idx).m_pUser.JvbP0akbGy())).ToArray();
         IEnumerable<uint> source = Enumerable.Except(array, importSettings.cip.approvers);
         IEnumerable<uint> source2 = Enumerable.Except(importSettings.cip.approvers, array);
 

@@ -1,0 +1,10 @@
+namespace BCF_Manager.PaletteViewModels
+{
+    internal partial class PaletteViewModel
+    {
+        public PaletteViewModel(IDSPaletteModel model) : base(model)
+        {
+            _model = model;
+        }
+    }
+}
