@@ -6,9 +6,9 @@ namespace App.Configuration
     /// </summary>
     internal partial class AppConfiguration
     {
-        // after activation: the new user e-mail is stored and the open project read again
+        // after activation: the new user e-mail is stored and the session's project list read again
         internal static void ApplyActivationSettings() => SaveSettings();
-        internal static void RefreshDataModel(object c) => Reload(c);
+        internal static void RefreshDataModel(object c) => ((DataModels.DataModel)c).Refresh();
         // BCF export without the web service needs an activated product
         internal static bool IsSendingBlocked() => IsActivated();
         internal static void SendMessage(object caption) => ShowExportUnavailableMessage(caption);
