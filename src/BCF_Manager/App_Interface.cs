@@ -11,7 +11,7 @@ namespace BCF_Manager {
     using App.ComInterop;
     using App.Configuration;
     
-    public class App_Interface {
+    public partial class App_Interface {
         public const bool hasModel = true;
         public const bool hasButtonBoundingBox = true;
         public const bool hasButtonQuickZoom = true;

@@ -14,7 +14,7 @@ namespace BCF_Manager
 	/// Holds one user's setting groups for one project, keyed by group name, and stores them in one
 	/// XML file.
 	/// </summary>
-	public sealed class PersistentSettingsStorage : IXmlSerializable
+	public sealed partial class PersistentSettingsStorage : IXmlSerializable
     {
 		public static readonly string OFFLINE_PROJECT_UUID;
 

@@ -7,5 +7,7 @@ namespace BCF_Manager
         /// </summary>
         protected SettingsGroup() : base("") { }
         internal SettingsGroup(string name) : base(name) { }
+
+        public bool ContainsKey(string key) => Contains(key);
     }
 }
