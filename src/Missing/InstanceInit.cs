@@ -50,7 +50,6 @@ namespace BimCollabInterop
 namespace AboutDialogs { partial class AboutForm { internal static void AttachForm(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace Licensing { partial class LicenseGuard { internal static void CEA179SFQxM8AsQsOEU(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace InstalledAppLookup { partial class InstalledAppFinder { internal static void FIBTT5ZgNBcJCDdw5mbd(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-namespace NativeCore { partial class NativeMessage { internal static void H99fjeHbc1YfEucpa7D(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace BCF_Manager
 {
     partial class RibbonCommandHandler_BCF_Manager { internal static void InitializeAnalytics(object instance) => App.Startup.StartupHelper.WarmUp(); }
@@ -60,8 +59,5 @@ namespace BCF_Manager
 namespace App.ComInterop { partial class ColoredItemFinder { internal static void InitializeObject(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace ImagePreview { partial class PreviewForm { internal static void PrepareForm(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace Codec { partial class HexCodec { internal static void RHPMpHblmnQGdEGaflx7(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-namespace Bindings.Core { partial class NativeHandleHolder { internal static void RegisterInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-namespace exe19wc26rWZR23ODa { partial class NativeElement { internal static void RegisterInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-namespace NativeInterop { partial class NativeObject { internal static void TrackInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace BcfManagerUpdate { partial class NewVersionForm { internal static void yQYFyxNjSpiM1GfKihb(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 partial class Core_IDS { internal static void AttachInstance(object instance) => App.Startup.StartupHelper.WarmUp(); }
