@@ -7,7 +7,7 @@ namespace Buttons
     /// <summary>
     /// Pairs a button with its icon name; a default instance has both fields null.
     /// </summary>
-    internal struct ButtonItem
+    internal partial struct ButtonItem
     {
         public string iconName;
 

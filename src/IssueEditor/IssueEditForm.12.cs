@@ -76,7 +76,7 @@ namespace IssueEditor
                 for (uint approverIndex = 0; approverIndex < issues[0].ApproverCount; approverIndex++)
                 {
                     UserProxy approver = issues[0].GetApprover(approverIndex);
-                    string approverKey = approver.User.ToString();
+                    string approverKey = approver.m_pUser.ToString();
                     for (int itemIndex = 0; itemIndex < cmbApprovers.Items.Count; itemIndex++)
                     {
                         // Matching is by the user's string key, not by index, because the sort
@@ -84,7 +84,7 @@ namespace IssueEditor
                         if (((LabeledEntry)cmbApprovers.Items[itemIndex]).Key == approverKey)
                         {
                             currentSelectedApprovers[itemIndex].Selected = true;
-                            currentSelectedApprovers[itemIndex].Approved = approver.IsApproved;
+                            currentSelectedApprovers[itemIndex].Approved = approver.m_hasApproved;
                             originalSelectedApprovers[itemIndex] = true;
                             break;
                         }

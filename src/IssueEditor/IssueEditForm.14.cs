@@ -132,7 +132,7 @@ namespace IssueEditor
             for (uint num = 0u; num < numberOfApprovers; num++)
             {
                 UserProxy approver = selectedTopics[0].GetApprover(num);
-                list.Add(approver.Name.ToLower());
+                list.Add(approver.m_pUser.Name.ToLower());
             }
             list.Sort();
             bool sameApprovers = true;
@@ -146,7 +146,7 @@ namespace IssueEditor
                     for (uint num2 = 0u; num2 < numberOfApprovers; num2++)
                     {
                         UserProxy approver2 = topic.GetApprover(num2);
-                        list2.Add(approver2.Name.ToLower());
+                        list2.Add(approver2.m_pUser.Name.ToLower());
                     }
                     list2.Sort();
                     sameApprovers = list.SequenceEqual(list2);

@@ -695,11 +695,6 @@ internal static int GetTextLength(object c)
 }
 
 
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-internal static object GetTextValue(object c)
-{
-    return ((IssueModel.Issue)c).GetTextValue();
-}
 
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

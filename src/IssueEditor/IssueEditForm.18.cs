@@ -35,11 +35,6 @@ namespace IssueEditor
             ((ComboBox)c).SelectedText = (string)e;
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static object GetPayload(object c)
-        {
-            return ((IPropertyBag)c).GetPayload();
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SortStringList(object c)
         {
             ((List<string>)c).Sort();
@@ -82,30 +77,6 @@ namespace IssueEditor
         internal static void SetTextBoxReadOnly(object c, bool e)
         {
             ((TextBoxBase)c).ReadOnly = e;
-        }
-        /// <summary>
-        /// All five string arguments are cast from object. A null passes through as a null string,
-        /// and a non-string object throws InvalidCastException here, before RegisterEntry is
-        /// reached.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void RegisterEntry(object c, object e, object g, object o, object p, object r)
-        {
-            ((IItemList)c).RegisterEntry((string)e, (string)g, (string)o, (string)p, (string)r);
-        }
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static uint LookupIndexByName(object c, object e)
-        {
-            return ((IItemList)c).LookupIndexByName((string)e);
-        }
-        /// <summary>
-        /// The name is cast from object. A non-string throws InvalidCastException before the lookup
-        /// runs.
-        /// </summary>
-        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static uint FindPosition(object c, uint e, object g)
-        {
-            return ((IItemList)c).FindPosition(e, (string)g);
         }
         /// <summary>
         /// Returns the current count of the List&lt;uint&gt;. An empty list gives 0.

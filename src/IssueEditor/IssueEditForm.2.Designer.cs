@@ -381,10 +381,6 @@ namespace IssueEditor
             return ((IssueModel.Issue)c).GetEntryValue();
         }
  
-        static internal DescriptorModels.MessageCode GetItemDescriptor(object c)
-        {
-            return ((NativeCore.NodeSource)c).GetValue();
-        }
 
         static internal int GetListCount(object c)
         {

@@ -5,7 +5,7 @@ using rkqasn6DwOUBffEXYcM;
 
 namespace LabelSelection
 {
-    class SelectableLabel
+    partial class SelectableLabel
     {
 
         public string Caption;

@@ -51,6 +51,7 @@ namespace AppGlobals
         internal static string FILE_SNAPSHOT => AppConfiguration.FILE_SNAPSHOT;
         internal static void SaveSettings() => AppConfiguration.SaveSettings();
         internal static void ReportError(Exception ex) => AppConfiguration.LogException(ex);
+        internal static void RegisterForm(System.Windows.Forms.Form form) => form.Activate();
     }
 }
 

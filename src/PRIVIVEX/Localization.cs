@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace PRIVIVEX
 {
-    public static class Localization
+    public static partial class Localization
     {
         private static readonly object LoadTextLock = new object();
 

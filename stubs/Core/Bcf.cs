@@ -143,6 +143,7 @@ namespace CoreLibrary
             if (Name(p, 11, i.Select1) is string s1) topic.Add(new XElement("CustomSelect1", s1));
             if (Name(p, 12, i.Select2) is string s2) topic.Add(new XElement("CustomSelect2", s2));
             if (i.Text1.Length > 0) topic.Add(new XElement("CustomText1", i.Text1));
+            if (i.ClientParameters.Length > 0) topic.Add(new XElement("ClientParameters", i.ClientParameters));
             if (i.Text2.Length > 0) topic.Add(new XElement("CustomText2", i.Text2));
             foreach (var a in i.Approvers) topic.Add(new XElement("Approver", new XAttribute("Approved", i.Approvals.TryGetValue(a, out var yes) ? (yes ? "yes" : "no") : ""), a.User.Email));
             foreach (var n in i.Notified) topic.Add(new XElement("NotifiedUser", Email(p, n)));
@@ -256,7 +257,7 @@ namespace CoreLibrary
             i.Visib = Index(p, 8, S(t, "Visibility"), true);
             i.Select1 = Index(p, 11, S(t, "CustomSelect1"), true);
             i.Select2 = Index(p, 12, S(t, "CustomSelect2"), true);
-            i.Text1 = S(t, "CustomText1"); i.Text2 = S(t, "CustomText2");
+            i.Text1 = S(t, "CustomText1"); i.Text2 = S(t, "CustomText2"); i.ClientParameters = S(t, "ClientParameters");
             foreach (var a in t.Elements("Approver"))
             {
                 var ap = new Approver(p.GetUser(User(p, a.Value))); i.Approvers.Add(ap);

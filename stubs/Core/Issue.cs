@@ -31,7 +31,7 @@ namespace IssueModel
     {
         const uint None = uint.MaxValue;
         public BcfModel.DataModel Project;
-        public string Guid = System.Guid.NewGuid().ToString(), Title = "", Description = "", Text1 = "", Text2 = "";
+        public string Guid = System.Guid.NewGuid().ToString(), Title = "", Description = "", Text1 = "", Text2 = "", ClientParameters = "";
         public string CreationDate = Bridge.Now(), ModifiedDate, CreationAuthor = "", ModifiedAuthor = "";
         public uint Status, Type = None, Priority = None, Milestone = None, Area = None, Visib = None, Select1 = None, Select2 = None, Owner = None, Number;
         public long Deadline;
@@ -325,6 +325,7 @@ namespace IssueModel
         public void SetFlag(bool on) { if (on) Touch(); else Modified = false; }
         public bool CheckState() => Modified;
         public void Apply() => Touch();
+        public void SetClientParameters(string p) { ClientParameters = p ?? ""; Touch(); }
         public void Release() => NeedsRefresh = true;
         public void SetNeedsRefresh(bool on) => NeedsRefresh = on;
         public void SetBusy(bool on) => Busy = on;

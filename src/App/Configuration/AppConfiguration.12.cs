@@ -550,7 +550,9 @@ namespace App.Configuration
         public enum ConnectingType
         {
             Manual = 0,
-            MostRecentlyUsed = 2
+            Default = 1,
+            MostRecentlyUsed = 2,
+            NORVARIA_Port = 3
         }
     }
 }

@@ -1,0 +1,23 @@
+using System.Drawing;
+using rkqasn6DwOUBffEXYcM;
+
+namespace LabelSelection
+{
+    // The names the issue dialog gives the label's state changes, icon and use by an issue.
+    partial class SelectableLabel
+    {
+        public Image Image => getIcon();
+
+        public void AddIssue(string issueGuid) => RecordSelection(issueGuid.GetHashCode() & int.MaxValue);
+
+        public void SelectNone() => ClearSelection();
+
+        public void SelectMixed() => RestoreMixedState();
+
+        public void SelectAll()
+        {
+            if (LabelIndex > -1)
+                CurrentState = SelectionState.SelectedAll;
+        }
+    }
+}
