@@ -27,9 +27,16 @@ static class Program
         Type[] types;
         try { types = plugin.GetTypes(); }
         catch (ReflectionTypeLoadException e) { types = e.Types.Where(t => t != null).ToArray(); }
-        foreach (var t in types.Where(t => !t.IsAbstract && typeof(Plugin).IsAssignableFrom(t) && t.GetCustomAttribute<PluginAttribute>() != null))
+        foreach (var t in types.Where(IsPlugin))
             Nw.Plugins.AddPlugin(t);
         System.Windows.Forms.Application.Run(new HostWindow(Path.GetFileName(args[0])));
+    }
+
+    // Types whose fields need assemblies Mono lacks (WPF) cannot be loaded; they are no plug-ins.
+    static bool IsPlugin(Type t)
+    {
+        try { return !t.IsAbstract && typeof(Plugin).IsAssignableFrom(t) && t.GetCustomAttribute<PluginAttribute>() != null; }
+        catch (TypeLoadException) { return false; }
     }
 }
 
