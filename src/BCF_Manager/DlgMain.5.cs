@@ -16,7 +16,7 @@ namespace BCF_Manager
 			{
 				return;
 			}
-			ExecuteCommand(command);
+			RunCommand(command);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -28,7 +28,7 @@ namespace BCF_Manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void RunAlternateCommandClick(object sender, EventArgs e)
 		{
-			ExecuteCommand(CreateAlternateCommand(commandFactory, this));
+			RunCommand(CreateAlternateCommand(commandFactory, this));
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

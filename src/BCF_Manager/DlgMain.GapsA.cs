@@ -1,0 +1,239 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using App.Configuration;
+using FieldIds;
+
+namespace BCF_Manager
+{
+    // Missing members of DlgMain used by DlgMain.cs, DlgMain.2-20 and DlgMain+*.cs.
+    public partial class DlgMain : UserControl
+    {
+        internal static class KUBS_IssueTileList
+        {
+            // The row flag column that DataTable setup (DlgMain.9) creates with a "False" default.
+            internal static string strIndexIsClash => (string)GetRowValue(21514);
+        }
+
+        private static DlgMain _instance;
+        private static bool bIssuesLoading, bZoomMessageVisible;
+        private static uint _issueDataIssueIndex;
+        private static int iSelectedProjectIndex, iInitialDialogWidth, iInitialDialogHeight;
+        private static string sMessageBoxCaption;
+        internal static Brush ColorSelected, ColorSelectedNonActive;
+        internal static Color ColorSelectedText, ColorSelectedTextNonActive;
+        internal static uint MIN_ISSUE_COLUMN_WIDTH_PX;
+
+        private bool _dgvIssuesSizeChangedIgnore, _hasVirtualSelection, _jumpToItem, _skipSearchingComments, addIssueEnabled, bFilterOnText, bSetupIssuelistDone;
+        private bool mIssueGridSuspendColumnStateSave, mSetupFormInProgress;
+        private Dictionary<uint, int> _dictIssueIndexToItemIndex;
+        private Dictionary<int, uint> _dictItemIndexToIssueIndex;
+        private string _filterText, mIssueGridColumnStateCurrentProject;
+        private int _firstDisplayedScrollingRowIndex, _firstIssueInRange, _lastIssueInRange, _virtualStartIndex, _virtualEndIndex, firstCacheItem, iMarginHorizontal, iMarginVertical;
+        private uint _issueIndexToJumpTo;
+        private AutoSyncState autoSyncState;
+        private ListViewItem[] cacheTiles;
+        private Color colIssueStatusActive, colIssueStatusClosed, colIssueStatusDue, colIssueStatusResolved, colIssueStatusToApprove;
+        private EventHandler connectedHandler, disconnectedHandler, synchronizedHandler;
+        private DataTable dataTable;
+        private Graphics ellipseGraphics;
+        private Dictionary<string, FieldId> issueColumnToBCFieldMap;
+        private HashSet<string> issueColumnsNotPersist;
+        private IssueSection mActiveSection;
+        private string[] mIssueGridColumnsDefaultVisible;
+        private Dictionary<int, Image> tileThumbnailCache;
+        private Dictionary<string, AnchorStyles> tmpAnchorStorage;
+        private Dictionary<string, ColumnLayoutInfo> IssueGridColumnLayoutInfo;
+
+        // Obfuscator start-up hook called by the constructor; nothing is left to run.
+        private void e29VnhFZ0d() { }
+
+        // Plain comparisons and text helpers.
+        internal static bool AreEqual(object a, object b) => (string)a == (string)b;
+        internal static bool AreDifferent(object a, object b) => !AreEqual(a, b);
+        internal static bool AreStringsEqual(object a, object b) => AreEqual(a, b);
+        internal static bool AreStringsDifferent(object a, object b) => !AreEqual(a, b);
+        internal static bool StringsDiffer(object a, object b) => !AreEqual(a, b);
+        internal static bool AreNativeHandlesDifferent(object a, object b) => a != b;
+        internal static bool IsBlankString(object t) => string.IsNullOrWhiteSpace((string)t);
+        internal static bool IsEmptyText(object t) => string.IsNullOrEmpty((string)t);
+        internal static object ConcatText(object a, object b) => (string)a + (string)b;
+        internal static bool ContainsText(object a, object b) => ((string)a).Contains((string)b);
+        internal static object CombinePath(object a, object b) => Path.Combine((string)a, (string)b);
+        internal static void DeleteFile(object p) => File.Delete((string)p);
+        internal static object GetInvalidFileChars() => Path.GetInvalidFileNameChars();
+        internal static void SleepMilliseconds(int ms) => System.Threading.Thread.Sleep(ms);
+        internal static void DisposeResource(object c) => (c as IDisposable)?.Dispose();
+        internal static object GetRootException(object e) => ((Exception)e).GetBaseException();
+        internal static long GetHelperIndex(object e) => ((Exception)e).HResult;
+        internal static object FormatErrorMessage(object e, object service) => ((Exception)e).Message + Environment.NewLine + (string)service;
+        internal static object LoadImage(object s) => Image.FromStream((Stream)s);
+        internal static object GetHelperValue(object bytes) => Image.FromStream(new MemoryStream((byte[])bytes));
+        internal static void RaiseChangeHandler(Delegate h, object sender, EventArgs e) => h?.DynamicInvoke(sender, e);
+        internal static object GetUserKey(object email) => PersistentSettingsStorage.GeneratePersistUserId((string)email);
+        internal static object GetUserStorageKey(object email) => GetUserKey(email);
+
+        // Controls.
+        internal static void RefreshControl(object c) => ((Control)c).Refresh();
+        internal static void FocusIssueDetails(object c) => ((Control)c).Focus();
+        internal static Point GetControlLocation(object c) => ((Control)c).Location;
+        internal static Size GetButtonSize(object c) => ((Control)c).Size;
+        internal static void SetControlSize(object c, Size s) => ((Control)c).Size = s;
+        internal static void SetMaximumSize(object c, Size s) => ((Control)c).MaximumSize = s;
+        internal static void SetMinimumSize(object c, Size s) => ((Control)c).MinimumSize = s;
+        internal static void SuspendControlLayout(object c) => ((Control)c).SuspendLayout();
+        internal static object GetPanel1(object c) => ((SplitContainer)c).Panel1;
+        internal static bool IsPanel2Collapsed(object c) => ((SplitContainer)c).Panel2Collapsed;
+        internal static void SetPanel2Collapsed(object c, bool v) => ((SplitContainer)c).Panel2Collapsed = v;
+        internal static int GetFormLeft(object f) => ((Form)f).Left;
+        internal static int GetFormTop(object f) => ((Form)f).Top;
+        internal static int GetFormWidth(object f) => ((Form)f).Width;
+        internal static int GetFormHeight(object f) => ((Form)f).Height;
+        internal static object GetCurrentCursor() => Cursor.Current;
+        internal static object GetApplicationGui() => AppConfiguration.GetApplicationGui();
+        internal static object GetMainWindow(object gui) => AppConfiguration.GetMainWindow(gui);
+        internal static IntPtr GetWindowHandle(object w) => AppConfiguration.GetWindowHandle(w);
+        internal static object GetControlFromHandle(IntPtr h) => Control.FromHandle(h);
+        internal static IntPtr GetMainWindowHandle() => App_Interface.GetApplicationMainWindowHandle();
+        internal static void SetVirtualListSize(object lv, int n) => ((ListView)lv).VirtualListSize = n;
+        internal static void SetRowCount(object g, int n) => ((DataGridView)g).RowCount = n;
+        internal static void SetColumnVisible(object c, bool v) => ((DataGridViewColumn)c).Visible = v;
+        internal static void SetQuickCommentState(object c, bool v) => ((UcQuickComment)c).Enabled = v;
+        internal static void SetQuickIssueInfoData(object c, object issue) => ((UcQuickIssueInfo)c).Issue = (IssueModel.Issue)issue;
+        internal static void SetQuickIssueInfoState(object c, bool v) => ((Control)c).Enabled = v;
+        internal static void SetSelectedCommentIndex(object c, uint i) => ((UcIssueDetails)c).CommentsSelectedCommentIndex = i;
+        internal static object GetCommentEditText(object c) => ((UcEditComment)c).CommentEditText;
+        internal static Color ToDisplayColor(object b) => ((SolidBrush)b).Color;
+        internal static bool ShouldRefreshTiles() => AppConfiguration._isTileView;
+
+        // Tool strips and images.
+        internal static void SetItemEnabled(object c, bool v) => ((ToolStripItem)c).Enabled = v;
+        internal static bool IsItemEnabled(object c) => ((ToolStripItem)c).Enabled;
+        internal static void SetItemImage(object c, object img) => ((ToolStripItem)c).Image = (Image)img;
+        internal static void SetToolStripItemImageIndex(object c, int i) => ((ToolStripItem)c).ImageIndex = i;
+        internal static void SetToolStripItemName(object c, object name) => ((ToolStripItem)c).Name = (string)name;
+        internal static void SetMenuItemCheckState(object c, int v) => ((ToolStripMenuItem)c).CheckState = (CheckState)v;
+        internal static void ClearToolStripItems(object items) => ((ToolStripItemCollection)items).Clear();
+        internal static void AddToolStripItems(object items, ToolStripItem[] add) => ((ToolStripItemCollection)items).AddRange(add);
+        internal static void SetImageScalingSize(object c, Size s) => ((ToolStrip)c).ImageScalingSize = s;
+        internal static void SetImageListSize(object il, Size s) => ((ImageList)il).ImageSize = s;
+        internal static object GetImageCollection(object il) => ((ImageList)il).Images;
+        internal static void AddImage(object images, object img) => ((ImageList.ImageCollection)images).Add((Image)img);
+        internal static void DrawImage(object g, object img, int x, int y, int w, int h) => ((Graphics)g).DrawImage((Image)img, x, y, w, h);
+        internal static int GetIconSize() => IconResources.IconHelper.GetIconSize();
+        internal static int GetToolStripIconSize() => IconResources.IconHelper.GetIconSize();
+
+        // Data table.
+        internal static object GetRows(object t) => ((DataTable)t).Rows;
+        internal static object CreateNewRow(object t) => ((DataTable)t).NewRow();
+        internal static void AddRow(object rows, object row) => ((DataRowCollection)rows).Add((DataRow)row);
+        internal static void SetRowValue(object row, object column, object value) => ((DataRow)row)[(string)column] = value ?? DBNull.Value;
+
+        // Analytics.
+        internal static object GetIssueCommentsCategory() => AnalyticsCategories.IssueComments;
+        internal static object GetIssueFilterCategory() => AnalyticsCategories.IssueFilter;
+        internal static object GetSettingsCategory() => AnalyticsCategories.Settings;
+        internal static object GetViewpointCategory() => AnalyticsCategories.IssueDetails;
+        internal static object GetAnalyticsTracker() => AnalyticsCategories.IssueDetails;
+        internal static object GetTrackingCategory() => AnalyticsCategories.Help;
+        internal static object GetAddCommentEvent() => AnalyticsEvents.AddComment;
+        internal static object GetEditCommentEvent() => AnalyticsEvents.EditComment;
+        internal static object GetSearchEvent() => AnalyticsEvents.Search;
+        internal static object GetNotifyIsUsedEvent() => AnalyticsEvents.NotifyIsUsed;
+        internal static object GetShowSettingsDialogEvent() => AnalyticsEvents.ShowSettingsDialog;
+        internal static object GetViewPointInfoEvent() => AnalyticsEvents.ShowViewPointInfoDialog;
+        internal static object GetZoomSnapshotDialogEvent() => AnalyticsEvents.ShowZoomSnapshotDialog;
+
+        // Progress.
+        internal static object BeginProgressDisplay(object title) => Autodesk.Navisworks.Api.Application.BeginProgress((string)title);
+        internal static void EndProgressDisplay() => Autodesk.Navisworks.Api.Application.EndProgress();
+        internal static bool IsNativeHandleDisposed(object p) => ((Autodesk.Navisworks.Api.Progress)p).IsDisposed;
+        internal static bool IsProgressCanceled(object p) => ((Autodesk.Navisworks.Api.Progress)p).IsCanceled;
+        internal static void ScaleValue(object p, double f) => ((Autodesk.Navisworks.Api.Progress)p).Update(f);
+
+        // Byte buffers (snapshots).
+        internal static uint GetBufferLength(object b) => ((Media2.ByteBuffer)b).GetSize();
+        internal static bool HasBufferData(object b) => ((Media2.ByteBuffer)b).HasData();
+        internal static void WriteBufferBytes(object b, byte[] bytes, uint n) => ((Media2.ByteBuffer)b).GetBytes(bytes, n);
+        internal static bool HasEncodedData(object b) => ((Media2.ByteBuffer)b).hasThumbnail();
+        internal static uint GetEncodedLength(object b) => ((Media2.ByteBuffer)b).getThumbnailSize();
+        internal static void WriteEncodedBytes(object b, byte[] bytes, uint n) => ((Media2.ByteBuffer)b).readThumbnail(bytes, n);
+        internal static bool HasCurrentItem(object vp) => ((AttachmentLibrary.Viewpoint2)vp).HasSnapshot();
+
+        // Viewpoint components walked by CollectIssueCounts.
+        internal static object GetIssueViewState(AttachmentLibrary.Viewpoint2 vp) => vp.GetCurrentComponent();
+        internal static bool IsIssueViewActive(AttachmentLibrary.Viewpoint2 vp) => vp.MoveToNextComponent();
+        internal static bool IsCommentBoxReady(object c) => ((Interop.Wrappers.NativeHandle)c).IsEnabled();
+        internal static bool HasCommentText(object c) => !((Interop.Wrappers.NativeHandle)c).IsActive();
+        internal static object GetCommentBoxText(object c) => ((Interop.Wrappers.NativeHandle)c).GetTitle();
+
+        // Session (DataModels.DataModel) and projects.
+        internal static object GetDataModelSource() => string.Empty;
+        internal static object GetDataModelSettings() => AppConfiguration.mWS_Params.WS_URL;
+        internal static object GetDataModelOptions() => App_Interface.GetApplicationClientId();
+        internal static object CreateDataModel(object token, object server, object clientId) => DataModels.DataModel.InvokeCommand(token, server, clientId);
+        internal static void RegisterDataModel(object m) => AppConfiguration.mDataModel = (DataModels.DataModel)m;
+        internal static void RegisterShowZoomMessage(App_Interface.ShowZoomMessageDelegate d) => App_Interface.SetShowZoomMessageDelegate(d);
+        internal static void RegisterAddZoomMessage(App_Interface.AddZoomMessageDelegate d) => App_Interface.SetAddZoomMessageDelegate(d);
+        internal static void ClearDataModel(object m) => ((DataModels.DataModel)m).Close();
+        internal static object GetSettingByIndex(object m, uint i) => ((DataModels.DataModel)m).GetProject(i);
+        internal static uint GetSettingCount(object m) => ((DataModels.DataModel)m).ProjectCount;
+        internal static object GetSettingsSnapshot(object m) => ((DataModels.DataModel)m).sRefreshToken;
+        internal static void SetSettingWithCallback(object m, object server, Enum mode) => ((DataModels.DataModel)m).Connect((string)server, mode);
+        internal static object GetGuidText(object p) => ((BcfModel.DataModel)p).Guid;
+        internal static object GetProjectUuid(object p) => ((BcfModel.DataModel)p).Guid;
+        internal static object CombineHelperValues(object p, object email) => ((BcfModel.DataModel)p).GetUserEmail((string)email);
+        internal static bool ContainsObjectId(object p, uint i) => ((BcfModel.DataModel)p).IsIndexValid(i);
+
+        // Project fields; a filter index stays valid while its option is still active.
+        internal static object GetFieldValue(object p, FieldId id) => ((BcfModel.DataModel)p).GetField(id);
+        internal static object GetFieldDefinition(object p, FieldId id) => GetFieldValue(p, id);
+        internal static bool IsFieldAvailable(object p, FieldId id) => GetFieldValue(p, id) != null;
+        internal static bool IsFieldUsed(object p, FieldId id) => ((BcfModel.DataModel)p).IsFieldEnabled(id);
+        internal static bool IsFieldEnabled(object f) => ((FieldValues.CustomSelectField)f).IsVisible;
+        internal static bool GetFieldVisibility(object f) => ((FieldValues.CustomSelectField)f).IsVisible;
+        internal static object GetFieldLabel(object f) => ((FieldValues.CustomSelectField)f).Label;
+        internal static uint GetItemTableCount(object f) => ((FieldValues.CustomSelectField)f).ValueCount;
+        internal static object GetItemTableEntry(object f, uint i) => ((FieldValues.CustomSelectField)f).GetValue(i);
+        internal static bool IsStatusReady(object e) => ((Markup.MarkupElement)e)?.IsActive ?? false;
+        internal static bool HasObjectIdEntry(object p, uint i) => ((BcfModel.DataModel)p).IsMilestoneActive(i);
+        internal static bool IsObjectIdMarked(object p, uint i) => ((BcfModel.DataModel)p).IsAreaActive(i);
+        internal static bool IsObjectIdVisible(object p, uint i) => IsStatusReady(((BcfModel.DataModel)p).GetField(FieldId.fieldIdType)?.GetValue(i));
+        internal static bool ContainsObjectFlag(object p, uint i) => ((BcfModel.DataModel)p).IsLabelAvailable(i);
+        internal static bool ContainsObjectIdTracked(object p, uint i) => ((BcfModel.DataModel)p).IsPriorityActive(i);
+
+        // Issues, comments, users.
+        internal static object GetIssueGuid(object i) => ((IssueModel.Issue)i).GetGuid();
+        internal static bool ContainsItemFilter(object i, IssueOperationCatalog.IssueOperation op) => ((IssueModel.Issue)i).IsOperationAllowed(op);
+        internal static uint GetItemCountValue(object i) => ((IssueModel.Issue)i).GetNotifiedUserCount();
+        internal static void RemoveItemAt(object i, uint user) => ((IssueModel.Issue)i).RemoveItemAt(user);
+        internal static bool HasLocalChanges(object i) => ((IssueModel.Issue)i).HasLocalChanges();
+        internal static bool IsHelperAvailable(object i) => ((IssueModel.Issue)i).IsNew();
+        internal static void SetTextTargetValue(object c, object text) => ((CommentModel.Comment2)c).SetText((string)text);
+        internal static object GetUserId(object u) => ((MarkupModels.UserRecord)u).GetUserId();
+
+        // Column layout persistence.
+        internal static object LoadPersistentSettings(object root, object user, object project) => PersistentSettingsStorage.Get((string)root, (string)user, (string)project);
+        internal static void SetSettingsExceptionHandler(object s, PersistentSettingsStorage.HandleExceptionDelegate h) => ((PersistentSettingsStorage)s).Load(h);
+        internal static object GetSettingsProperty(object s, object name) => ((PersistentSettingsStorage)s)[(string)name];
+        private void SaveIssueGridColumnState(string userEmail, string projectID) => SaveIssueColumnStateGroup(userEmail, projectID);
+
+        // Commands.
+        internal static object CreateRunCommand(object f, DlgMain d) => ((CommandFactory)f).CreatePaletteCommand(d);
+        internal static object CreateAlternateCommand(object f, DlgMain d) => ((CommandFactory)f).CreatePendingCommand(d);
+        internal static object LookupDlgMain(object f, DlgMain d) => ((CommandFactory)f).CreateAutoSyncCommand(d);
+        internal static object ResolveDlgMain(object f, DlgMain d) => ((CommandFactory)f).CreateMainCommand(d);
+        internal static void RunCommand(object c) => ((Execution.IRunnable)c).Run();
+
+        // Events.
+        private void RaiseDisconnected(object sender, EventArgs e) => OnDisconnected(e);
+        private void RaiseProjectChanged(object sender, EventArgs e) => OnConnected(e);
+
+        private void AddToRecentFiles(string fileName) => AddToMRUlist(fileName);
+    }
+}
