@@ -182,7 +182,17 @@ namespace BCF_Manager
         internal static void RegisterAddZoomMessage(App_Interface.AddZoomMessageDelegate d) => App_Interface.SetAddZoomMessageDelegate(d);
         internal static void ClearDataModel(object m) => ((DataModels.DataModel)m).Close();
         internal static object GetSettingByIndex(object m, uint i) => ((DataModels.DataModel)m).GetProject(i);
-        internal static uint GetSettingCount(object m) => ((DataModels.DataModel)m).ProjectCount;
+        // The index of the last project, i.e. the one SetSettingValue has just added.
+        internal static uint GetSettingCount(object m) => ((DataModels.DataModel)m).ProjectCount - 1;
+        internal static void SetSettingValue(object m, object email, object name) => ((DataModels.DataModel)m).AddOfflineProject((string)email, (string)name);
+        internal static void RemoveSettingAt(object m, uint i) => ((DataModels.DataModel)m).Open(i);
+        internal static void ApplySettingAt(object m, uint i) => ((DataModels.DataModel)m).Reload();
+        internal static void ReleaseHelperResource(Action a) => a();
+        internal static int GetReportEntryCount(object l) => ((ICollection)l).Count;
+        internal static void ClearItemCache(object d) => ((IDictionary)d).Clear();
+        internal static bool IsHelperReady(object p) => ((BcfModel.DataModel)p).UserCount > 0;
+        internal static object GetItemCollection(object i) => ((IssueModel.Issue)i).GetProject();
+        internal static bool HasComponentsToDownload(object v) => ((AttachmentLibrary.Viewpoint2)v).Counter < ((AttachmentLibrary.Viewpoint2)v).GetComponentCount();
         internal static object GetSettingsSnapshot(object m) => ((DataModels.DataModel)m).sRefreshToken;
         internal static void SetSettingWithCallback(object m, object server, Enum mode) => ((DataModels.DataModel)m).Connect((string)server, mode);
         internal static object GetGuidText(object p) => ((BcfModel.DataModel)p).Guid;
@@ -214,6 +224,14 @@ namespace BCF_Manager
         internal static void RemoveItemAt(object i, uint user) => ((IssueModel.Issue)i).RemoveItemAt(user);
         internal static bool HasLocalChanges(object i) => ((IssueModel.Issue)i).HasLocalChanges();
         internal static bool IsHelperAvailable(object i) => ((IssueModel.Issue)i).IsNew();
+        internal static bool IsEntryFlagged(object i) => ((IssueModel.Issue)i).GetFlag();
+        internal static bool IsEntryMarked(object i) => !((IssueModel.Issue)i).IsResolved();
+        internal static bool IsSelectableIssue(object i) => ((IssueModel.Issue)i).IsEligible();
+        internal static bool IsIssueMarkedForPublish(object i) => ((IssueModel.Issue)i).IsModified();
+        internal static bool IsPublishable(object i) => ((IssueModel.Issue)i).IsModified();
+        internal static bool CanPublishIssue(object i) => ((IssueModel.Issue)i).GetIfSelectedSaveFile();
+        internal static bool TryLoadSnapshot(object i) => ((IssueModel.Issue)i).HasSnapshot();
+        internal static void ClearItemCollection(object i) => ((IssueModel.Issue)i).Notified.Clear();
         internal static void SetTextTargetValue(object c, object text) => ((CommentModel.Comment2)c).SetText((string)text);
         internal static object GetUserId(object u) => ((MarkupModels.UserRecord)u).GetUserId();
 
@@ -235,5 +253,29 @@ namespace BCF_Manager
         private void RaiseProjectChanged(object sender, EventArgs e) => OnConnected(e);
 
         private void AddToRecentFiles(string fileName) => AddToMRUlist(fileName);
+        private void UpdateProjectControls(bool visible) => UpdateFavoriteMenuItems(visible);
+        private void ShowSection(IssueSection section, bool force) => SetActiveSection(section, force);
+        private void SetSectionExpanded(IssueSection section, bool force) => SetActiveSection(section, force);
+        private void OnColumnAdded(object sender, DataGridViewColumnEventArgs e) => SaveColumnState();
+        private void BeginFilterUpdate(bool suspend) { if (suspend) dgvIssues_SelectionChangedSuspend.Suspend(); }
+        private void EndFilterUpdate() => dgvIssues_SelectionChangedSuspend.Resume();
+        private void PrepareProjectSwitch(bool suspend) => BeginFilterUpdate(suspend);
+        private void FinishProjectSwitch() => EndFilterUpdate();
+        private bool IsSortActive() => dgvIssues.Columns.Cast<DataGridViewColumn>().Any(c => c.HeaderCell.SortGlyphDirection != SortOrder.None);
+        private List<uint> GetSelectedGridIssueIndices() => GetSelectedRowIndices().Select(GetIssueIndexForItem).ToList();
+        private List<uint> FindSelectedIssueGridRowIndices() => GetSelectedGridIssueIndices();
+        private List<IssueModel.Issue> GetSelectedIssues(bool includeAll) => GetSelectedBCFIssues(includeAll);
+        private List<IssueModel.Issue> GetSelectedIssue(bool includeAll) => GetSelectedBCFIssues(includeAll);
+        private static void SaveIssues(List<IssueModel.Issue> issues) { foreach (var i in issues) i.Apply(); }
+        private bool CreateSnapshotFile(string path) => App_Interface.CreateSnapshot(path);
+        internal static bool GetSnapshotHandled(object e) => ((EditCommentTakeSnapshotEventArgs)e).IsHandled;
+        internal static void SetSnapshotHandled(object e, bool v) => ((EditCommentTakeSnapshotEventArgs)e).IsHandled = v;
+        internal static void SetSnapshotImage(object e, object img) => ((EditCommentTakeSnapshotEventArgs)e).SnapshotImage = (Image)img;
+        internal static void SetToolStripButtonItems(object items) => IconResources.IconHelper.ApplyToolStripButtonImages(items);
+        internal static void SetSplitButtonItems(object items) => IconResources.IconHelper.RefreshToolStripIcons(items);
+        internal static void SetDropDownButtonItems(object items) => IconResources.IconHelper.UpdateToolStripIcons(items);
+        internal static void SetMenuItemEntries(object items) => IconResources.IconHelper.SetToolStripIcons(items);
+        internal static object GetDefaultToolStripImage() => new Bitmap(GetToolStripIconSize(), GetToolStripIconSize());
+        internal static object GetOverlayImage() => IconResources.IconHelper.LoadBitmap() ?? new Bitmap(1, 1);
     }
 }
