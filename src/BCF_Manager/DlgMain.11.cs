@@ -288,7 +288,7 @@ namespace BCF_Manager
 					// value and that the comment allow the edit operation. A null author compares
 					// as null here.
 					isEditable &= AreEqual(author?.GetId(), GetWrappedValue(AppConfiguration.mDataModel)) & ContainsEntry(comment, IssueOperationCatalog.IssueOperation.operationCommentActionEdit);
-					if (comment != null && comment.HasViewpoint())
+					if (comment != null && comment.HasViewpoint)
 					{
 						AttachmentLibrary.Viewpoint2 viewpoint = (AttachmentLibrary.Viewpoint2)GetPayloadValue(comment);
 						object item = null;

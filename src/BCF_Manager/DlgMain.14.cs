@@ -108,7 +108,7 @@ namespace BCF_Manager
                         // The new issue was appended as the last row, so its tile index is the row
                         // count minus one. With 5 rows, only tile 4 is refreshed.
                         IList<uint> issues = new List<uint>() { (uint)(GetInternalCollectionCount(GetRows(dataTable)) - 1) };
-                        RefreshIssueTiles(issueSnapshotsQueue, issues, true);
+                        RefreshIssueTiles(issues);
                     }
                     SelectIssue(issue);
                 }
@@ -459,11 +459,11 @@ namespace BCF_Manager
                 List<IssueModel.Issue> selectedIssues = GetSelectedIssues(true);
 
                 // Indices come from the tiles or the grid rows, depending on which view is active.
-                commentIndices = AppConfiguration._isTileView ? GetSelectedIssueIndices() : GetSelectedRowIndices();
+                commentIndices = AppConfiguration._isTileView ? GetSelectedIssueIndices() : GetSelectedGridIssueIndices();
 
                 if (ShouldRefreshTiles())
                 {
-                    RefreshIssueTiles(selectedIssues, commentIndices, false);
+                    RefreshIssueTiles(commentIndices);
                 }
                 else {
                     RefreshIssueList(selectedIssues, commentIndices, false, false, true, false);

@@ -128,7 +128,7 @@ namespace BCF_Manager
             {
                 return;
             }
-            commandFactory.CreateAutoSyncCommand(this, autoSyncState, issues, issueIndices, option).Run();
+            commandFactory.CreateIssueListCommand(this, autoSyncState, issues, issueIndices, option).Run();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -138,7 +138,7 @@ namespace BCF_Manager
             {
                 return;
             }
-            commandFactory.CreateAutoSyncSetCommand(this, autoSyncState, issues, issueIndices).Run();
+            commandFactory.CreateIssueListViewCommand(this, autoSyncState, issues, issueIndices).Run();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -97,7 +97,7 @@ namespace BCF_Manager
             // The new button is inserted directly after the publish split button, so that button
             // must already be in the main toolbar. If it is not, IndexOf returns -1 and the insert
             // lands at index 0.
-            GetToolStripItems(tsMain).Insert(GetToolStripItems(tsMain).IndexOf(tsSplitButton_Publish) + 1, tsButton_ShowIDSPalette);
+            ((ToolStripItemCollection)GetToolStripItems(tsMain)).Insert(((ToolStripItemCollection)GetToolStripItems(tsMain)).IndexOf(tsSplitButton_Publish) + 1, tsButton_ShowIDSPalette);
 
             InitializeToolbarState();
             ApplyLocalizedTooltipsAndLabels();

@@ -44,7 +44,7 @@ namespace BCF_Manager
 
             ucSelectNotifiedUsers.Issues = null;
 
-            ucQuickComment.Clear();
+            ucQuickComment.ClearComment();
         }
 
         /// <summary>

@@ -253,6 +253,34 @@ namespace BCF_Manager
         private void RaiseProjectChanged(object sender, EventArgs e) => OnConnected(e);
 
         private void AddToRecentFiles(string fileName) => AddToMRUlist(fileName);
+        private void UpdateCurrentFile(string fileName) => AddToMRUlist(fileName);
+        private void OnZoomOptionClicked(object sender, ToolStripItemClickedEventArgs e) => OnZoomModeClicked(sender, e);
+        private void InitializeZoomMessage() => UpdateZoomMessageButton();
+        private void ReloadSettings() { AppConfiguration.LoadSettings(); ApplyLocalizedTooltipsAndLabels(); }
+        private static void InitializeWebServices() { PrepareDataModel(AppConfiguration.mDataModel); PrepareConnection(); }
+        internal static void PrepareDataModel(object m) => ((DataModels.DataModel)m).UpdateBIMCollabWebApiLocation();
+        internal static void PrepareConnection() => AppConfiguration.mDataModel.SetWebRequestProxy(AppConfiguration.sProxyServer, (uint)AppConfiguration.iProxyPort, AppConfiguration.sProxyName, AppConfiguration.sProxyPass);
+        internal static void SaveSettings(object m) => AppConfiguration.SaveSettings();
+        internal static void ShutdownAnalyticsTracking() => SharedAnalytics.TeardownAnalytics();
+        internal static DialogResult ShowMessage(object text, object caption) => MessageBox.Show((string)text, (string)caption);
+        internal static object ShowDialogForModel(object form, object m) => ((AboutDialogs.AboutForm)form).ShowAbout((DataModels.DataModel)m);
+        internal static bool WasOfflineSelected(object form) => ((Dialogs.ProjectConnectForm)form).ConnectWasCalled;
+        internal static object GetTrackingAction() => AnalyticsEvents.ShowAboutDialog;
+        internal static object GetUserIdentifier(object email) { var p = AppConfiguration.mDataModel.GetData(); return p.GetUser(p.IndexOfUser((string)email))?.GetUserKey() ?? string.Empty; }
+        internal static void SetItemId(object p, uint i) => ((BcfModel.DataModel)p).DeleteIssue(i);
+        // Static overload used by CollectIssueCounts: rewinds the viewpoint's component walk.
+        internal static void RefreshIssueView(AttachmentLibrary.Viewpoint2 vp) => vp.ResetComponents();
+        // Row date: the modification date, or the creation date when the issue was never modified.
+        internal static ulong GetPrimaryIdentityNumber(object i) => DateSeconds(((IssueModel.Issue)i).ModifiedDate);
+        internal static object GetPrimaryIdentityName(object i) => ((IssueModel.Issue)i).ModifiedDate;
+        internal static ulong GetFallbackIdentityNumber(object i) => DateSeconds(((IssueModel.Issue)i).CreationDate);
+        internal static object GetFallbackIdentityName(object i) => ((IssueModel.Issue)i).CreationDate;
+        private static ulong DateSeconds(string d) => DateTime.TryParse(d, null, System.Globalization.DateTimeStyles.AdjustToUniversal, out var t) ? (ulong)Math.Max(0, (t - new DateTime(1970, 1, 1)).TotalSeconds) : 0;
+
+        private sealed partial class LoginContext
+        {
+            internal void RefreshLogin() => ReloadDataModel();
+        }
         private void UpdateProjectControls(bool visible) => UpdateFavoriteMenuItems(visible);
         private void ShowSection(IssueSection section, bool force) => SetActiveSection(section, force);
         private void SetSectionExpanded(IssueSection section, bool force) => SetActiveSection(section, force);
