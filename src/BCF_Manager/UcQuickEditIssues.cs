@@ -15,7 +15,7 @@ namespace BCF_Manager
     /// <summary>
     ///     User Control that allows quick editing of issue status and ownership
     /// </summary>
-    public sealed class UcQuickEditIssues : UserControl
+    public sealed partial class UcQuickEditIssues : UserControl
     {
         private static readonly object EVENT_CHANGE_ISSUE_STATUS = new object();
         private static readonly object EVENT_CHANGE_ISSUE_OWNER = new object();
@@ -474,10 +474,10 @@ namespace BCF_Manager
                     var bcfuser = project.GetUser(i);
                     // The current shared owner is listed even if no longer assignable, so it can
                     // still be shown as selected.
-                    if (i == firstOwnerIndex || bcfuser.IsAssignable())
+                    if (i == firstOwnerIndex || bcfuser.IsAssignable)
                     {
                         var name = AppConfiguration.GetItemText(project, i, true);
-                        userlist.Add(new AssignableUserItem(i, name, bcfuser.GetGuid(), bcfuser.IsAssignable()));
+                        userlist.Add(new AssignableUserItem(i, name, bcfuser.GetGuid(), bcfuser.IsAssignable));
                     }
                 }
 
