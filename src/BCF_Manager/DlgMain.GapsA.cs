@@ -281,7 +281,8 @@ namespace BCF_Manager
         {
             internal void RefreshLogin() => ReloadDataModel();
         }
-        private void UpdateProjectControls(bool visible) => UpdateFavoriteMenuItems(visible);
+        private void UpdateProjectControls(bool showAction) => SetPublishColumnVisible(showAction);
+        private void UpdateOnScreenMessageInfo(bool showAction) => SetPublishColumnVisible(showAction);
         private void ShowSection(IssueSection section, bool force) => SetActiveSection(section, force);
         private void SetSectionExpanded(IssueSection section, bool force) => SetActiveSection(section, force);
         private void OnColumnAdded(object sender, DataGridViewColumnEventArgs e) => SaveColumnState();
@@ -303,7 +304,10 @@ namespace BCF_Manager
         internal static void SetSplitButtonItems(object items) => IconResources.IconHelper.RefreshToolStripIcons(items);
         internal static void SetDropDownButtonItems(object items) => IconResources.IconHelper.UpdateToolStripIcons(items);
         internal static void SetMenuItemEntries(object items) => IconResources.IconHelper.SetToolStripIcons(items);
+        // Image list of the menus' mark states (ToolStripExtension): 0 mark off (empty), 1 mark on.
         internal static object GetDefaultToolStripImage() => new Bitmap(GetToolStripIconSize(), GetToolStripIconSize());
-        internal static object GetOverlayImage() => IconResources.IconHelper.LoadBitmap() ?? new Bitmap(1, 1);
+        internal static object GetOverlayImage() => BcfManagerResources.Resources.Icon_Check_Sign;
+        // Favourites cell: the first set colour of the mark state (bit 0 red, 1 yellow, 2 green).
+        internal static object GetFavoriteImage(object i, bool large) { uint m = ((IssueModel.Issue)i).GetMarkState(); return (m & 1) != 0 ? GetFavoritesRedIcon() : (m & 2) != 0 ? GetFavoritesYellowIcon() : (m & 4) != 0 ? GetFavoritesGreenIcon() : null; }
     }
 }
