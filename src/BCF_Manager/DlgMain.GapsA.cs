@@ -74,7 +74,7 @@ namespace BCF_Manager
         internal static object FormatErrorMessage(object e, object service) => ((Exception)e).Message + Environment.NewLine + (string)service;
         internal static object LoadImage(object s) => Image.FromStream((Stream)s);
         internal static object GetHelperValue(object bytes) => Image.FromStream(new MemoryStream((byte[])bytes));
-        internal static void RaiseChangeHandler(Delegate h, object sender, EventArgs e) => h?.DynamicInvoke(sender, e);
+        internal static void RaiseChangeHandler(SelectionChangedHandler h, object sender, EventArgs e) => h?.Invoke(sender, e);
         internal static object GetUserKey(object email) => PersistentSettingsStorage.GeneratePersistUserId((string)email);
         internal static object GetUserStorageKey(object email) => GetUserKey(email);
 
