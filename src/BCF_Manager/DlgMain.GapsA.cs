@@ -67,11 +67,11 @@ namespace BCF_Manager
         internal static object CombinePath(object a, object b) => Path.Combine((string)a, (string)b);
         internal static void DeleteFile(object p) => File.Delete((string)p);
         internal static object GetInvalidFileChars() => Path.GetInvalidFileNameChars();
-        internal static void SleepMilliseconds(int ms) => System.Threading.Thread.Sleep(ms);
+        internal static void SleepMilliseconds(int ms) => SleepThread(ms);
         internal static void DisposeResource(object c) => (c as IDisposable)?.Dispose();
         internal static object GetRootException(object e) => ((Exception)e).GetBaseException();
         internal static long GetHelperIndex(object e) => ((Exception)e).HResult;
-        internal static object FormatErrorMessage(object e, object service) => ((Exception)e).Message + Environment.NewLine + (string)service;
+        internal static object FormatErrorMessage(object e, object service) => ComputeHostResult(e, service);
         internal static object LoadImage(object s) => Image.FromStream((Stream)s);
         internal static object GetHelperValue(object bytes) => Image.FromStream(new MemoryStream((byte[])bytes));
         internal static void RaiseChangeHandler(SelectionChangedHandler h, object sender, EventArgs e) => h?.Invoke(sender, e);
@@ -81,15 +81,15 @@ namespace BCF_Manager
         // Controls.
         internal static void RefreshControl(object c) => ((Control)c).Refresh();
         internal static void FocusIssueDetails(object c) => ((Control)c).Focus();
-        internal static Point GetControlLocation(object c) => ((Control)c).Location;
-        internal static Size GetButtonSize(object c) => ((Control)c).Size;
-        internal static void SetControlSize(object c, Size s) => ((Control)c).Size = s;
-        internal static void SetMaximumSize(object c, Size s) => ((Control)c).MaximumSize = s;
-        internal static void SetMinimumSize(object c, Size s) => ((Control)c).MinimumSize = s;
-        internal static void SuspendControlLayout(object c) => ((Control)c).SuspendLayout();
-        internal static object GetPanel1(object c) => ((SplitContainer)c).Panel1;
-        internal static bool IsPanel2Collapsed(object c) => ((SplitContainer)c).Panel2Collapsed;
-        internal static void SetPanel2Collapsed(object c, bool v) => ((SplitContainer)c).Panel2Collapsed = v;
+        internal static Point GetControlLocation(object c) => GetControlLocation2(c);
+        internal static Size GetButtonSize(object c) => GetControlSize(c);
+        internal static void SetControlSize(object c, Size s) => SetSplitterPanelSize(c, s);
+        internal static void SetMaximumSize(object c, Size s) => SetSplitterPanelMaximumSize(c, s);
+        internal static void SetMinimumSize(object c, Size s) => SetSplitterPanelMinimumSize(c, s);
+        internal static void SuspendControlLayout(object c) => SuspendControlLayout2(c);
+        internal static object GetPanel1(object c) => GetSplitPanel1(c);
+        internal static bool IsPanel2Collapsed(object c) => GetSplitPanel2Collapsed(c);
+        internal static void SetPanel2Collapsed(object c, bool v) => SetSplitPanel2Collapsed(c, v);
         internal static int GetFormLeft(object f) => ((Form)f).Left;
         internal static int GetFormTop(object f) => ((Form)f).Top;
         internal static int GetFormWidth(object f) => ((Form)f).Width;
@@ -103,30 +103,30 @@ namespace BCF_Manager
         internal static void SetVirtualListSize(object lv, int n) => ((ListView)lv).VirtualListSize = n;
         internal static void SetRowCount(object g, int n) => ((DataGridView)g).RowCount = n;
         internal static void SetColumnVisible(object c, bool v) => ((DataGridViewColumn)c).Visible = v;
-        internal static void SetQuickCommentState(object c, bool v) => ((UcQuickComment)c).Enabled = v;
-        internal static void SetQuickIssueInfoData(object c, object issue) => ((UcQuickIssueInfo)c).Issue = (IssueModel.Issue)issue;
-        internal static void SetQuickIssueInfoState(object c, bool v) => ((Control)c).Enabled = v;
+        internal static void SetQuickCommentState(object c, bool v) => SetQuickCommentEnabled(c, v);
+        internal static void SetQuickIssueInfoData(object c, object issue) => SetQuickIssueInfoIssue(c, issue);
+        internal static void SetQuickIssueInfoState(object c, bool v) => SetControlEnabled2(c, v);
         internal static void SetSelectedCommentIndex(object c, uint i) => ((UcIssueDetails)c).CommentsSelectedCommentIndex = i;
         internal static object GetCommentEditText(object c) => ((UcEditComment)c).CommentEditText;
-        internal static Color ToDisplayColor(object b) => ((SolidBrush)b).Color;
+        internal static Color ToDisplayColor(object b) => GetBrushColor(b);
         internal static bool ShouldRefreshTiles() => AppConfiguration._isTileView;
 
         // Tool strips and images.
-        internal static void SetItemEnabled(object c, bool v) => ((ToolStripItem)c).Enabled = v;
+        internal static void SetItemEnabled(object c, bool v) => SetToolItemEnabled(c, v);
         internal static bool IsItemEnabled(object c) => ((ToolStripItem)c).Enabled;
-        internal static void SetItemImage(object c, object img) => ((ToolStripItem)c).Image = (Image)img;
-        internal static void SetToolStripItemImageIndex(object c, int i) => ((ToolStripItem)c).ImageIndex = i;
-        internal static void SetToolStripItemName(object c, object name) => ((ToolStripItem)c).Name = (string)name;
+        internal static void SetItemImage(object c, object img) => SetToolItemImage(c, img);
+        internal static void SetToolStripItemImageIndex(object c, int i) => SetToolItemImageIndex(c, i);
+        internal static void SetToolStripItemName(object c, object name) => SetToolItemName(c, name);
         internal static void SetMenuItemCheckState(object c, int v) => ((ToolStripMenuItem)c).CheckState = (CheckState)v;
         internal static void ClearToolStripItems(object items) => ((ToolStripItemCollection)items).Clear();
         internal static void AddToolStripItems(object items, ToolStripItem[] add) => ((ToolStripItemCollection)items).AddRange(add);
-        internal static void SetImageScalingSize(object c, Size s) => ((ToolStrip)c).ImageScalingSize = s;
+        internal static void SetImageScalingSize(object c, Size s) => SetToolStripImageScalingSize(c, s);
         internal static void SetImageListSize(object il, Size s) => ((ImageList)il).ImageSize = s;
         internal static object GetImageCollection(object il) => ((ImageList)il).Images;
         internal static void AddImage(object images, object img) => ((ImageList.ImageCollection)images).Add((Image)img);
         internal static void DrawImage(object g, object img, int x, int y, int w, int h) => ((Graphics)g).DrawImage((Image)img, x, y, w, h);
-        internal static int GetIconSize() => IconResources.IconHelper.GetIconSize();
-        internal static int GetToolStripIconSize() => IconResources.IconHelper.GetIconSize();
+        internal static int GetIconSize() => GetLayoutHeight();
+        internal static int GetToolStripIconSize() => GetLayoutHeight();
 
         // Data table.
         internal static object GetRows(object t) => ((DataTable)t).Rows;
@@ -173,14 +173,15 @@ namespace BCF_Manager
         internal static object GetCommentBoxText(object c) => ((Interop.Wrappers.NativeHandle)c).GetTitle();
 
         // Session (DataModels.DataModel) and projects.
-        internal static object GetDataModelSource() => string.Empty;
-        internal static object GetDataModelSettings() => AppConfiguration.mWS_Params.WS_URL;
-        internal static object GetDataModelOptions() => App_Interface.GetApplicationClientId();
-        internal static object CreateDataModel(object token, object server, object clientId) => DataModels.DataModel.InvokeCommand(token, server, clientId);
+        internal static object GetDataModelSource() => GetAccessToken();
+        internal static object GetDataModelSettings() => GetHostValue();
+        internal static object GetDataModelOptions() => GetClientId();
+        internal static object CreateDataModel(object token, object host, object clientId) => InvokeViewerCommand(token, host, clientId);
         internal static void RegisterDataModel(object m) => AppConfiguration.mDataModel = (DataModels.DataModel)m;
-        internal static void RegisterShowZoomMessage(App_Interface.ShowZoomMessageDelegate d) => App_Interface.SetShowZoomMessageDelegate(d);
-        internal static void RegisterAddZoomMessage(App_Interface.AddZoomMessageDelegate d) => App_Interface.SetAddZoomMessageDelegate(d);
-        internal static void ClearDataModel(object m) => ((DataModels.DataModel)m).Close();
+        internal static void RegisterShowZoomMessage(object d) => SetShowZoomMessageHandler(d);
+        internal static void RegisterAddZoomMessage(object d) => SetAddZoomMessageHandler(d);
+        internal static void ClearDataModel(object m) => CloseViewer(m);
+        internal static uint GetUpdateStatus(object m) => GetViewerId(m);
         internal static object GetSettingByIndex(object m, uint i) => ((DataModels.DataModel)m).GetProject(i);
         // The index of the last project, i.e. the one SetSettingValue has just added.
         internal static uint GetSettingCount(object m) => ((DataModels.DataModel)m).ProjectCount - 1;
@@ -242,11 +243,11 @@ namespace BCF_Manager
         private void SaveIssueGridColumnState(string userEmail, string projectID) => SaveIssueColumnStateGroup(userEmail, projectID);
 
         // Commands.
-        internal static object CreateRunCommand(object f, DlgMain d) => ((CommandFactory)f).CreatePaletteCommand(d);
-        internal static object CreateAlternateCommand(object f, DlgMain d) => ((CommandFactory)f).CreatePendingCommand(d);
+        internal static object CreateRunCommand(object f, DlgMain d) => MapDialog(f, d);
+        internal static object CreateAlternateCommand(object f, DlgMain d) => UnmapDialog(f, d);
         internal static object LookupDlgMain(object f, DlgMain d) => ((CommandFactory)f).CreateAutoSyncCommand(d);
         internal static object ResolveDlgMain(object f, DlgMain d) => ((CommandFactory)f).CreateMainCommand(d);
-        internal static void RunCommand(object c) => ((Execution.IRunnable)c).Run();
+        internal static void RunCommand(object c) => RefreshView2(c);
 
         // Events.
         private void RaiseDisconnected(object sender, EventArgs e) => OnDisconnected(e);
@@ -257,9 +258,10 @@ namespace BCF_Manager
         private void OnZoomOptionClicked(object sender, ToolStripItemClickedEventArgs e) => OnZoomModeClicked(sender, e);
         private void InitializeZoomMessage() => UpdateZoomMessageButton();
         private void ReloadSettings() { AppConfiguration.LoadSettings(); ApplyLocalizedTooltipsAndLabels(); }
-        private static void InitializeWebServices() { PrepareDataModel(AppConfiguration.mDataModel); PrepareConnection(); }
+        private static void InitializeDataAccess() => ConfigureAnalytics();
+        private static void InitializeWebServices() => InitializeHost();
         internal static void PrepareDataModel(object m) => ((DataModels.DataModel)m).UpdateBIMCollabWebApiLocation();
-        internal static void PrepareConnection() => AppConfiguration.mDataModel.SetWebRequestProxy(AppConfiguration.sProxyServer, (uint)AppConfiguration.iProxyPort, AppConfiguration.sProxyName, AppConfiguration.sProxyPass);
+        internal static void PrepareConnection() => StopHostService();
         internal static void SaveSettings(object m) => AppConfiguration.SaveSettings();
         internal static void ShutdownAnalyticsTracking() => SharedAnalytics.TeardownAnalytics();
         internal static DialogResult ShowMessage(object text, object caption) => MessageBox.Show((string)text, (string)caption);
@@ -301,9 +303,9 @@ namespace BCF_Manager
         internal static void SetSnapshotHandled(object e, bool v) => ((EditCommentTakeSnapshotEventArgs)e).IsHandled = v;
         internal static void SetSnapshotImage(object e, object img) => ((EditCommentTakeSnapshotEventArgs)e).SnapshotImage = (Image)img;
         internal static void SetToolStripButtonItems(object items) => IconResources.IconHelper.ApplyToolStripButtonImages(items);
-        internal static void SetSplitButtonItems(object items) => IconResources.IconHelper.RefreshToolStripIcons(items);
-        internal static void SetDropDownButtonItems(object items) => IconResources.IconHelper.UpdateToolStripIcons(items);
-        internal static void SetMenuItemEntries(object items) => IconResources.IconHelper.SetToolStripIcons(items);
+        internal static void SetSplitButtonItems(object items) => HideLayoutItem(items);
+        internal static void SetDropDownButtonItems(object items) => ResetLayoutItem(items);
+        internal static void SetMenuItemEntries(object items) => RefreshLayoutItem(items);
         // Image list of the menus' mark states (ToolStripExtension): 0 mark off (empty), 1 mark on.
         internal static object GetDefaultToolStripImage() => new Bitmap(GetToolStripIconSize(), GetToolStripIconSize());
         internal static object GetOverlayImage() => BcfManagerResources.Resources.Icon_Check_Sign;
