@@ -69,7 +69,7 @@ namespace BCF_Manager
             // are available and the panel still appears.
             try
             {
-                SettingsLanguage.LoadLanguageSettings(
+                LoadLanguageFile(
                     sLanguagePath,
                     AppConfiguration.sLanguage,
                     SettingsLanguage.DEFAULT_LANGUAGE_PATH);
@@ -111,7 +111,7 @@ namespace BCF_Manager
 
             lvIssueTiles.SetDoubleBuffered(true);
             ApplyTileSize();
-            dgvIssues.SetDoubleBuffered(true);
+            SetDoubleBuffered(dgvIssues, true);
             ucIssueDetails.SetDoubleBuffered(true);
             ucQuickEditIssues.SetDoubleBuffered(true);
             ucQuickComment.SetDoubleBuffered(true);
