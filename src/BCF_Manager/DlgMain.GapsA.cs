@@ -55,10 +55,10 @@ namespace BCF_Manager
 
         // Plain comparisons and text helpers.
         internal static bool AreEqual(object a, object b) => (string)a == (string)b;
-        internal static bool AreDifferent(object a, object b) => !AreEqual(a, b);
+        internal static bool AreDifferent(object a, object b) => StringNotEquals(a, b);
         internal static bool AreStringsEqual(object a, object b) => AreEqual(a, b);
-        internal static bool AreStringsDifferent(object a, object b) => !AreEqual(a, b);
-        internal static bool StringsDiffer(object a, object b) => !AreEqual(a, b);
+        internal static bool AreStringsDifferent(object a, object b) => StringNotEquals(a, b);
+        internal static bool StringsDiffer(object a, object b) => StringNotEquals(a, b);
         internal static bool AreNativeHandlesDifferent(object a, object b) => a != b;
         internal static bool IsBlankString(object t) => string.IsNullOrWhiteSpace((string)t);
         internal static bool IsEmptyText(object t) => string.IsNullOrEmpty((string)t);
@@ -278,11 +278,6 @@ namespace BCF_Manager
         internal static ulong GetFallbackIdentityNumber(object i) => DateSeconds(((IssueModel.Issue)i).CreationDate);
         internal static object GetFallbackIdentityName(object i) => ((IssueModel.Issue)i).CreationDate;
         private static ulong DateSeconds(string d) => DateTime.TryParse(d, null, System.Globalization.DateTimeStyles.AdjustToUniversal, out var t) ? (ulong)Math.Max(0, (t - new DateTime(1970, 1, 1)).TotalSeconds) : 0;
-
-        private sealed partial class LoginContext
-        {
-            internal void RefreshLogin() => ReloadDataModel();
-        }
         private void UpdateProjectControls(bool showAction) => SetPublishColumnVisible(showAction);
         private void UpdateOnScreenMessageInfo(bool showAction) => SetPublishColumnVisible(showAction);
         private void ShowSection(IssueSection section, bool force) => SetActiveSection(section, force);
@@ -311,5 +306,10 @@ namespace BCF_Manager
         internal static object GetOverlayImage() => BcfManagerResources.Resources.Icon_Check_Sign;
         // Favourites cell: the first set colour of the mark state (bit 0 red, 1 yellow, 2 green).
         internal static object GetFavoriteImage(object i, bool large) { uint m = ((IssueModel.Issue)i).GetMarkState(); return (m & 1) != 0 ? GetFavoritesRedIcon() : (m & 2) != 0 ? GetFavoritesYellowIcon() : (m & 4) != 0 ? GetFavoritesGreenIcon() : null; }
+
+        private sealed partial class LoginContext
+        {
+            internal void RefreshLogin() => ReloadDataModel();
+        }
     }
 }
