@@ -283,11 +283,17 @@ namespace BCF_Manager
         private void ShowSection(IssueSection section, bool force) => SetActiveSection(section, force);
         private void SetSectionExpanded(IssueSection section, bool force) => SetActiveSection(section, force);
         private void OnColumnAdded(object sender, DataGridViewColumnEventArgs e) => SaveColumnState();
-        private void BeginFilterUpdate(bool suspend) { if (suspend) dgvIssues_SelectionChangedSuspend.Suspend(); }
-        private void EndFilterUpdate() => dgvIssues_SelectionChangedSuspend.Resume();
-        private void PrepareProjectSwitch(bool suspend) => BeginFilterUpdate(suspend);
-        private void FinishProjectSwitch() => EndFilterUpdate();
-        private bool IsSortActive() => dgvIssues.Columns.Cast<DataGridViewColumn>().Any(c => c.HeaderCell.SortGlyphDirection != SortOrder.None);
+        // Auto-sync around edits, selection and project switches (DlgMain.3).
+        private void PrepareProjectSwitch(bool clearIssueViews) => FlushAutoSync(clearIssueViews);
+        private void FinishProjectSwitch() => ResumeAutoSyncPull();
+        private void BeginFilterUpdate(bool clearIssueViews) => FlushAutoSync(clearIssueViews);
+        private void EndFilterUpdate() => ResumeAutoSyncPull();
+        private void SetIssueUpdatesEnabled(bool clearIssueViews) => FlushAutoSync(clearIssueViews);
+        private bool IsSortActive() => CanAutoSync();
+        private void ReorderIssueData(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) => AutoSyncIssues(issues, issueIndices, option);
+        private void SetSelectedIssues(IList<IssueModel.Issue> issues, IList<uint> issueIndices) => AutoSyncIssueSet(issues, issueIndices);
+        internal static void ApplyHelperFlags(bool assignedToMe, bool active, bool resolved, bool closed, bool toApprove) => AppConfiguration.RefreshFilteredView(assignedToMe, active, resolved, closed, toApprove);
+        internal static void ResetObjectSet(object m) => RefreshViewer(m);
         private List<uint> GetSelectedGridIssueIndices() => GetSelectedRowIndices().Select(GetIssueIndexForItem).ToList();
         private List<uint> FindSelectedIssueGridRowIndices() => GetSelectedGridIssueIndices();
         private List<IssueModel.Issue> GetSelectedIssues(bool includeAll) => GetSelectedBCFIssues(includeAll);
