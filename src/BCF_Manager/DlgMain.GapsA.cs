@@ -80,7 +80,7 @@ namespace BCF_Manager
 
         // Controls.
         internal static void RefreshControl(object c) => ((Control)c).Refresh();
-        internal static void FocusIssueDetails(object c) => ((Control)c).Focus();
+        internal static void FocusIssueDetails(object c) => FocusControl2(c);
         internal static Point GetControlLocation(object c) => GetControlLocation2(c);
         internal static Size GetButtonSize(object c) => GetControlSize(c);
         internal static void SetControlSize(object c, Size s) => SetSplitterPanelSize(c, s);
