@@ -216,11 +216,6 @@ namespace BCF_Manager
             ((ToolStrip)toolStrip).ImageScalingSize = size;
         }
 
-        internal static void PinLayoutItem(object toolStrip)
-        {
-            IconHelper.InitToolStripIcons(toolStrip);
-        }
-
         internal static void HideLayoutItem(object toolStrip)
         {
             IconHelper.RefreshToolStripIcons(toolStrip);

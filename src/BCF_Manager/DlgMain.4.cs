@@ -109,7 +109,7 @@ namespace BCF_Manager
             colIssueStatusResolved = Color.FromArgb(0, 197, 229);
             colIssueStatusClosed = Color.FromArgb(204, 202, 200);
 
-            lvIssueTiles.SetDoubleBuffered(true);
+            SetDoubleBuffered(lvIssueTiles, true);
             ApplyTileSize();
             SetDoubleBuffered(dgvIssues, true);
             ucIssueDetails.SetDoubleBuffered(true);

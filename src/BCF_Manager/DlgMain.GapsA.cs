@@ -20,6 +20,13 @@ namespace BCF_Manager
             internal static string strIndexIsClash => (string)GetRowValue(21514);
         }
 
+        // ApplyMainLayout's start-up steps: attaching the data model subscribes to the document's
+        // model collection (DlgMain.38's StartBootstrap, which nothing else calls); the bodies of the
+        // toolbar-state and filter-menu steps were lost and nothing in the tree says what they set.
+        private static void AttachDataModel(object dataModel) => StartBootstrap();
+        private void InitializeToolbarState() { }
+        private void InitializeFilterMenu() { }
+
         private static DlgMain _instance;
         private static bool bIssuesLoading, bZoomMessageVisible;
         private static uint _issueDataIssueIndex;

@@ -16,7 +16,7 @@ namespace BCF_Manager
       /// type throws InvalidCastException, and a null argument throws on the member call.
       /// </summary>
       [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-      internal static uint GetIssueKey(
+      internal static object GetIssueKey(
           object issue)
       {
         return ((IssueModel.Issue)issue).GetKey();
