@@ -1,0 +1,38 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace BCF_Manager.Tests
+{
+    // Runs plug-in code that may open modal windows (dialogs, message boxes): each window that
+    // opens is recorded with the texts of its controls, handed to the answer callback (which may
+    // click a button or fill a field) and then closed, so the test does not wait for a user.
+    internal static class Modal
+    {
+        internal static List<string> Run(Action action, Action<Form> answer = null)
+        {
+            List<string> shown = new List<string>();
+            HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!seen.Add(form) || !form.Visible)
+                        continue;
+                    shown.Add(form.GetType().Name + ": " + Texts(form));
+                    answer?.Invoke(form);
+                    if (!form.IsDisposed && form.Visible)
+                        form.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return shown;
+        }
+
+        static string Texts(Control c) => c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
+    }
+}
