@@ -123,57 +123,6 @@ namespace BcfPublishing
     }
 }
 
-namespace ClashReporting
-{
-    internal static class UnitConverter
-    {
-        // Metres per unit, in the order of Autodesk.Navisworks.Api.Units.
-        private static readonly double[] Metres = { 1, 0.01, 0.001, 0.3048, 0.0254, 0.9144, 1000, 1609.344, 1e-6, 2.54e-8, 2.54e-5 };
-
-        internal static double Convert(Autodesk.Navisworks.Api.Units from, Autodesk.Navisworks.Api.Units to, double value) =>
-            value * Metres[(int)from] / Metres[(int)to];
-    }
-}
-
-namespace ClashReporting2
-{
-    internal static class UnitConverter
-    {
-        internal static void SetVisibility(Autodesk.Navisworks.Api.ModelItemCollection items, bool visible) =>
-            Autodesk.Navisworks.Api.Application.ActiveDocument.Models.SetHidden(items, !visible);
-    }
-
-    internal static class Constants
-    {
-        internal static string sUnzipPath => AppConfiguration.sUnzipPath;
-        internal static string FILE_SNAPSHOT => AppConfiguration.FILE_SNAPSHOT;
-        internal static void LogHelper(Exception ex) => AppConfiguration.LogException(ex);
-    }
-}
-
-namespace ClashReporting
-{
-    /// <summary>
-    /// The clash report's labels: keys of the language file, kept in AppConfiguration.
-    /// </summary>
-    internal static class LocalizationKeys
-    {
-        internal static string NW_META_DATA_CLASH_STATUS => AppConfiguration.NW_META_DATA_CLASH_STATUS;
-        internal static string NW_META_DATA_FOUND => AppConfiguration.NW_META_DATA_FOUND;
-        internal static string NW_META_DATA_CLASH_POINT => AppConfiguration.NW_META_DATA_CLASH_POINT;
-        internal static string NW_META_DATA_DISTANCE => AppConfiguration.NW_META_DATA_DISTANCE;
-        internal static string NW_META_DATA_ASSIGNED_TO => AppConfiguration.NW_META_DATA_ASSIGNED_TO;
-        internal static string NW_META_DATA_APPROVED_BY => AppConfiguration.NW_META_DATA_APPROVED_BY;
-        internal static string NW_META_DATA_CLASH_NAME => AppConfiguration.NW_META_DATA_CLASH_NAME;
-        internal static string NW_META_DATA_FIRST_ITEM => AppConfiguration.NW_META_DATA_FIRST_ITEM;
-        internal static string NW_META_DATA_SECOND_ITEM => AppConfiguration.NW_META_DATA_SECOND_ITEM;
-        internal static string NW_META_DATA_ELEMENT_ID => AppConfiguration.NW_META_DATA_ELEMENT_ID;
-        internal static string NW_META_DATA_LAYER => AppConfiguration.NW_META_DATA_LAYER;
-        internal static string NW_META_DATA_QUICK_PROPERTIES => AppConfiguration.NW_META_DATA_QUICK_PROPERTIES;
-        internal static string NW_META_DATA_ITEM_NAME => AppConfiguration.NW_META_DATA_ITEM_NAME;
-        internal static string NW_META_DATA_ITEM_TYPE => AppConfiguration.NW_META_DATA_ITEM_TYPE;
-    }
-}
 
 namespace BCF_Manager.Navisworks.API
 {
