@@ -309,12 +309,11 @@ namespace BCF_Manager {
                 // EndEdit is reached only when nothing throws. On failure, ResetState receives the
                 // exception in place of a normal EndEdit.
                 state.EndEdit();
+                success = true;
             }
             catch (Exception ex) {
                 AppConfiguration.ResetState(ex);
             }
-            // success is never set to true in this method, so the caller gets false even when the
-            // clip box was applied.
             return success;
         }
     }

@@ -107,31 +107,31 @@ namespace BCF_Manager
 
             // clCheck
             this.clCheck.HeaderText = "";
-            this.clCheck.Name = "clCheck";
+            this.clCheck.Name = "Checked";
             this.clCheck.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.clCheck.Width = 40;
 
             // clTopGroupName
             this.clTopGroupName.HeaderText = "clTopGroupName";
-            this.clTopGroupName.Name = "clTopGroupName";
+            this.clTopGroupName.Name = "Top Group";
             this.clTopGroupName.ReadOnly = true;
             this.clTopGroupName.Width = 140;
 
             // clGroupName
             this.clGroupName.HeaderText = "clGroupName";
-            this.clGroupName.Name = "clGroupName";
+            this.clGroupName.Name = "Group";
             this.clGroupName.ReadOnly = true;
             this.clGroupName.Width = 110;
 
             // clName
             this.clName.HeaderText = "clName";
-            this.clName.Name = "clName";
+            this.clName.Name = "Name";
             this.clName.ReadOnly = true;
             this.clName.Width = 120;
 
             // clNrComments
             this.clNrComments.HeaderText = "clNrComments";
-            this.clNrComments.Name = "clNrComments";
+            this.clNrComments.Name = "Nr Comments";
             this.clNrComments.ReadOnly = true;
             this.clNrComments.Width = 115;
 
@@ -142,7 +142,7 @@ namespace BCF_Manager
                 this.clCanLink.DefaultCellStyle = style;
             }
             this.clCanLink.HeaderText = "clCanLink";
-            this.clCanLink.Name = "clCanLink";
+            this.clCanLink.Name = "Linked";
             this.clCanLink.ReadOnly = true;
             this.clCanLink.Width = 135;
 
@@ -153,7 +153,7 @@ namespace BCF_Manager
                 this.clInBC.DefaultCellStyle = style;
             }
             this.clInBC.HeaderText = "clInBC";
-            this.clInBC.Name = "clInBC";
+            this.clInBC.Name = "In BC";
             this.clInBC.ReadOnly = true;
 
             // dgvSavedViewpoints column collection
