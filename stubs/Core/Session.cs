@@ -96,6 +96,9 @@ namespace DataModels
         public bool Connected;
         public readonly List<BcfModel.DataModel> Projects = new List<BcfModel.DataModel>();
         public int Current = -1;
+        // The issue filter reads the project the session opened last, at that project's index.
+        static DataModel opened;
+        static DataModel() => IssueFilterController.Projects = i => opened?.Current == i ? FilterSource.Of(opened) : null;
 
         public static DataModel Create(string token, string server, string clientId)
         {
@@ -158,7 +161,7 @@ namespace DataModels
         {
             var d = GetProject(i);
             if (d == null) return;
-            Current = (int)i;
+            Current = (int)i; opened = this;
             Issues.Clear(); Users.Clear(); Fields.Clear();
             foreach (var f in new BcfModel.DataModel().Fields) Fields[f.Key] = f.Value;
             Name = d.Name; Guid = d.Guid; Folder = d.Folder; NextNumber = 1;

@@ -70,7 +70,7 @@ public class IssueFilterValues
         || Email(mCreatedByEmail) != Email(o.mCreatedByEmail) || Email(mApprovalEmail) != Email(o.mApprovalEmail)
         || iFilterFavoriteIdx != o.iFilterFavoriteIdx || sFilterText != o.sFilterText || bSearchComments != o.bSearchComments;
 
-    /// <summary>An email filter: null means all; for the assignee an empty text means unassigned.</summary>
+    /// <summary>Emails compare without case.</summary>
     internal static string Email(string e) => e?.ToLowerInvariant();
 }
 

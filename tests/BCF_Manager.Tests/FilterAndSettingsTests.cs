@@ -1,0 +1,120 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using App.Configuration;
+using Xunit;
+
+namespace BCF_Manager.Tests
+{
+    // The panel's filter path, from the filter dialog to the issues left in the list, as DlgMain joins
+    // it (ShowFilterDialog → setFilter → LoadFilteredIssues), on an offline project; and the Settings
+    // ribbon command's code after its language check (usage tracking, then the settings dialog).
+    public class FilterAndSettingsTests
+    {
+        // Opens an offline project with four issues (title, type, priority, assigned to me), answers the
+        // filter dialog by choosing in the named dropdowns the first item that fits, presses OK and gives
+        // the titles of the issues the panel's filter leaves.
+        static string Filtered(params (string combo, Func<DropdownItemPair, bool> item)[] picks)
+        {
+            var model = DataModels.DataModel.Create("", "", "");
+            DlgMain.RegisterDataModel(model);
+            DlgMain.SetSettingValue(AppConfiguration.mDataModel, "me@example.org", "me@example.org");
+            uint index = DlgMain.GetSettingCount(AppConfiguration.mDataModel);
+            DlgMain.RemoveSettingAt(AppConfiguration.mDataModel, index);
+            foreach (var (title, type, priority, mine) in new[] { ("A", 0u, 0u, true), ("B", 1u, 2u, false), ("C", 0u, 3u, false), ("D", 1u, uint.MaxValue, false) })
+            {
+                var issue = model.NewIssue();
+                issue.Title = title; issue.Type = type; issue.Priority = priority;
+                issue.Owner = mine ? model.IndexOfUser("me@example.org") : uint.MaxValue;
+            }
+            AppConfiguration.ResetFilters(false);
+
+            DialogResult result = DialogResult.None;
+            var view = new IssueFilterView();
+            // ShowFilterDialog; the dialog writes its values straight into the fields setFilter sets after OK.
+            Modal.Run(() => result = view.ShowForm((int)index, AppConfiguration.mWS_Params.IsEnabled,
+                AppConfiguration.ToItemDictionary(DlgMain.GetSettingByIndex(AppConfiguration.mDataModel, index)),
+                ref AppConfiguration.bHideInvisibleForAll, ref AppConfiguration.bShowActive, ref AppConfiguration.bShowResolved, ref AppConfiguration.bShowClosed,
+                ref AppConfiguration.bShowToApprove, ref AppConfiguration.iFilterMilestoneIndex, ref AppConfiguration.iFilterLabelIndex, ref AppConfiguration.iFilterAreaIndex,
+                ref AppConfiguration.iFilterTypeIndex, ref AppConfiguration.iFilterCustom1Index, ref AppConfiguration.iFilterCustom2Index, ref AppConfiguration.sFilterAssignedToEmail,
+                ref AppConfiguration.sFilterCreatedByEmail, ref AppConfiguration.sFilterApprovalEmail, ref AppConfiguration.iFilterPriorityIdx, ref AppConfiguration.filterPriorityOperator,
+                ref AppConfiguration.iFilterDeadline, ref AppConfiguration.filterDeadlineOperator), form =>
+            {
+                foreach (var (combo, item) in picks)
+                {
+                    var box = (ComboBox)typeof(IssueFilterView).GetField(combo, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                    box.SelectedItem = box.Items.Cast<DropdownItemPair>().First(item);
+                }
+                ((Button)typeof(IssueFilterView).GetField("btnOk", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, result);
+
+            // LoadFilteredIssues (DlgMain.9), with no filter text.
+            IssueFilterValues filterValues = new IssueFilterValues
+            {
+                mShowOpen = AppConfiguration.bShowActive,
+                mShowResolved = AppConfiguration.bShowResolved,
+                mShowClosed = AppConfiguration.bShowClosed,
+                mShowToApprove = AppConfiguration.bShowToApprove,
+                mHideInvisibleForAll = AppConfiguration.bHideInvisibleForAll,
+                iAreaFilterIndex = AppConfiguration.iFilterAreaIndex,
+                iMilestoneFilterIndex = AppConfiguration.iFilterMilestoneIndex,
+                iLabelFilterIndex = AppConfiguration.iFilterLabelIndex,
+                iTypeFilterIndex = AppConfiguration.iFilterTypeIndex,
+                iCustomField1FilterIndex = AppConfiguration.iFilterCustom1Index,
+                iCustomField2FilterIndex = AppConfiguration.iFilterCustom2Index,
+                iPriorityFilterIndex = AppConfiguration.iFilterPriorityIdx,
+                mPriorityOperator = AppConfiguration.filterPriorityOperator,
+                mTimeFilter = (uint)AppConfiguration.iFilterDeadline,
+                mTimeOperator = AppConfiguration.filterDeadlineOperator,
+                mAssignedToEmail = AppConfiguration.sFilterAssignedToEmail,
+                mCreatedByEmail = AppConfiguration.sFilterCreatedByEmail,
+                mApprovalEmail = AppConfiguration.sFilterApprovalEmail,
+                iFilterFavoriteIdx = (uint)AppConfiguration.iFilterFavoriteIdx,
+                sFilterText = String.Empty,
+                bSearchComments = false
+            };
+            IssueIndexVector issuesFilteredIndices = new IssueIndexVector();
+            DlgMain.ApplyIssueFilters((int)index, filterValues, issuesFilteredIndices);
+            return string.Concat(issuesFilteredIndices.Select(i => ((BcfModel.DataModel)AppConfiguration.mDataModel).IssuesGetData(i).Title));
+        }
+
+        [Theory]
+        [InlineData("Warning", "BD")]
+        [InlineData("Info", "")]
+        public void FilterDialogTypeLeavesExactlyTheMatchingIssues(string type, string expected)
+        {
+            Assert.Equal(expected, Filtered(("cmbType", i => i.Name == type)));
+        }
+
+        // An operator other than "=" compares by the priorities' order; an issue with no priority is left out.
+        [Fact]
+        public void PriorityOperatorKeepsThatPriorityAndAbove()
+        {
+            Assert.Equal("BC", Filtered(("cmbPriorities", i => i.Name == "High"), ("cmbPriorityOperator", i => i.Name == ">=")));
+        }
+
+        // The dialog's "unassigned" entry keeps the issues with no assignee.
+        [Fact]
+        public void UnassignedEntryKeepsTheIssuesWithNoAssignee()
+        {
+            Assert.Equal("BCD", Filtered(("cmbAssignedTo", i => i._value == IssueFilterPresenter.ItemUnassigned)));
+        }
+
+        // The Settings command tracks its use (the analytics library), then builds its dialog; the
+        // dialog stops at its language-file picker, whose filter is a hidden string (here a neutral
+        // token, not a "name|pattern" filter): no missing-library error comes before that.
+        [Fact]
+        public void SettingsCommandTracksUsageThenItsDialogStopsAtTheHiddenFileFilter()
+        {
+            var shown = Modal.Run(() =>
+            {
+                SharedAnalytics.TrackEvent(AnalyticsCategories.Settings, AnalyticsEvents.ShowSettingsDialog);
+                var wall = Assert.Throws<ArgumentException>(() => new ProjectSettingsUi.SettingsForm().SaveSettings());
+                Assert.Contains("FileDialog.set_Filter", wall.StackTrace);
+            });
+            Assert.Empty(shown);
+        }
+    }
+}
