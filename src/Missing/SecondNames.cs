@@ -97,8 +97,8 @@ namespace BCF_Manager
         internal const string vpisVisibleColumnName = "Checked";
         internal const string vptopFolderColumnName = "Top Group";
         internal const string vpSVPColumnName = "Save Viewpoint";
-        internal const string vpTestNameColumnName = "clTopGroupName";
-        internal const string vpResultNameColumnName = "clName";
+        internal const string vpTestNameColumnName = "Top Group";
+        internal const string vpResultNameColumnName = "Name";
         internal const string clashTestToolTipNameColumnName = "Top Group";
         internal const string clashResultToolTipNameColumnName = "Name";
         internal static string vpClashGuidColumnName => Resources2.StringTable.GetString(18218);
