@@ -225,8 +225,18 @@ namespace CoreLibrary
             foreach (var m in files.Keys.Where(k => k.EndsWith("/markup.bcf")).ToList())
             {
                 var dir = m.Substring(0, m.Length - "markup.bcf".Length);
-                var issue = ReadTopic(p, Xml(files[m]), n => files.TryGetValue(dir + n, out var b) ? b : null);
-                if (store) issue.Saved = Hash(files, dir);
+                int count = p.Issues.Count;
+                try
+                {
+                    var issue = ReadTopic(p, Xml(files[m]), n => files.TryGetValue(dir + n, out var b) ? b : null);
+                    if (store) issue.Saved = Hash(files, dir);
+                }
+                catch (Exception)
+                {
+                    // a topic that cannot be read stays in the list with a message: the opener drops and counts it
+                    if (p.Issues.Count == count) p.Issues.Add(new Issue(p) { Guid = dir.TrimEnd('/') });
+                    p.Issues[count].Message = new Message(tgBfQlwDXZTlfdvXDvg.MessageCode.messageCodeInvalidArgument);
+                }
             }
         }
 

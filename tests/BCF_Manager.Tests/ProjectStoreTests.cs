@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using App.Configuration;
+using IssueEditor;
+using IssueModel;
+using Xunit;
+
+namespace BCF_Manager.Tests
+{
+    // The core library replacement through the calls the panel makes. The panel itself cannot be
+    // built (its settings' type initializer needs a hidden string), so the tests make its calls in
+    // its order through the plug-in's static helpers: DlgMain.OpenProject (offline project, load,
+    // unreadable issues dropped and counted), TrySaveFile (save as BCF 2.1), the issue dialog's new
+    // issue and PublishTopicFolders (AppConfiguration.ProcessEntry, then ShowPublishResultError).
+    public class ProjectStoreTests : IDisposable
+    {
+        readonly string temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
+        string Store => Path.Combine(temp, "store");
+
+        public ProjectStoreTests() => Directory.CreateDirectory(Path.Combine(Store, "Tower"));
+        public void Dispose() => Directory.Delete(temp, true);
+
+        static string Data(string name, [CallerFilePath] string src = "") => Path.Combine(Path.GetDirectoryName(src), "Data", name);
+
+        // DlgMain.OpenProject with CreateOfflineProject: returns the project and the dropped count.
+        static BcfModel.DataModel Open(string file, out uint dropped)
+        {
+            var session = DataModels.DataModel.Create("", "", "");
+            DlgMain.SetSettingValue(session, "me@example.org", "me@example.org");
+            DlgMain.RemoveSettingAt(session, DlgMain.GetSettingCount(session));
+            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            DlgMain.LoadItemFile(model, file);
+            dropped = 0;
+            for (uint i = 0; i < DlgMain.GetProjectIndex(model);)
+            {
+                if (DlgMain.IsEntryReady(DlgMain.GetEntryAt(model, i))) { DlgMain.SetItemId(model, i); dropped++; }
+                else DlgMain.SetEntryFlag(DlgMain.GetEntryAt(model, i++), true);
+            }
+            return model;
+        }
+
+        static string Describe(BcfModel.DataModel m) => string.Join("\n", m.Issues.Select(i => string.Join("|", i.Guid, i.Number, i.Title, i.Description,
+            i.GetStatusText(), m.GetTypeName(i.Type), i.Priority == uint.MaxValue ? "" : m.GetPriorityName(i.Priority), m.getUser(i.Owner),
+            string.Join(";", i.Comments.Select(c => c.Text + "@" + c.Viewpoint?.Components.Count)))));
+
+        // A session of the local project store signed in and with its first project open.
+        DataModels.DataModel SignIn(string user)
+        {
+            var session = DataModels.DataModel.Create("", Store, "");
+            session.Connect(user, "secret", false);
+            DlgMain.RemoveSettingAt(session, 0);
+            return session;
+        }
+
+        static bool Publish(Issue issue, Dictionary<string, Issue> problems) => AppConfiguration.ProcessEntry(issue, problems, false);
+
+        [Fact]
+        public void BcfFileOpenedAndSavedBackKeepsItsIssues()
+        {
+            var model = Open(Data("two-issues.bcfzip"), out uint dropped);
+            string saved = Path.Combine(temp, "saved.bcfzip");
+            DlgMain.SaveWithVersion(model, saved, Versioning.BcfVersion.bcfVersion_2_1);
+            var again = Open(saved, out _);
+            Assert.Equal(0u, dropped);
+            Assert.Equal(2, model.Issues.Count);
+            Assert.Contains("Duct runs through beam|", Describe(model));
+            Assert.Equal(Describe(model), Describe(again));
+        }
+
+        [Fact]
+        public void UnreadableIssueIsDroppedAndCountedWhenOpening()
+        {
+            var model = Open(Data("one-unreadable.bcfzip"), out uint dropped);
+            Assert.Equal(1u, dropped);
+            Assert.Equal(new[] { "Duct runs through beam", "Door swing blocked" }, model.Issues.Select(i => i.Title));
+        }
+
+        [Fact]
+        public void PublishedIssueIsReadBackBySecondSession()
+        {
+            var project = (BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("anna@example.org"));
+            var issue = project.NewIssue();
+            IssueEditForm.SetIssueTitle(issue, "Slab opening missing");
+            var problems = new Dictionary<string, Issue>();
+            Assert.True(Publish(issue, problems));
+            var other = (BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("ben@example.org"));
+            Assert.Equal("Slab opening missing", other.Issues.Single().Title);
+            Assert.Empty(problems);
+        }
+
+        // An issue published by this session, then changed in the store by another session, and
+        // changed here again: publishing it now meets a conflict.
+        Issue Conflict(Dictionary<string, Issue> problems)
+        {
+            var issue = ((BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("anna@example.org"))).NewIssue();
+            IssueEditForm.SetIssueTitle(issue, "Slab opening missing");
+            Publish(issue, problems);
+            var theirs = ((BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("ben@example.org"))).Issues.Single();
+            IssueEditForm.SetIssueDescription(theirs, "Checked on site");
+            Publish(theirs, problems);
+            IssueEditForm.SetIssueDescription(issue, "Needs a trimmer");
+            return issue;
+        }
+
+        [Fact]
+        public void IssueChangedInTheStoreAfterLoadingIsReportedAsConflict()
+        {
+            var problems = new Dictionary<string, Issue>();
+            var issue = Conflict(problems);
+            Assert.False(Publish(issue, problems));
+            var shown = Modal.Run(() => AppConfiguration.ShowPublishResultError(issue, problems, true));
+            Assert.Equal(tgBfQlwDXZTlfdvXDvg.MessageCode.messageCodePublishFailedModified, issue.GetMessage().GetCode());
+            Assert.Same(issue, problems[issue.GetId()]);
+            Assert.Contains(shown, s => s.StartsWith("MessageBoxForm") && s.Contains(PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_SINGLE_ISSUE_MODIFIED)));
+        }
+
+        // Keeping my changes in the conflict dialog (PublishConflictDialog.btnOK_Click) publishes
+        // them over the other session's.
+        [Fact]
+        public void KeepingMyChangesAfterConflictOverwritesTheStore()
+        {
+            var problems = new Dictionary<string, Issue>();
+            var issue = Conflict(problems);
+            Publish(issue, problems);
+            bool published = false;
+            var shown = Modal.Run(() => published = AppConfiguration.SafeProcessEntry(issue, problems));
+            Assert.True(published);
+            Assert.Empty(shown);
+            Assert.Equal("Needs a trimmer", ((BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("carl@example.org"))).Issues.Single().Description);
+        }
+    }
+}
