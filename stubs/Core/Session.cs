@@ -112,13 +112,17 @@ namespace DataModels
         static string TokenFor(string email) => "local:" + Convert.ToBase64String(Encoding.UTF8.GetBytes(email));
         static string EmailOf(string token) { try { return token.StartsWith("local:") ? Encoding.UTF8.GetString(Convert.FromBase64String(token.Substring(6))) : null; } catch (FormatException) { return null; } }
 
-        // Sign-in: a non-empty user and password, or (unless switching user) the token of an earlier sign-in.
-        public void Connect(string user, string password, bool switchUser)
+        // Sign-in, as the plug-in calls it: the server (or space) address and a saved token; without a
+        // token that signs in (or when switching user) the library asks for user and password in its
+        // own window: a non-empty pair signs in, anything else is refused.
+        public void Connect(string server, string token, bool switchUser)
         {
             Message = null;
-            var email = !string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(password) ? user : switchUser ? null : EmailOf(Token);
+            if (!string.IsNullOrEmpty(server)) Server = server;
+            var email = switchUser ? null : EmailOf(string.IsNullOrEmpty(token) ? Token : token);
+            if (email == null) email = SignInWindow.Ask();
             if (email == null) { Connected = false; Message = new Message(MessageCode.messageCodeAccessDenied); return; }
-            if (Store.Root(Server) == null || !Directory.Exists(Store.Root(Server))) { Connected = false; Message = new Message(MessageCode.messageCodeConnectionError); return; }
+            if (!Check()) { Connected = false; Message = new Message(MessageCode.messageCodeConnectionError); return; }
             sEmail = email; Token = TokenFor(email); Connected = true;
             Refresh();
         }

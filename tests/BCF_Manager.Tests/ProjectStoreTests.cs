@@ -46,11 +46,17 @@ namespace BCF_Manager.Tests
             i.GetStatusText(), m.GetTypeName(i.Type), i.Priority == uint.MaxValue ? "" : m.GetPriorityName(i.Priority), m.getUser(i.Owner),
             string.Join(";", i.Comments.Select(c => c.Text + "@" + c.Viewpoint?.Components.Count)))));
 
-        // A session of the local project store signed in and with its first project open.
+        // A session of the local project store signed in (through the library's sign-in window, as the
+        // connect dialog's Connect(space, "", switchUser) does) and with its first project open.
         DataModels.DataModel SignIn(string user)
         {
             var session = DataModels.DataModel.Create("", Store, "");
-            session.Connect(user, "secret", false);
+            Modal.Run(() => session.Connect(Store, string.Empty, false), window =>
+            {
+                window.Controls["user"].Text = user;
+                window.Controls["password"].Text = "secret";
+                window.DialogResult = System.Windows.Forms.DialogResult.OK;
+            });
             DlgMain.RemoveSettingAt(session, 0);
             return session;
         }
