@@ -61,12 +61,6 @@ class HostWindow : Form
                 var handler = (CommandHandlerPlugin)r.LoadPlugin();
                 ribbon.Items.Add(new ToolStripButton(c.Id, null, (s, e) => { lastCommand = c.Id; handler.ExecuteCommand(c.Id); }));
             }
-        ribbon.Items.Add(new ToolStripSeparator());
-        ribbon.Items.Add(new ToolStripButton("Append model...", null, (s, e) =>
-        {
-            using (var dlg = new OpenFileDialog { Filter = "Model files (*.xml)|*.xml" })
-                if (dlg.ShowDialog(this) == DialogResult.OK) ModelFile.Append(Nw.ActiveDocument, dlg.FileName);
-        }));
         foreach (var r in Nw.Plugins.OfType<DockPanePluginRecord>())
         {
             var pane = (DockPanePlugin)r.LoadPlugin();

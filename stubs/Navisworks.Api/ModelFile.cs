@@ -26,7 +26,7 @@ namespace Autodesk.Navisworks.Api
         }
 
         /// <summary>Adds the content of a model file to a document; units and view are taken only by an empty document.</summary>
-        public static void Append(Document d, string path)
+        static void Append(Document d, string path)
         {
             var root = XDocument.Load(path).Root;
             bool first = d.Models.Count == 0;
