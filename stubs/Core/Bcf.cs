@@ -20,6 +20,7 @@ namespace CoreLibrary
     public static class Bcf
     {
         const uint None = uint.MaxValue;
+        public const string Version = "2.1";
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
         static readonly int[] SelectFields = { 4, 3, 7, 5, 6, 8, 11, 12 };   // written by option name
         static readonly string[] SelectTags = { "TopicType", "TopicStatus", "Priority", "Stage", "Area", "Visibility", "CustomSelect1", "CustomSelect2" };
@@ -65,7 +66,7 @@ namespace CoreLibrary
         public static Dictionary<string, byte[]> Write(DataModel p, IEnumerable<Issue> issues, bool store)
         {
             var files = new Dictionary<string, byte[]>();
-            files["bcf.version"] = Bytes(new XElement("Version", new XAttribute("VersionId", "2.1"), new XElement("DetailedVersion", "2.1")));
+            files["bcf.version"] = Bytes(new XElement("Version", new XAttribute("VersionId", Version), new XElement("DetailedVersion", Version)));
             files["project.bcfp"] = Bytes(new XElement("ProjectExtension", new XElement("Project", new XAttribute("ProjectId", p.Guid), new XElement("Name", p.Name)), new XElement("ExtensionSchema", "extensions.xsd")));
             files["extensions.xsd"] = Bytes(Extensions(p));
             if (store) files["project.xml"] = Bytes(ProjectXml(p));

@@ -269,9 +269,10 @@ namespace BcfModel
         public uint GetHandleValue() => 100000;
         public uint uDauU1Rq7L() => 6;
         public string Po6uFN5nQO() => "";
-        public string GetApiVersion() => "2.1";
-        public string GetWebServiceVersion() => "local";
-        public string GetDatabaseVersion() => "1";
+        public string GetApiVersion() => Bcf.Version;
+        // a project outside a session reaches no store: no versions (the session reports the store's)
+        public virtual string GetWebServiceVersion() => "";
+        public virtual string GetDatabaseVersion() => "";
         public string GetWrappedValue() => CurrentUser?.Email ?? "";
         public UserRecord GetSourceRecord() => CurrentUser;
         public DataModel GetUnderlyingCollection() => this;

@@ -128,6 +128,9 @@ namespace DataModels
         }
         public void Connect(string server, Enum mode) { Message = null; if (!string.IsNullOrEmpty(server)) Server = server; if (!Check()) Message = new Message(MessageCode.messageCodeConnectionError); }
         public bool Check() => Store.Root(Server) != null && Directory.Exists(Store.Root(Server));
+        // the versions the store reports when it answers: its library's, and that of the opened project's stored files
+        public override string GetWebServiceVersion() => Check() ? typeof(Store).Assembly.GetName().Version.ToString() : "";
+        public override string GetDatabaseVersion() => Check() && Folder != null && File.Exists(Path.Combine(Folder, "bcf.version")) ? (string)System.Xml.Linq.XDocument.Load(Path.Combine(Folder, "bcf.version")).Root.Attribute("VersionId") : "";
         public int ValidateAddress(string address) => Store.Root(address) != null && Directory.Exists(Store.Root(address)) ? 0 : 1;
         public void OpenConnection(string address, uint port, string user, string password) { ProxyAddress = address; ProxyPort = port; }
         public void UpdateConnection(string address, uint port, string user, string password) => OpenConnection(address, port, user, password);

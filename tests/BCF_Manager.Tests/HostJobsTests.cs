@@ -1,0 +1,44 @@
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using App.Configuration;
+using ClashImport;
+using Xunit;
+using View = Autodesk.Navisworks.Api.View;
+
+namespace BCF_Manager.Tests
+{
+    // What the host reaches without the panel: the overlay that hides the view during a clash
+    // import, and the new-version notice the panel's button opens.
+    public class HostJobsTests
+    {
+        [Fact]
+        public void OverlayHidesTheViewOnlyWhileSwitchedOn()
+        {
+            var plugin = new ClashOverlayPlugin();
+            using (var bmp = new Bitmap(40, 30))
+            using (var g = System.Drawing.Graphics.FromImage(bmp))
+            {
+                g.Clear(System.Drawing.Color.White);
+                var view = new View { Width = 40, Height = 30 };
+                plugin.OverlayRender(view, new Autodesk.Navisworks.Api.Graphics(g));
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), bmp.GetPixel(20, 15).ToArgb());
+                ClashOverlayPlugin.EnableOverlay();
+                try { plugin.OverlayRender(view, new Autodesk.Navisworks.Api.Graphics(g)); }
+                finally { ClashOverlayPlugin.DisableOverlay(); }
+                Assert.Equal(System.Drawing.Color.Black.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+                Assert.Equal(System.Drawing.Color.Black.ToArgb(), bmp.GetPixel(39, 29).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void NewVersionNoticeOpensWithInstallOffWithoutADownloadAddress()
+        {
+            AppConfiguration.mDataModel = (DataModels.DataModel)DlgMain.CreateDataModel(DlgMain.GetDataModelSource(), DlgMain.GetDataModelSettings(), DlgMain.GetDataModelOptions()); // as the panel builds it (DlgMain.4.cs:292)
+            bool? install = null;
+            var shown = Modal.Run(() => AppConfiguration.HandleError(null), f => install = ((Button)f.GetType().GetField("btnInstall", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Enabled);
+            Assert.Single(shown, s => s.StartsWith("NewVersionForm"));
+            Assert.False(install);
+        }
+    }
+}
