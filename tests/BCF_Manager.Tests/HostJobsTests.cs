@@ -8,10 +8,18 @@ using View = Autodesk.Navisworks.Api.View;
 
 namespace BCF_Manager.Tests
 {
-    // What the host reaches without the panel: the overlay that hides the view during a clash
-    // import, and the new-version notice the panel's button opens.
+    // What the host reaches without the panel: the About dialog as the ribbon's Info command opens
+    // it, the overlay that hides the view during a clash import, and the new-version notice the
+    // panel's button opens.
     public class HostJobsTests
     {
+        [Fact]
+        public void AboutDialogShowsTheBcfVersionOfTheLibrary()
+        {
+            var shown = Modal.Run(() => new AboutDialogs.AboutForm().ShowAbout(DataModels.DataModel.Create(AppConfiguration.sWSToken, AppConfiguration.ReadSelectedText(), App_Interface.GetApplicationClientId())));
+            Assert.Contains(shown, s => s.StartsWith("AboutForm") && s.Contains(" 2.1 "));
+        }
+
         [Fact]
         public void OverlayHidesTheViewOnlyWhileSwitchedOn()
         {
