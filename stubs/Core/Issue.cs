@@ -319,7 +319,9 @@ namespace IssueModel
         public bool HasPublishFailed() => Failed;
         public bool PublishFailed => Failed;
         public bool IsDeleted => Deleted;
-        public bool GetIsVisible() => Visible;
+        // Its callers (DlgMain.11:413, .15:183/260, DlgMain_Ctx:194) shut editing off when it is true:
+        // true only for an issue hidden from this user.
+        public bool GetIsVisible() => !Visible;
         public void SetEntryFlag(bool on) => Selected = on;
         public bool GetFlag() => Selected;
         public void SetFlag(bool on) { if (on) Touch(); else Modified = false; }
