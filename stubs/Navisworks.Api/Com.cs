@@ -193,7 +193,7 @@ namespace Autodesk.Navisworks.Api
             try
             {
                 using (var bmp = Renderer.Picture(Doc, Doc.CurrentViewpoint.Value, Doc.ActiveView.Planes, Convert.ToInt32(o[internalName + "_width"] ?? Doc.ActiveView.Width), Convert.ToInt32(o[internalName + "_height"] ?? Doc.ActiveView.Height)))
-                    bmp.Save(filename, format == "jpg" || format == "jpeg" ? ImageFormat.Jpeg : format == "bmp" ? ImageFormat.Bmp : ImageFormat.Png);
+                    using (var file = System.IO.File.Create(filename)) bmp.Save(file, format == "jpg" || format == "jpeg" ? ImageFormat.Jpeg : format == "bmp" ? ImageFormat.Bmp : ImageFormat.Png);
                 return nwEExportStatus.eExport_OK;
             }
             catch (System.IO.IOException) { return nwEExportStatus.eExport_CANT_OPEN; }

@@ -27,6 +27,7 @@ namespace BCF_Manager.Tests
         {
             Autodesk.Navisworks.Api.Application.ActiveDocument = Autodesk.Navisworks.Api.ModelFile.Read(
                 Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
+            Directory.CreateDirectory(Path.GetDirectoryName(AppConfiguration.FILE_SNAPSHOT)); // the plug-in's data folder, as installed
             App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.4.cs:332)
             App_Interface.lblProgress = new Label();
             var session = DataModels.DataModel.Create("", "", "");
