@@ -188,9 +188,10 @@ namespace Dialogs
 
         private void UpdateControlStates()
         {
-            // The comparison uses the same trim and lowercase rule as the recent list. Selecting
-            // the space clears and locks the project list, but nothing here enables it again.
-            if (IsSpaceSelected())
+            // The comparison uses the same trim and lowercase rule as the recent list. Any other
+            // address than the connected space clears and locks the project list, but nothing
+            // here enables it again.
+            if (!IsSpaceSelected())
             {
                 lvProjects.Items.Clear();
                 lvProjects.Enabled = false;

@@ -114,14 +114,15 @@ namespace DataModels
 
         // Sign-in, as the plug-in calls it: the server (or space) address and a saved token; without a
         // token that signs in (or when switching user) the library asks for user and password in its
-        // own window: a non-empty pair signs in, anything else is refused.
+        // own window: a non-empty pair signs in, anything else is refused as unauthorized (its
+        // callers catch it and tell it by that word).
         public void Connect(string server, string token, bool switchUser)
         {
             Message = null;
             if (!string.IsNullOrEmpty(server)) Server = server;
             var email = switchUser ? null : EmailOf(string.IsNullOrEmpty(token) ? Token : token);
             if (email == null) email = SignInWindow.Ask();
-            if (email == null) { Connected = false; Message = new Message(MessageCode.messageCodeAccessDenied); return; }
+            if (email == null) { Connected = false; Message = new Message(MessageCode.messageCodeAccessDenied); throw new UnauthorizedAccessException("Unauthorized"); }
             if (!Check()) { Connected = false; Message = new Message(MessageCode.messageCodeConnectionError); return; }
             sEmail = email; Token = TokenFor(email); Connected = true;
             Refresh();

@@ -17,11 +17,11 @@ namespace BCF_Manager.Tests
     // issue and PublishTopicFolders (AppConfiguration.ProcessEntry, then ShowPublishResultError).
     public class ProjectStoreTests : IDisposable
     {
-        readonly string temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
-        string Store => Path.Combine(temp, "store");
+        readonly LocalStore store = new LocalStore("Tower");
+        string temp => store.Temp;
+        string Store => store.Root;
 
-        public ProjectStoreTests() => Directory.CreateDirectory(Path.Combine(Store, "Tower"));
-        public void Dispose() => Directory.Delete(temp, true);
+        public void Dispose() => store.Dispose();
 
         static string Data(string name, [CallerFilePath] string src = "") => Path.Combine(Path.GetDirectoryName(src), "Data", name);
 
@@ -51,12 +51,7 @@ namespace BCF_Manager.Tests
         DataModels.DataModel SignIn(string user)
         {
             var session = DataModels.DataModel.Create("", Store, "");
-            Modal.Run(() => session.Connect(Store, string.Empty, false), window =>
-            {
-                window.Controls["user"].Text = user;
-                window.Controls["password"].Text = "secret";
-                window.DialogResult = System.Windows.Forms.DialogResult.OK;
-            });
+            Modal.Run(() => session.Connect(Store, string.Empty, false), window => LocalStore.SignIn(window, user));
             DlgMain.RemoveSettingAt(session, 0);
             return session;
         }
