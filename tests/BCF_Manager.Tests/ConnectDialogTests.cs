@@ -12,7 +12,7 @@ namespace BCF_Manager.Tests
     // Job 9, connect to a project: the panel's ConnectToProject (DlgMain.20:18) cannot run (no
     // panel, licence gate before it), so the tests make its call to the connect dialog with the
     // session the panel makes, the server address naming a local project store, and then open the
-    // chosen project as OpenOnlineProject (DlgMain.20:143) does.
+    // chosen project as OpenOnlineProject (DlgMain.20:147) does.
     public class ConnectDialogTests : IDisposable
     {
         readonly LocalStore store = new LocalStore("Bridge", "Tower");
