@@ -30,6 +30,7 @@ namespace BCF_Manager.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(AppConfiguration.FILE_SNAPSHOT)); // the plug-in's data folder, as installed
             App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.4.cs:332)
             App_Interface.lblProgress = new Label();
+            AppConfiguration.mWS_Params.IsEnabled = false; // offline, as the panel goes before it makes an offline project (DlgMain.25.cs:306)
             var session = DataModels.DataModel.Create("", "", "");
             DlgMain.RegisterDataModel(session);
             DlgMain.SetSettingValue(session, "me@example.org", "me@example.org");

@@ -14,13 +14,17 @@ namespace BCF_Manager.Tests
         {
             List<string> shown = new List<string>();
             HashSet<Form> seen = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+            HashSet<Form> visible = new HashSet<Form>();
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
-                    if (!seen.Add(form) || !form.Visible)
+                    // A window is answered one tick after it is first seen visible, once its Shown
+                    // handlers have run.
+                    if (seen.Contains(form) || !form.Visible || visible.Add(form))
                         continue;
+                    seen.Add(form);
                     shown.Add(form.GetType().Name + ": " + Texts(form));
                     answer?.Invoke(form);
                     if (!form.IsDisposed && form.Visible)
