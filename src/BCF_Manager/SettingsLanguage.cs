@@ -8,7 +8,7 @@ using App.Configuration;
 
 namespace BCF_Manager
 {
-    public static partial class SettingsLanguage
+    public static class SettingsLanguage
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static List<string> GetSortedApplicationLanguageNames()

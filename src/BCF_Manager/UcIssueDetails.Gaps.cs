@@ -11,7 +11,6 @@ namespace BCF_Manager
     public Color NonActiveForeColor { set => SelectionForeColorNonActive = value; }
     public void SetDoubleBuffered(bool value) { DoubleBuffered = value; }
     public void SetToolTip(ToolTip tipControl, string tipText) { SetCommentsToolTip(tipControl, tipText); }
-    public void RefreshComments() { RefreshDetails(); }
     public void ClearCommentSelection() { ucIssueComments.SelectedCommentIndex = uint.MaxValue; }
   }
 }

@@ -5,7 +5,6 @@ namespace BCF_Manager
   public partial class UcQuickComment : UserControl
   {
     public void Clear() { ClearComment(); }
-    public void clearState() { ClearComment(); }
     public void SetDoubleBuffered(bool value) { DoubleBuffered = value; }
     public void UpdateRemoveCommentButtonEnabledState() { updateButtonStates(); }
 

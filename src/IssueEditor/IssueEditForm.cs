@@ -275,40 +275,40 @@ namespace IssueEditor
         {
             // The window title is always the "add issue" text here, even when the dialog is opened
             // to edit an existing issue.
-            this.Text                    = string.Concat("", AppConfiguration.GetText(AppConfiguration.GUI_ADD_ISSUE));
-            this.btnHelp.Text            = AppConfiguration.GetText(AppConfiguration.GUI_HELP);
-            this.btnOk.Text              = AppConfiguration.GetText(AppConfiguration.GUI_SAVE);
-            this.btnCancel.Text          = AppConfiguration.GetText(AppConfiguration.GUI_CANCEL);
-            this.lblMandatoryFields.Text = AppConfiguration.GetText(AppConfiguration.GUI_LBL_INDICATE_REQUIRED);
+            this.Text                    = string.Concat("", AppConfiguration.GetLocalizedString(AppConfiguration.GUI_ADD_ISSUE));
+            this.btnHelp.Text            = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_HELP);
+            this.btnOk.Text              = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_SAVE);
+            this.btnCancel.Text          = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_CANCEL);
+            this.lblMandatoryFields.Text = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_INDICATE_REQUIRED);
             // The four custom fields take fixed localized captions here; their stars are
             // positioned from these widths like the other labels.
-            this.customField1Label.Text  = AppConfiguration.GetText(AppConfiguration.GUI_LBL_CUSTOM_ONE);
-            this.customField2Label.Text  = AppConfiguration.GetText(AppConfiguration.GUI_LBL_CUSTOM_TWO);
-            this.customField3Label.Text  = AppConfiguration.GetText(AppConfiguration.GUI_LBL_CUSTOM_THREE);
-            this.customField4Label.Text  = AppConfiguration.GetText(AppConfiguration.GUI_LBL_CUSTOM_FOUR);
-            this.btnSetApproved.Text     = AppConfiguration.GetText(AppConfiguration.GUI_APPROVE);
-            this.btnSetDisapproved.Text  = AppConfiguration.GetText(AppConfiguration.GUI_REJECT);
-            this.btnSetActive.Text       = AppConfiguration.GetText(AppConfiguration.GUI_REACTIVATE);
-            this.btnSetReopen.Text       = AppConfiguration.GetText(AppConfiguration.GUI_REOPEN);
-            this.btnSetClosed.Text       = AppConfiguration.GetText(AppConfiguration.GUI_CLOSE);
-            this.btnSetResolved.Text     = AppConfiguration.GetText(AppConfiguration.GUI_RESOLVE);
-            this.btnResolveAndClose.Text = AppConfiguration.GetText(AppConfiguration.GUI_RESOLVE_CLOSE);
-            this.lblTitle.Text           = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_TITLE);
-            this.lblType.Text            = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_TYPE);
-            this.lblArea.Text            = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_AREA);
-            this.lblMilestone.Text       = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_MILESTONE);
-            this.lblLabels.Text          = AppConfiguration.GetText(AppConfiguration.ISSUE_LBL_LABELS_TITLE);
-            this.lblPriority.Text        = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_PRIORITY);
-            this.lblAssignedTo.Text      = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_ASSIGNED);
-            this.lblDeadline.Text        = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_DEADLINE);
-            this.lblApprovers.Text       = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_APPROVAL);
-            this.lblVisibility.Text      = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_VISIBILITY);
-            this.lblDescription.Text     = AppConfiguration.GetText(AppConfiguration.GUI_LBL_ISSUE_DESCRIPTION);
-            this.lblComment.Text         = AppConfiguration.GetText(AppConfiguration.GUI_LBL_COMMENT);
-            this.lblNotification.Text    = AppConfiguration.GetText(AppConfiguration.GUI_LBL_NOTIFIERS);
-            this.lblLinkObjects.Text     = AppConfiguration.GetText(AppConfiguration.GUI_LBL_COMPONENT_CHOOSE);
-            this.chckSaveSelection.Text  = AppConfiguration.GetText(AppConfiguration.GUI_LBL_SAVE_SELECTED);
-            this.chckSaveColored.Text    = AppConfiguration.GetText(AppConfiguration.GUI_LBL_SAVE_COLORED);
+            this.customField1Label.Text  = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_CUSTOM_ONE);
+            this.customField2Label.Text  = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_CUSTOM_TWO);
+            this.customField3Label.Text  = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_CUSTOM_THREE);
+            this.customField4Label.Text  = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_CUSTOM_FOUR);
+            this.btnSetApproved.Text     = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_APPROVE);
+            this.btnSetDisapproved.Text  = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_REJECT);
+            this.btnSetActive.Text       = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_REACTIVATE);
+            this.btnSetReopen.Text       = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_REOPEN);
+            this.btnSetClosed.Text       = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_CLOSE);
+            this.btnSetResolved.Text     = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_RESOLVE);
+            this.btnResolveAndClose.Text = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_RESOLVE_CLOSE);
+            this.lblTitle.Text           = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_TITLE);
+            this.lblType.Text            = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_TYPE);
+            this.lblArea.Text            = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_AREA);
+            this.lblMilestone.Text       = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_MILESTONE);
+            this.lblLabels.Text          = AppConfiguration.GetLocalizedString(AppConfiguration.ISSUE_LBL_LABELS_TITLE);
+            this.lblPriority.Text        = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_PRIORITY);
+            this.lblAssignedTo.Text      = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_ASSIGNED);
+            this.lblDeadline.Text        = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_DEADLINE);
+            this.lblApprovers.Text       = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_APPROVAL);
+            this.lblVisibility.Text      = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_VISIBILITY);
+            this.lblDescription.Text     = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_ISSUE_DESCRIPTION);
+            this.lblComment.Text         = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_COMMENT);
+            this.lblNotification.Text    = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_NOTIFIERS);
+            this.lblLinkObjects.Text     = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_COMPONENT_CHOOSE);
+            this.chckSaveSelection.Text  = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_SAVE_SELECTED);
+            this.chckSaveColored.Text    = AppConfiguration.GetLocalizedString(AppConfiguration.GUI_LBL_SAVE_COLORED);
 
             // The list is cleared before it is refilled so that calling this again does not add
             // the three options twice. Any selected item is dropped with the old entries.
@@ -316,18 +316,18 @@ namespace IssueEditor
             // Each entry pairs its localized display text with a fixed option value, so the choice
             // still maps to the same option in any language. The items are added in a fixed order:
             // visible, selected, none.
-            this.cmbLinkObjects.Items.Add(new NameTag(AppConfiguration.GetText(AppConfiguration.TEXT_COMPONENT_OPTION_VISIBLE), AppConfiguration.COMPONENT_OPTION_VISIBLE));
-            this.cmbLinkObjects.Items.Add(new NameTag(AppConfiguration.GetText(AppConfiguration.TEXT_COMPONENT_OPTION_SELECTED), AppConfiguration.COMPONENT_OPTION_SELECTED));
-            this.cmbLinkObjects.Items.Add(new NameTag(AppConfiguration.GetText(AppConfiguration.TEXT_COMPONENT_OPTION_NONE), AppConfiguration.COMPONENT_OPTION_NONE));
+            this.cmbLinkObjects.Items.Add(new NameTag(AppConfiguration.GetLocalizedString(AppConfiguration.TEXT_COMPONENT_OPTION_VISIBLE), AppConfiguration.COMPONENT_OPTION_VISIBLE));
+            this.cmbLinkObjects.Items.Add(new NameTag(AppConfiguration.GetLocalizedString(AppConfiguration.TEXT_COMPONENT_OPTION_SELECTED), AppConfiguration.COMPONENT_OPTION_SELECTED));
+            this.cmbLinkObjects.Items.Add(new NameTag(AppConfiguration.GetLocalizedString(AppConfiguration.TEXT_COMPONENT_OPTION_NONE), AppConfiguration.COMPONENT_OPTION_NONE));
 
             // The snapshot buttons show icons rather than text, so only their tooltips carry the
             // localized wording.
-            this.toolTip.SetToolTip(btnTakeSnapshot, AppConfiguration.GetText(AppConfiguration.GUI_TLTP_TAKE_SCREENSHOT));
-            this.toolTip.SetToolTip(btnChangeSnapshot, AppConfiguration.GetText(AppConfiguration.GUI_TLTP_OPEN_IMAGE));
-            this.toolTip.SetToolTip(btnPasteSnapshot, AppConfiguration.GetText(AppConfiguration.GUI_TLTP_PASTE_IMAGE));
-            this.toolTip.SetToolTip(btnEditSnapshot, AppConfiguration.GetText(AppConfiguration.GUI_TLTP_EDIT_IMAGE));
+            this.toolTip.SetToolTip(btnTakeSnapshot, AppConfiguration.GetLocalizedString(AppConfiguration.GUI_TLTP_TAKE_SCREENSHOT));
+            this.toolTip.SetToolTip(btnChangeSnapshot, AppConfiguration.GetLocalizedString(AppConfiguration.GUI_TLTP_OPEN_IMAGE));
+            this.toolTip.SetToolTip(btnPasteSnapshot, AppConfiguration.GetLocalizedString(AppConfiguration.GUI_TLTP_PASTE_IMAGE));
+            this.toolTip.SetToolTip(btnEditSnapshot, AppConfiguration.GetLocalizedString(AppConfiguration.GUI_TLTP_EDIT_IMAGE));
             // The delete-snapshot button uses the delete-viewpoint tooltip text.
-            this.toolTip.SetToolTip(btnDeleteSnapshot, AppConfiguration.GetText(AppConfiguration.GUI_TLTP_DELETE_VIEWPOINT));
+            this.toolTip.SetToolTip(btnDeleteSnapshot, AppConfiguration.GetLocalizedString(AppConfiguration.GUI_TLTP_DELETE_VIEWPOINT));
         }
     }
 }

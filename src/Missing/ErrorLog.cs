@@ -42,11 +42,6 @@ namespace BCFForms
     internal static class ExceptionHandler { internal static void Show(Exception ex) => Logging.ErrorLog.ShowError(ex); }
 }
 
-namespace ViewpointIssueEditor
-{
-    internal static class Diag { internal static void Debug(Exception ex) => Logging.ErrorLog.LogException(ex); }
-}
-
 namespace IssueEditor
 {
     internal static class StaticErrorLog { internal static void LogError(Exception ex) => Logging.ErrorLog.LogException(ex); }

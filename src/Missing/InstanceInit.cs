@@ -26,17 +26,6 @@ namespace NativeLineInterop
         internal static void AIRf0ybKeMxpi6fZ6G5U(object instance) => App.Startup.StartupHelper.WarmUp();
     }
 }
-namespace ComponentInterop
-{
-    partial class ComponentBindings
-    {
-        internal static void XicFZRMhFWLqxUVUTY7(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void IG3yC75CgRTaLETFbRfw(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void HiMVjZ5CP5vLNYB2O8d1(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void Jmk2cH5Ctnq311OO40pn(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void N4gCtb5CFesLgbWplGeB(object instance) => App.Startup.StartupHelper.WarmUp();
-    }
-}
 namespace BimCollabInterop
 {
     partial class NativeModule

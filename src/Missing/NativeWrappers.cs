@@ -23,16 +23,6 @@ namespace Interop.Handles
     }
 }
 
-namespace Bindings.Legacy
-{
-    /// <summary>
-    /// The native object kind a reference returns (its numbering is the native library's).
-    /// </summary>
-    internal enum NativeObjectType
-    {
-    }
-}
-
 namespace BitmapConversion
 {
     using System.Drawing.Imaging;

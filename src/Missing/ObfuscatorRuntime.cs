@@ -40,18 +40,11 @@ namespace ResourceLookup
 
 internal static class ResourceStrings
 {
-    internal static string lr2XjxmIMJ6(int id) => Resources2.StringTable.GetString(id);
-
     internal static class ResourceProvider
     {
         internal static string GetString(int id) => Resources2.StringTable.GetString(id);
         internal static string rAVIxSFP1Nc(int id) => Resources2.StringTable.GetString(id);
     }
-}
-
-internal static class StringResources
-{
-    internal static string GetString(int id) => Resources2.StringTable.GetString(id);
 }
 
 // Start-up hooks the obfuscator put at the head of methods: nothing is left for them to do.
@@ -77,7 +70,6 @@ namespace Bootstrap
     internal static class Bootstrap
     {
         internal static void Initialize() => App.Startup.StartupHelper.WarmUp();
-        internal static void xR7mHd3zJQNOX() => App.Startup.StartupHelper.WarmUp();
     }
 }
 
@@ -112,14 +104,5 @@ namespace TokenHost
     internal static class TokenResolver
     {
         internal static RuntimeTypeHandle LUaB5dQNbvNZJ(int token) => App.Metadata.MetadataTokenResolver.GetTypeHandle(token);
-    }
-}
-
-namespace Tracking
-{
-    internal static class NativeRuntime
-    {
-        internal static void Initialize() => App.Startup.StartupHelper.WarmUp();
-        internal static void henM2lWz5Cqan() => App.Startup.StartupHelper.WarmUp();
     }
 }

@@ -88,12 +88,6 @@ namespace BCFLicenseManager
         public ActivationExitCode ExitCode => ActivationExitCode.NotActivated;
         public string UserEmail => string.Empty;
     }
-
-    public static class LicenseManagerClass
-    {
-        public static void EnableSectionBoxPlugin() { }
-        public static void DisableSectionBoxPlugin() { }
-    }
 }
 
 namespace PCProtect

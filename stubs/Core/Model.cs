@@ -80,13 +80,10 @@ namespace FieldValues
         public CustomSelectField(int id, string name, params string[] options) { Id = id; Name = Label = name; foreach (var o in options) Add(o); }
         public MarkupElement Add(string label, string value = null) { var e = new MarkupElement(label, value) { Owner = this }; Options.Add(e); return e; }
         public bool IsMandatory => IsRequired;
-        public bool IsOptional => !IsRequired;
         public bool HasValue => Options.Count > 0;
         public bool HasOptions() => Options.Count > 0;
         public uint ValueCount => (uint)Options.Count;
-        public uint OptionCount => ValueCount;
         public uint ElementCount => ValueCount;
-        public uint DefaultOptionIndex => DefaultIndex;
         public MarkupElement GetValue(uint i) => i < Options.Count ? Options[(int)i] : null;
         public MarkupElement GetItemAt(uint i) => GetValue(i);
         public MarkupElement GetElement(uint i) => GetValue(i);
@@ -160,10 +157,6 @@ namespace MarkupModels
         public string q4aPjR1c8q() => Name;
         public string JvbP0akbGy() => Email;
         public bool emRPqb6XmX() => IsActive;
-        public bool LQIoq70eG6() => emRPqb6XmX();
-        public string bDcoj7RMNO() => q4aPjR1c8q();
-        public string Pbvo4k6tiJ() => ePyP4c7LkB();
-        public string AgNoBB37rE() => JvbP0akbGy();
         public bool IsEnabled => IsActive;
         public string GetGuid() => Email;
         public bool IsLastItem() => !IsActive;

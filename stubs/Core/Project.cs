@@ -128,9 +128,7 @@ namespace BcfModel
         public string rtueXAaJxp(uint i) => Field(7).NameAt(i);
         public string GetPriorityName(uint i) => rtueXAaJxp(i);
         public string GetPriority(uint i) => rtueXAaJxp(i);
-        public uint PriorityCount => Field(7).ValueCount;
         public bool IsPriorityActive(uint i) => Field(7).GetValue(i)?.IsActive ?? false;
-        public uint DefaultPriorityIndex => Field(7).DefaultIndex;
         public string PH6e88ryU4(uint i) => Field(8).NameAt(i);
         public string GetVisibilityName(uint i) => PH6e88ryU4(i);
         public string GetVisibility(uint i) => PH6e88ryU4(i);
@@ -149,10 +147,6 @@ namespace BcfModel
         public UserRecord nly57oZouF(uint i) => GetUser(i);
         public uint IndexOfUser(string email) { int i = Users.FindIndex(u => string.Equals(u.Email, email, StringComparison.OrdinalIgnoreCase)); return i < 0 ? uint.MaxValue : (uint)i; }
         public uint C4U5i5UrfS(string email) => IndexOfUser(email);
-        // the names the second copy of the team member list (TeamRoster) gives the same members
-        public uint h3cQ9iWkI1() => p7J5tjiWlt();
-        public UserRecord N63Q22B2PF(uint i) => nly57oZouF(i);
-        public uint SmdQ0ypumE(string email) => C4U5i5UrfS(email);
         public bool ContainsUser(uint i) => i < UserCount;
         public UserRecord DefaultAssignee => null;
         public bool HasDefaultAssignee => DefaultAssignee != null;

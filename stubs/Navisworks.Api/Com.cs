@@ -19,7 +19,6 @@ namespace Autodesk.Navisworks.Api
         public double data2 { get; private set; }
         public double data3 { get; private set; }
         public void SetValue(double x, double y, double z) { data1 = x; data2 = y; data3 = z; }
-        internal Vector3D Vector => new Vector3D(data1, data2, data3);
         public string ObjectName => "nwLVec3f";
     }
 

@@ -73,8 +73,6 @@ namespace Autodesk.Navisworks.Api
         public Point3D Min { get; }
         public Point3D Max { get; }
         public Point3D Center => new Point3D((Min.X + Max.X) / 2, (Min.Y + Max.Y) / 2, (Min.Z + Max.Z) / 2);
-        internal IEnumerable<Point3D> Corners() =>
-            from x in new[] { Min.X, Max.X } from y in new[] { Min.Y, Max.Y } from z in new[] { Min.Z, Max.Z } select new Point3D(x, y, z);
         internal static BoundingBox3D Union(IEnumerable<BoundingBox3D> boxes)
         {
             var b = boxes.Where(x => x != null).ToList();

@@ -39,6 +39,7 @@ namespace App.Configuration
         public static string GetString(string key) => key;
 
         public static string GetText(object key) => PRIVIVEX.Localization.GetText((string)key);
+        internal static string GetLocalizedString(string key) => GetText(key);
 
         public static void LogException(Exception ex) => Logging.ErrorLog.LogException(ex);
 

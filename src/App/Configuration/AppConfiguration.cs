@@ -51,7 +51,7 @@ namespace App.Configuration
 
         public static bool bMandatoryStarCloserToLabel = false;
 
-        public static DataModel mDataModel = null;
+        public static DataModel mDataModel;
 
         /// <summary>
         /// Null until a filter view is assigned, so readers must check for null.
@@ -132,7 +132,7 @@ namespace App.Configuration
         /// Null until a progress object is assigned; check before reporting.
         /// </summary>
         public static Autodesk.Navisworks.Api.Progress progress = null;
-        public static bool optimizeViewpoint = false;                             // decides whether to generate snapshot of viewpoint to minimize the viewpoint
+        public static bool optimizeViewpoint;                             // decides whether to generate snapshot of viewpoint to minimize the viewpoint
         public static int tooLargeViewpoints = 0;
         public static long iMaxTryElementCategoryCount = 350;
 
@@ -161,8 +161,8 @@ namespace App.Configuration
         public static bool bClashCreateComments = true;
         public static bool bClashCreateViewpoints = true;
 
-        public static bool bSaveCameraAndSectionPlanesOnly = false;
-        public static bool bSaveSnapshotOnly = false;
+        public static bool bSaveCameraAndSectionPlanesOnly;
+        public static bool bSaveSnapshotOnly;
 
         public static string sFirstName = "";
         public static string sLastName = "";
@@ -1615,7 +1615,7 @@ namespace App.Configuration
         public static int iSecondsInADay = 24 * 60 * 60;
 
         // License
-        public static bool bLicenseMessageShown = false;
+        public static bool bLicenseMessageShown;
 
         // Filters
         public static bool bHideInvisibleForAll = false;
