@@ -21,16 +21,8 @@ namespace Autodesk.Navisworks.Api
         public static Document Read(string path)
         {
             var d = new Document();
-            Append(d, path);
-            return d;
-        }
-
-        /// <summary>Adds the content of a model file to a document; units and view are taken only by an empty document.</summary>
-        static void Append(Document d, string path)
-        {
             var root = XDocument.Load(path).Root;
-            bool first = d.Models.Count == 0;
-            if (first) d.Units = (Units)Enum.Parse(typeof(Units), A(root, "units", "Meters"), true);
+            d.Units = (Units)Enum.Parse(typeof(Units), A(root, "units", "Meters"), true);
             foreach (var m in root.Elements("model"))
                 d.Models.Add(new Model(Id(m), ReadItem(m, null)));
             var grid = root.Element("grid");
@@ -42,8 +34,8 @@ namespace Autodesk.Navisworks.Api
                 d.Grids.ActiveSystem = g;
             }
             var view = root.Element("view");
-            if (first && view != null) d.CurrentViewpoint.CopyFrom(ReadCamera(view));
-            else if (first)
+            if (view != null) d.CurrentViewpoint.CopyFrom(ReadCamera(view));
+            else
             {
                 var v = ReadCamera(new XElement("view", new XAttribute("position", "1 -1.5 1"), new XAttribute("target", "0 0 0")));
                 v.ZoomBox(BoundingBox3D.Union(d.Models.Select(m => m.RootItem.BoundingBox())));
@@ -66,6 +58,7 @@ namespace Autodesk.Navisworks.Api
                 }
                 d.GetClash().TestsData.Tests.Add(test);
             }
+            return d;
         }
 
         static ModelItem ReadItem(XElement e, ModelItem parent)
