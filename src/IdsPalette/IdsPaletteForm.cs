@@ -22,14 +22,14 @@ namespace IdsPalette
 
         public IdsPaletteForm()
         {
-            IDSPaletteController.Documents = ProjectIdsDocuments;
+            IDSPaletteController.Documents = IdsPaletteSources.ProjectIdsDocuments;
             _view = new IDSPaletteView();
             Text = Localization.GetText(AppConfiguration.GUI_IDS_PALETTE_HEADER);
             ClientSize = new System.Drawing.Size(420, 640);
             ShowInTaskbar = false;
             Controls.Add(new ElementHost { Dock = DockStyle.Fill, Child = _view });
             // The toggle switches the class filter on with the selected elements' classes, or off.
-            _view.SearchByModelSelection.Click += (s, e) => _view.ViewModel.FilterByIFCClasses = _view.ViewModel.IsFilteredByModelSelection ? Array.Empty<string>() : SelectedIfcClasses();
+            _view.SearchByModelSelection.Click += (s, e) => _view.ViewModel.FilterByIFCClasses = _view.ViewModel.IsFilteredByModelSelection ? Array.Empty<string>() : IdsPaletteSources.SelectedIfcClasses();
             // Elements are selected in the host window, so the selection is read when the palette is activated.
             Activated += (s, e) => UpdateModelSelection();
             FormClosed += (s, e) => PaletteClosed?.Invoke(this, EventArgs.Empty);
@@ -38,22 +38,27 @@ namespace IdsPalette
         private void UpdateModelSelection()
         {
             PaletteViewModel viewModel = _view.ViewModel;
-            string[] classes = SelectedIfcClasses();
+            string[] classes = IdsPaletteSources.SelectedIfcClasses();
             viewModel.HasSelectionInModel = classes.Length > 0;
             viewModel.ModelSearchToggleEnabled = viewModel.IsConnected && viewModel.HasSelectionInModel;
             if (viewModel.IsFilteredByModelSelection)
                 viewModel.FilterByIFCClasses = classes;
         }
+    }
 
-        // The class of an element is its class display name (as App_Interface.GetComponentIfcType reads it).
-        private static string[] SelectedIfcClasses()
+    // What the palette reads from the host and the open project; apart from the form, whose WPF view
+    // fields keep it from loading where WPF does not run.
+    internal static class IdsPaletteSources
+    {
+        // The IFC class of an element is its class name (IfcWall; the display name is the plain "Wall").
+        internal static string[] SelectedIfcClasses()
         {
             Autodesk.Navisworks.Api.Document document = Autodesk.Navisworks.Api.Application.ActiveDocument;
             return document == null ? Array.Empty<string>() : document.CurrentSelection.SelectedItems
-                .Select(i => i.ClassDisplayName).Where(c => !string.IsNullOrEmpty(c)).Distinct().ToArray();
+                .Select(i => i.ClassName).Where(c => !string.IsNullOrEmpty(c)).Distinct().ToArray();
         }
 
-        private static IEnumerable<string> ProjectIdsDocuments()
+        internal static IEnumerable<string> ProjectIdsDocuments()
         {
             string folder = AppConfiguration.mDataModel?.Folder;
             return folder == null || !Directory.Exists(folder) ? Enumerable.Empty<string>()
