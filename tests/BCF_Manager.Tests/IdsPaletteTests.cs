@@ -30,7 +30,7 @@ namespace BCF_Manager.Tests
             File.WriteAllText(Path.Combine(store.Root, "Bridge", "office.ids"), Ids);
             var session = DataModels.DataModel.Create("", store.Root, "");
             Modal.Run(() => session.Connect(store.Root, string.Empty, false), window => LocalStore.SignIn(window, "anna@example.org"));
-            DlgMain.RemoveSettingAt(session, 0);
+            DlgMain.RemoveSettingAt(session, 0); // opens the project
             AppConfiguration.mDataModel = session;
             IDSPaletteController.Documents = IdsPaletteSources.ProjectIdsDocuments; // as the form does
             controller = new IDSPaletteController(model, Localization.GetText(AppConfiguration.GUI_IDS_PALETTE_DISCONNECTED));
@@ -41,7 +41,8 @@ namespace BCF_Manager.Tests
         static string Source([CallerFilePath] string path = null) => path;
 
         // IDSPaletteView_Loaded pushes the connection state; its property-change branches then list the
-        // sets selecting the first (LoadIDSSpecificationSets) and have the controller build its page.
+        // sets selecting the first (LoadIDSSpecificationSets) and have the controller build its page
+        // (those branches compare with hidden strings, :338/:352/:363, so under the stand-in the test makes them).
         IDSSpecificationSet Load()
         {
             controller.ConnectedToProject(AppConfiguration.mDataModel.GmduVj3ywE());
@@ -58,6 +59,9 @@ namespace BCF_Manager.Tests
             Assert.Equal("Office checks", Load().Name);
             Assert.Equal(1u, model.GetSpecificationSetCount());
             Assert.Contains("Walls rated", model.GeneratedHTML());
+            File.WriteAllText(Path.Combine(AppConfiguration.mDataModel.Folder, "more.ids"), Ids);
+            controller.Synchronize(); // the Synchronized event (OnProjectSynchronized)
+            Assert.Equal(2u, model.GetSpecificationSetCount());
             controller.ConnectedToProject(false); // the Disconnected event (OnProjectDisconnected)
             Assert.Equal(0u, model.GetSpecificationSetCount());
             Assert.Contains(Localization.GetText(AppConfiguration.GUI_IDS_PALETTE_DISCONNECTED), model.GeneratedHTML());
