@@ -1,0 +1,126 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using App.ComInterop;
+using App.Configuration;
+using Autodesk.Navisworks.Api;
+using IssueEditor;
+using IssueModel;
+using Xunit;
+
+namespace BCF_Manager.Tests
+{
+    // Dialogs the panel opens on an issue: the publish conflict (DlgMain.24.cs ProcessPublishProblem),
+    // the large snapshot (DlgMain.16.cs LoadIssueAttachment) and the viewpoint info's component grid
+    // (DlgMain.14.cs DownloadIssueComponents). The panel cannot be built (hidden string in its
+    // settings' type initializer), so the tests make its calls around each dialog.
+    public class PanelDialogsTests : IDisposable
+    {
+        readonly LocalStore store = new LocalStore("Tower");
+        static string Source([CallerFilePath] string src = "") => src;
+        static readonly Document Doc = ModelFile.Read(Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
+
+        public PanelDialogsTests()
+        {
+            Autodesk.Navisworks.Api.Application.ActiveDocument = Doc;
+            Doc.CurrentSelection.Clear();
+            App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.4.cs:332)
+            App_Interface.lblProgress = new Label();
+        }
+
+        public void Dispose() => store.Dispose();
+
+        static Control Find(Form form, string name) => form.Controls.Find(name, true).Single();
+
+        BcfModel.DataModel SignIn(string user)
+        {
+            var session = DataModels.DataModel.Create("", store.Root, "");
+            Modal.Run(() => session.Connect(store.Root, string.Empty, false), window => LocalStore.SignIn(window, user));
+            DlgMain.RemoveSettingAt(session, 0);
+            return (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+        }
+
+        static bool Publish(Issue issue, Dictionary<string, Issue> problems) => AppConfiguration.ProcessEntry(issue, problems, false);
+
+        // Mine published, then changed in the store by another session and here again: publishing
+        // is refused as modified, and ProcessPublishProblem opens the conflict dialog, where the
+        // user picks an action and presses OK. Keeping mine publishes it over the store's; discarding
+        // takes the store's back and drops the problem.
+        [Theory]
+        [InlineData("radioKeepChanges", "Needs a trimmer")]
+        [InlineData("radioDiscardChanges", "Checked on site")]
+        public void ConflictDialogAppliesTheChosenAction(string choice, string description)
+        {
+            var problems = new Dictionary<string, Issue>();
+            var issue = SignIn("anna@example.org").NewIssue();
+            IssueEditForm.SetIssueTitle(issue, "Slab opening missing");
+            Publish(issue, problems);
+            var theirs = SignIn("ben@example.org").Issues.Single();
+            IssueEditForm.SetIssueDescription(theirs, "Checked on site");
+            Publish(theirs, problems);
+            IssueEditForm.SetIssueDescription(issue, "Needs a trimmer");
+            Assert.False(Publish(issue, problems));
+            var result = DialogResult.None;
+            Modal.Run(() => result = new BcfPublishing.PublishConflictDialog().ShowForIssue(ref issue, ref problems), form =>
+            {
+                ((RadioButton)Find(form, choice)).Checked = true;
+                ((Button)Find(form, "btnOK")).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(choice == "radioKeepChanges", problems.ContainsKey(issue.GetId()));
+            Assert.Equal(description, issue.Description);
+            Assert.Equal(description, SignIn("carl@example.org").Issues.Single().Description);
+        }
+
+        // LoadIssueAttachment: the snapshot of the issue's viewpoint (here the view captured into
+        // a comment, as the panel's capture does) shown in the preview window.
+        [Fact]
+        public void LargeSnapshotWindowShowsTheIssueSnapshot()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(AppConfiguration.FILE_SNAPSHOT));
+            Assert.True(App_Interface.CreateSnapshot(store.Temp));
+            Size size;
+            using (var file = Image.FromFile(AppConfiguration.FILE_SNAPSHOT)) size = file.Size;
+            var issue = new BcfModel.DataModel().NewIssue();
+            Assert.True(ImageTools.ImageConverter.Xb9On2iikM(issue.CreateComment(), AppConfiguration.FILE_SNAPSHOT, true));
+            var buffer = (Media2.ByteBuffer)DlgMain.GetCurrentItem(DlgMain.GetFirstItem(issue));
+            var bytes = new byte[DlgMain.GetBufferLength(buffer)];
+            DlgMain.WriteBufferBytes(buffer, bytes, (uint)bytes.Length);
+            Image shown = null;
+            Modal.Run(() => DlgMain.SetSnapshotTargetImage(new EditCommentModels.PreviewForm(), (Image)DlgMain.GetHelperValue(bytes)),
+                form => shown = form.Controls.OfType<PictureBox>().Single().Image);
+            Assert.Equal(size, shown.Size);
+        }
+
+        // DownloadIssueComponents opens the viewpoint info, whose window cannot be built: its constructor
+        // hides a column found by a hidden-string name (ComponentCheckForm.cs:67, id 32518, while the
+        // column is named by id 32554), so the grid's header click is tried through its static sort.
+        // The window starts with the first column as the sorted one, ascending.
+        [Fact]
+        public void ComponentGridHeaderClickSortsAscendingThenDescending()
+        {
+            var table = new DataTable();
+            table.Columns.Add("IFC GUID");
+            table.Columns.Add("IFC type");
+            foreach (string type in new[] { "Slab", "Column", "Wall" }) table.Rows.Add(Guid.NewGuid().ToString(), type);
+            var grid = new DataGridView();
+            grid.Columns.Add("IFC GUID", "");
+            grid.Columns.Add("IFC type", "");
+            var direction = ListSortDirection.Ascending;
+            DataGridViewColumn sorted = grid.Columns[0], newColumn = null, oldColumn = null;
+            var order = new List<string>();
+            for (int click = 0; click < 2; click++)
+            {
+                ComponentWriters.ComponentCheckForm.SortGridByColumn(grid, ref table, 1, ref direction, ref newColumn, ref oldColumn, ref sorted);
+                order.Add(string.Join(" ", table.Rows.Cast<DataRow>().Select(r => r["IFC type"])));
+            }
+            Assert.Equal(new[] { "Column Slab Wall", "Wall Slab Column" }, order);
+        }
+    }
+}
