@@ -5,9 +5,9 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using App.ComInterop;
 using App.Configuration;
 using Autodesk.Navisworks.Api;
 using IssueEditor;
@@ -16,35 +16,33 @@ using Xunit;
 
 namespace BCF_Manager.Tests
 {
-    // Dialogs the panel opens on an issue: the publish conflict (DlgMain.24.cs ProcessPublishProblem),
-    // the large snapshot (DlgMain.16.cs LoadIssueAttachment) and the viewpoint info's component grid
-    // (DlgMain.14.cs DownloadIssueComponents). The panel cannot be built (hidden string in its
-    // settings' type initializer), so the tests make its calls around each dialog.
+    // Dialogs and controls the panel opens on an issue: the publish conflict (DlgMain.24.cs
+    // ProcessPublishProblem), the large snapshot (DlgMain.16.cs LoadIssueAttachment), the comment
+    // editor and the viewpoint info's component grid (DlgMain.14.cs DownloadIssueComponents). The
+    // panel cannot be built (hidden string in its settings' type initializer), so the tests make its
+    // calls around each of them.
     public class PanelDialogsTests : IDisposable
     {
         readonly LocalStore store = new LocalStore("Tower");
         static string Source([CallerFilePath] string src = "") => src;
         static readonly Document Doc = ModelFile.Read(Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
 
-        public PanelDialogsTests()
-        {
-            Autodesk.Navisworks.Api.Application.ActiveDocument = Doc;
-            Doc.CurrentSelection.Clear();
-            App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.4.cs:332)
-            App_Interface.lblProgress = new Label();
-        }
+        public PanelDialogsTests() => Autodesk.Navisworks.Api.Application.ActiveDocument = Doc;
 
         public void Dispose() => store.Dispose();
 
         static Control Find(Form form, string name) => form.Controls.Find(name, true).Single();
 
-        BcfModel.DataModel SignIn(string user)
+        // A session of the local project store signed in, with its first project open.
+        DataModels.DataModel Session(string user)
         {
             var session = DataModels.DataModel.Create("", store.Root, "");
             Modal.Run(() => session.Connect(store.Root, string.Empty, false), window => LocalStore.SignIn(window, user));
             DlgMain.RemoveSettingAt(session, 0);
-            return (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            return session;
         }
+
+        BcfModel.DataModel SignIn(string user) => (BcfModel.DataModel)DlgMain.GetIssueValue(Session(user));
 
         static bool Publish(Issue issue, Dictionary<string, Issue> problems) => AppConfiguration.ProcessEntry(issue, problems, false);
 
@@ -96,6 +94,50 @@ namespace BCF_Manager.Tests
             Modal.Run(() => DlgMain.SetSnapshotTargetImage(new EditCommentModels.PreviewForm(), (Image)DlgMain.GetHelperValue(bytes)),
                 form => shown = form.Controls.OfType<PictureBox>().Single().Image);
             Assert.Equal(size, shown.Size);
+        }
+
+        // A comment selected in the issue details goes into the inline editor (UpdateEditComment,
+        // DlgMain.13.cs:146), which lets only its author type; Return then raises the editor's save
+        // event, where OnEditCommentRequested (DlgMain.14.cs:412) checks the author and the edit
+        // operation again and takes the text. Deleting (SyncSelectedIssue, DlgMain.28.cs:525, then
+        // DeleteComment after a Yes) is likewise refused for another's comment.
+        [Fact]
+        public void OnlyTheAuthorEditsOrDeletesAComment()
+        {
+            var first = SignIn("anna@example.org").NewIssue();
+            IssueEditForm.SetIssueTitle(first, "Slab opening missing");
+            ImageTools.ImageConverter.AddCommentToIssues(new List<Issue> { first }, "Needs a trimmer");
+            Publish(first, new Dictionary<string, Issue>());
+            var session = Session("ben@example.org");
+            DlgMain.RegisterDataModel(session);
+            var issue = ((BcfModel.DataModel)DlgMain.GetIssueValue(session)).Issues.Single();
+            ImageTools.ImageConverter.AddCommentToIssues(new List<Issue> { issue }, "Checked on site");
+            var details = new UcIssueDetails { Issues = new List<Issue> { issue } };
+            var editor = new UcEditComment();
+            var box = (TextBox)editor.Controls.Find("edCommentText", true).Single();
+            editor.SaveCommentTextChanges += (s, e) =>
+            {
+                var comment = DlgMain.GetCommentAt(issue, DlgMain.GetSelectedCommentIndex(details));
+                if (!DlgMain.AreDifferent(DlgMain.GetUserId(DlgMain.GetDurationValue(comment)), DlgMain.GetWrappedValue(AppConfiguration.mDataModel))
+                    && DlgMain.ContainsEntry(comment, IssueOperationCatalog.IssueOperation.operationCommentActionEdit))
+                    DlgMain.SetTextTargetValue(comment, DlgMain.GetCommentEditText(editor));
+            };
+            var readOnly = new List<bool>();
+            foreach (uint i in new uint[] { 0, 1 })
+            {
+                DlgMain.SetSelectedCommentIndex(details, i);
+                DlgMain.SetEditCommentValue(editor, DlgMain.GetCommentAt(details.Issues[0], DlgMain.GetSelectedCommentIndex(details)));
+                readOnly.Add(box.ReadOnly);
+            }
+            box.Text = "Checked on site, trimmer added";
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
+            Assert.Equal(new[] { true, false }, readOnly);
+            Assert.Equal(new[] { "Needs a trimmer", "Checked on site, trimmer added" }, issue.Comments.Select(c => c.Text));
+            foreach (uint i in new uint[] { 1, 0 })
+                if (DlgMain.CanDeleteComment(issue, i))
+                    Modal.Run(() => { if (DlgMain.ShowMessageBox("", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) DlgMain.RemoveComment(issue, i); },
+                        window => window.DialogResult = DialogResult.Yes);
+            Assert.Equal(new[] { "Needs a trimmer" }, issue.Comments.Select(c => c.Text));
         }
 
         // DownloadIssueComponents opens the viewpoint info, whose window cannot be built: its constructor
