@@ -44,7 +44,7 @@ namespace BCF_Manager
             // OnValidationCellValueNeeded.
             dgvValidation.VirtualMode = true;
             dgvValidation.CellValueNeeded += new DataGridViewCellValueEventHandler(OnValidationCellValueNeeded);
-            DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn = (DataGridViewCheckBoxColumn)dgvAllTests.Columns["ColumnCheck"];
+            DataGridViewCheckBoxColumn dataGridViewCheckBoxColumn = (DataGridViewCheckBoxColumn)dgvAllTests.Columns["clCheck"];
             // The checkbox values are plain bool, so they match the bool "ColumnCheck" column in
             // the table.
             dataGridViewCheckBoxColumn.FalseValue = false;
