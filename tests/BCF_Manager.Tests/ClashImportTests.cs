@@ -13,12 +13,13 @@ namespace BCF_Manager.Tests
     // Job 34, issues from clash tests. The panel's OnClashCheckClick (DlgMain.27.cs:220) opens
     // DlgClashViewpointIssues, whose constructor cannot finish: the clash tab's
     // UcValidation.Initialize ends in TranslateCaptions, which finds its grid columns by hidden
-    // strings (UcValidation.cs:76, id 18032, none found). So the tests make the calls the tab
-    // makes after that point on an online project of the local store: the import options dialog
-    // as ShowImportIssueDialog (UcValidation.8.cs:149) opens it, and the clash comment writer the
-    // dialog's constructor makes, as AddClashComment (UcValidation.5.cs) uses it.
+    // strings (UcValidation.cs:76, id 18032: no such column). So the tests make the calls the tab
+    // makes after that point, on an online project of the local store: the import options dialog
+    // as ShowImportIssueDialog (UcValidation.8.cs:149) opens it, and the clash comment writer and
+    // the user mapping that the dialog's constructor sets up for the import.
     public class ClashImportTests : IDisposable
     {
+        const string Clash1 = "7b6ace56-e2d0-54fe-a027-2dfa756862f8", Clash2 = "817243b0-04d0-5a5f-86db-a4d4e97a6eb0", Group = "a4244e28-78b4-5c79-8fae-46d72ee29799", Clash3 = "66865d33-edb6-5c9e-bf00-a3b9629877ad";
         readonly LocalStore store = new LocalStore("Tower");
         readonly BcfModel.DataModel project;
 
@@ -42,7 +43,7 @@ namespace BCF_Manager.Tests
 
         static T Field<T>(Form f, string name) => (T)typeof(DlgImportIssueProperties).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
-        // The user picks a type, leaves out the saved comments, allows reopening and has updated
+        // The user picks a type, leaves out the clashes' comments, allows reopening and has updated
         // issues assigned to the project member; the import then creates and updates issues with
         // full clash viewpoints and the clash assignees mapped to users.
         [Fact]
@@ -67,6 +68,38 @@ namespace BCF_Manager.Tests
             Assert.Equal((true, false, true, true), (props.createViewpoints, props.useSavedViewpoints, props.mapUsersCreate, props.mapUsersUpdate));
             Assert.Equal((2u, 0u, 0u), (props.cip.type, props.cip.area, props.cip.milestone));
             Assert.Equal(((int)project.IndexOfUser("anna@example.org"), true), (dialog.UpdateOwnerIndex, dialog.EnableUpdateOwner));
+        }
+
+        // The clash comment of an issue (AddClashComment, UcValidation.5.cs, with the test name):
+        // the writer finds a result inside a group or directly under the test by its GUID, in the
+        // named test only; a group's own GUID gives no text.
+        [Fact]
+        public void ClashCommentDescribesTheResultOfItsTest()
+        {
+            Units original = Application.ActiveDocument.Units, display = Navisworks.Utils.ApplicationSettingsHelper.GetDisplayUnits();
+            var writer = new ClashReport2.ClashReportWriter(ref original, ref display);
+            const string test = "Ducts and pipes vs walls";
+            string grouped = writer.GetClashReport(Clash1, test), single = writer.GetClashReport(Clash3, test);
+            foreach (string part in new[] { "Clash1", "New", "-0.3 Meters", "Duct D1", "Duct Segment", "Wall Interior", "Wall" })
+                Assert.Contains(": " + part + "\n", grouped.Replace("\r", ""));
+            foreach (string part in new[] { "Clash3", "Approved", "anna", "carla", "Pipe P1", "Wall North" })
+                Assert.Contains(": " + part + "\n", single.Replace("\r", ""));
+            Assert.Equal(("", ""), (writer.GetClashReport(Clash1, "Other test"), writer.GetClashReport(Group, test)));
+        }
+
+        // User mapping (AssignOwner, UcValidation.5.cs:191, and ApplyIssueUpdate): the clash's
+        // assignee becomes the project member of that name; a group takes the assignee that its
+        // assigned results share; no assignee, or a name no member has, maps to nobody.
+        [Fact]
+        public void ClashAssigneeMapsToTheProjectMemberOfThatName()
+        {
+            project.AddUser("bert@example.org", "Bert", 1);
+            var owners = new ClashAssignments.ClashAssigneeIndex();
+            var members = new TeamMembers.TeamMemberRegistry(project);
+            uint Member(string clash) { uint id = uint.MaxValue; return members.TryGetMemberId((string)UcValidation.FindEntryByName(owners, clash), ref id) ? id : uint.MaxValue; }
+            uint bert = project.IndexOfUser("bert@example.org");
+            Assert.Equal((bert, bert), (Member(Clash2), Member(Group)));
+            Assert.Equal((uint.MaxValue, uint.MaxValue), (Member(Clash1), Member(Clash3)));
         }
     }
 }
