@@ -67,6 +67,7 @@ namespace BCF_Manager.Tests
             Assert.Equal((true, true, false, true), (props.createIssues, props.updateIssues, props.createComments, props.allowIssueReactivate));
             Assert.Equal((true, false, true, true), (props.createViewpoints, props.useSavedViewpoints, props.mapUsersCreate, props.mapUsersUpdate));
             Assert.Equal((2u, 0u, 0u), (props.cip.type, props.cip.area, props.cip.milestone));
+            Assert.Equal((1u, 2u), (props.uiResolvedIssueState, props.uiApprovedIssueState)); // resolved clashes resolve issues, approved ones close them
             Assert.Equal(((int)project.IndexOfUser("anna@example.org"), true), (dialog.UpdateOwnerIndex, dialog.EnableUpdateOwner));
         }
 
