@@ -153,7 +153,7 @@ namespace MarkupModels
         public string GetSnapshot() => DisplayName;
         public bool IsReady() => IsActive;
         public bool IsValid() => IsActive;
-        public bool IsCheckedItem() => IsApprover;
+        public bool IsCheckedItem() => IsAssignable;
         public string q4aPjR1c8q() => Name;
         public string JvbP0akbGy() => Email;
         public bool emRPqb6XmX() => IsActive;

@@ -1,0 +1,87 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using App.Configuration;
+using Xunit;
+
+namespace BCF_Manager.Tests
+{
+    // Job 35, issues from saved viewpoints: the "Saved Viewpoints" tab of the import dialog, set up
+    // as DlgClashViewpointIssues does (its constructor stops earlier, in the clash tab's Initialize),
+    // on an online project of the local store. Choosing a folder fills no rows: the table's cells are
+    // named by hidden strings (UcFromSavedViewpoint.3.cs:234, id 88844; the ticks are read through
+    // id 18174, UcFromSavedViewpoint.2.cs:153), so no issue is made; the tests take the start as the
+    // dialog's Start button does (DlgClashViewpointIssues.cs:248) and follow it up to and after them.
+    public class SavedViewpointImportTests : IDisposable
+    {
+        readonly LocalStore store = new LocalStore("Tower");
+        readonly BcfModel.DataModel project;
+        readonly UcFromSavedViewpoint tab = new UcFromSavedViewpoint();
+        readonly List<string> steps = new List<string>();
+        int reloads;
+
+        static string Source([CallerFilePath] string src = "") => src;
+        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+
+        public SavedViewpointImportTests()
+        {
+            Autodesk.Navisworks.Api.Application.ActiveDocument = Autodesk.Navisworks.Api.ModelFile.Read(
+                Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
+            var session = DataModels.DataModel.Create("", store.Root, "");
+            Modal.Run(() => session.Connect(store.Root, string.Empty, false), w => LocalStore.SignIn(w, "anna@example.org"));
+            DlgMain.RemoveSettingAt(session, 0);
+            AppConfiguration.mDataModel = session;
+            AppConfiguration.mWS_Params.IsEnabled = true; // connected, as the connect dialog leaves it (ProjectConnectForm.2.cs:153)
+            project = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            project.GetField(FieldIds.FieldId.fieldIdArea).Add("Level 1");
+            project.GetField(FieldIds.FieldId.fieldIdMilestone).Add("Design");
+            var units = Autodesk.Navisworks.Api.Application.ActiveDocument.Units;
+            var owner = new ClashAssignments.ClashAssigneeIndex();
+            var description = new ClashReport.ClashReportWriter(ref units, ref units);
+            var comment = new ClashReport2.ClashReportWriter(ref units, ref units);
+            var members = new TeamMembers.TeamMemberRegistry(project);
+            Modal.Run(() => tab.Initialize(() => reloads++, ref owner, ref description, ref comment, ref members));
+            tab.CreatingIssuesStart += (s, e) => steps.Add("start");
+            tab.CreatingIssuesEnd += (s, e) => steps.Add("end");
+        }
+
+        public void Dispose() => store.Dispose();
+
+        // Start, answering the issue properties window as a user: a type chosen, then OK.
+        List<string> Start() => Modal.Run(() => tab.StartIssueCreation(), w =>
+        {
+            if (!(w is DlgImportIssueProperties)) return;
+            Field<ComboBox>(w, "cmbType").SelectedIndex = 0;
+            Field<Button>(w, "btnOk").PerformClick();
+        });
+
+        [Fact]
+        public void ChosenFolderIsKeptAndStartAsksIssuePropertiesThenReportsAndReloads()
+        {
+            var folders = Field<ComboBox>(tab, "cmbTopFoldersSVP");
+            folders.SelectedIndex = folders.Items.Cast<object>().ToList().FindIndex(f => f is KeyValuePair<string, Autodesk.Navisworks.Api.SavedItem> p && p.Key == "Review");
+            var shown = Start();
+            Assert.Equal("Review", AppConfiguration.lastSelectedTopFolder);
+            // the settings' registry key is a hidden string (AppConfiguration.4.cs:42, id 82662): its
+            // error message comes before the properties window
+            Assert.Equal(new[] { "MessageBoxForm", "DlgImportIssueProperties", "MessageBoxForm" }, shown.Select(s => s.Split(':')[0]));
+            Assert.Equal(new[] { "start", "end" }, steps);
+            Assert.Equal(1, reloads);
+        }
+
+        // Online, a project where nobody can be assigned stops at a message (UcFromSavedViewpoint.2.cs:109).
+        [Fact]
+        public void ProjectWithoutAssignableUserStopsBeforeTheIssueProperties()
+        {
+            project.Users.ForEach(u => u.Role = 3);
+            var shown = Start();
+            Assert.Equal("MessageBoxForm", Assert.Single(shown).Split(':')[0]);
+            Assert.Empty(steps);
+            Assert.Equal(0, reloads);
+        }
+    }
+}
