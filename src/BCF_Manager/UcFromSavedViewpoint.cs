@@ -158,7 +158,7 @@ namespace BCF_Manager
          dataTable.Columns.Add(new DataColumn("InBc", typeof(string)));
          dataTable.Columns.Add(new DataColumn("Creation Date", typeof(string)));
          dataTable.Columns.Add(new DataColumn(GetResourceString(18218), typeof(string)));
-         dataTable.Columns.Add(new DataColumn("Save Viewpoint", typeof(Viewpoint)));
+         dataTable.Columns.Add(new DataColumn("Save Viewpoint", typeof(SavedViewpoint)));
          // In virtual mode the grid pulls each cell's value through the CellValueNeeded handler,
          // so the grid shows only what that handler returns.
          dgvSavedViewpoints.VirtualMode = true;

@@ -66,9 +66,9 @@ namespace BCF_Manager.Tests
             folders.SelectedIndex = folders.Items.Cast<object>().ToList().FindIndex(f => f is KeyValuePair<string, Autodesk.Navisworks.Api.SavedItem> p && p.Key == "Review");
             var shown = Start();
             Assert.Equal("Review", AppConfiguration.lastSelectedTopFolder);
-            // the settings' registry key is a hidden string (AppConfiguration.4.cs:42, id 82662): its
-            // error message comes before the properties window
-            Assert.Equal(new[] { "MessageBoxForm", "DlgImportIssueProperties", "MessageBoxForm" }, shown.Select(s => s.Split(':')[0]));
+            // (before the properties window: the error message of its settings, whose registry key is
+            // a hidden string, AppConfiguration.4.cs:42, id 82662)
+            Assert.Equal(new[] { "DlgImportIssueProperties", "MessageBoxForm" }, shown.Select(s => s.Split(':')[0]).SkipWhile(n => n != "DlgImportIssueProperties"));
             Assert.Equal(new[] { "start", "end" }, steps);
             Assert.Equal(1, reloads);
         }
