@@ -11,11 +11,12 @@ using Xunit;
 namespace BCF_Manager.Tests
 {
     // Job 35, issues from saved viewpoints: the "Saved Viewpoints" tab of the import dialog, set up
-    // as DlgClashViewpointIssues does (its constructor stops earlier, in the clash tab's Initialize),
-    // on an online project of the local store. Choosing a folder fills no rows: the table's cells are
-    // named by hidden strings (UcFromSavedViewpoint.3.cs:234, id 88844; the ticks are read through
-    // id 18174, UcFromSavedViewpoint.2.cs:153), so no issue is made; the tests take the start as the
-    // dialog's Start button does (DlgClashViewpointIssues.cs:248) and follow it up to and after them.
+    // as DlgClashViewpointIssues does (the dialog cannot be built: the clash tab's Initialize looks
+    // its grid columns up by hidden strings, UcValidation.cs:79), on an online project of the store.
+    // Choosing a folder fills no rows: the table's cells are named by hidden strings
+    // (UcFromSavedViewpoint.3.cs:234, id 88844; the ticks are read through id 18174,
+    // UcFromSavedViewpoint.2.cs:153), so no issue is made; the tests start as the dialog's Start
+    // button does (DlgClashViewpointIssues.cs:248) and follow the run up to and after them.
     public class SavedViewpointImportTests : IDisposable
     {
         readonly LocalStore store = new LocalStore("Tower");
@@ -49,7 +50,7 @@ namespace BCF_Manager.Tests
             tab.CreatingIssuesEnd += (s, e) => steps.Add("end");
         }
 
-        public void Dispose() => store.Dispose();
+        public void Dispose() { AppConfiguration.mWS_Params.IsEnabled = false; store.Dispose(); }
 
         // Start, answering the issue properties window as a user: a type chosen, then OK.
         List<string> Start() => Modal.Run(() => tab.StartIssueCreation(), w =>
