@@ -176,7 +176,6 @@ namespace CoreLibrary
                     new XElement("Selection", v.Components.Where(c => c.Selected).Select(Comp)),
                     new XElement("Visibility", new XAttribute("DefaultVisibility", "true"), new XElement("Exceptions", v.Components.Where(c => !c.Visible).Select(Comp))),
                     new XElement("Coloring", v.Components.Where(c => c.Color.Length > 0).GroupBy(c => c.Color).Select(g => new XElement("Color", new XAttribute("Color", g.Key), g.Select(Comp))))));
-            if (v.ClashGuid != null) x.Add(new XAttribute("ClashGuid", v.ClashGuid));
             if (v.CameraType != 0)
                 x.Add(new XElement(v.CameraType == 1 ? "OrthogonalCamera" : "PerspectiveCamera", Xyz("CameraViewPoint", v.Position), Xyz("CameraDirection", v.Direction), Xyz("CameraUpVector", v.Up),
                     new XElement(v.CameraType == 1 ? "ViewToWorldScale" : "FieldOfView", v.Scale.ToString("R", Inv))));
@@ -187,7 +186,6 @@ namespace CoreLibrary
 
         static Viewpoint2 ReadVisualization(XElement x, Viewpoint2 v)
         {
-            v.ClashGuid = (string)x.Attribute("ClashGuid");
             var comps = x.Element("Components");
             IEnumerable<string> Guids(XElement e) => e?.Elements("Component").Select(c => (string)c.Attribute("IfcGuid")) ?? Enumerable.Empty<string>();
             foreach (var g in Guids(comps?.Element("Selection"))) v.AddComponent(g, "", true, false);

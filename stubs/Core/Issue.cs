@@ -328,7 +328,7 @@ namespace IssueModel
         public void SetBusy(bool on) => Busy = on;
         public bool IsUnread() => Unread;
         public bool IsResolved() => Status == 1;
-        public bool IsClashIssue() => Viewpoints.Concat(Comments.Select(c => c.Viewpoint)).Any(v => v != null && v.ClashGuid != null);
+        public bool IsClashIssue() => ClientParameters.Length > 0;
         public bool IsEligible() => !Deleted;
         public bool IsEntryReady() => HasMessage();
 

@@ -195,8 +195,8 @@ namespace BcfModel
         public void DeleteIssue(uint i) { var issue = GetIssue(i); if (issue == null) return; issue.Deleted = true; Issues.RemoveAt((int)i); }
         public uint IndexOfGuid(string guid) { int i = Issues.FindIndex(x => x.Guid == guid); return i < 0 ? uint.MaxValue : (uint)i; }
 
-        // clash issues: an issue made from a clash keeps the clash GUID on its viewpoint
-        uint FindClash(string clashGuid) { int i = Issues.FindIndex(x => x.IsClashIssue() && x.Comments.Select(c => c.Viewpoint).Concat(x.Viewpoints).Any(v => v?.ClashGuid == clashGuid)); return i < 0 ? uint.MaxValue : (uint)i; }
+        // clash issues: an issue made from a clash keeps the clash GUID in its client parameters (UcValidation.5.cs SetTextValue)
+        uint FindClash(string clashGuid) { int i = Issues.FindIndex(x => x.IsClashIssue() && x.ClientParameters == clashGuid); return i < 0 ? uint.MaxValue : (uint)i; }
         public FindResult FindIssue(string clashGuid, ref uint index)
         {
             var i = FindClash(clashGuid);

@@ -11,7 +11,7 @@ namespace AttachmentLibrary
 {
     public class Viewpoint2
     {
-        public string Guid = System.Guid.NewGuid().ToString(), ClashGuid;
+        public string Guid = System.Guid.NewGuid().ToString();
         public CommentModel.Comment2 Comment;
         public IssueModel.Issue Issue;
         // camera: 0 none, 1 orthogonal, 2 perspective; Scale is the view-to-world scale or the field of view
@@ -28,7 +28,7 @@ namespace AttachmentLibrary
 
         public BcfModel.DataModel GetDataModel() => (Comment?.Issue ?? Issue)?.Project ?? new BcfModel.DataModel();
         public string GetGuid() => Guid;
-        public string GetTargetName() => ClashGuid ?? "";
+        public string GetTargetName() => "";
         public void SetCamera(uint type, double[] position, double[] direction, double[] up, double scale)
         {
             CameraType = type; Position = position; Direction = direction; Up = up; Scale = scale;

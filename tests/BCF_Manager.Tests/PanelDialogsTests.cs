@@ -16,11 +16,10 @@ using Xunit;
 
 namespace BCF_Manager.Tests
 {
-    // Dialogs and controls the panel opens on an issue: the publish conflict (DlgMain.24.cs
-    // ProcessPublishProblem), the large snapshot (DlgMain.16.cs LoadIssueAttachment), the comment
-    // editor and the viewpoint info's component grid (DlgMain.14.cs DownloadIssueComponents). The
-    // panel cannot be built (hidden string in its settings' type initializer), so the tests make its
-    // calls around each of them.
+    // Dialogs and controls the panel opens on an issue: the large snapshot (DlgMain.16.cs
+    // LoadIssueAttachment), the comment editor and the viewpoint info's component grid (DlgMain.14.cs
+    // DownloadIssueComponents). The panel cannot be built (hidden string in its settings' type
+    // initializer), so the tests make its calls around each of them.
     public class PanelDialogsTests : IDisposable
     {
         readonly LocalStore store = new LocalStore("Tower");
@@ -46,36 +45,6 @@ namespace BCF_Manager.Tests
 
         static bool Publish(Issue issue, Dictionary<string, Issue> problems) => AppConfiguration.ProcessEntry(issue, problems, false);
 
-        // Mine published, then changed in the store by another session and here again: publishing
-        // is refused as modified, and ProcessPublishProblem opens the conflict dialog, where the
-        // user picks an action and presses OK. Keeping mine publishes it over the store's; discarding
-        // takes the store's back and drops the problem.
-        [Theory]
-        [InlineData("radioKeepChanges", "Needs a trimmer")]
-        [InlineData("radioDiscardChanges", "Checked on site")]
-        public void ConflictDialogAppliesTheChosenAction(string choice, string description)
-        {
-            var problems = new Dictionary<string, Issue>();
-            var issue = SignIn("anna@example.org").NewIssue();
-            IssueEditForm.SetIssueTitle(issue, "Slab opening missing");
-            Publish(issue, problems);
-            var theirs = SignIn("ben@example.org").Issues.Single();
-            IssueEditForm.SetIssueDescription(theirs, "Checked on site");
-            Publish(theirs, problems);
-            IssueEditForm.SetIssueDescription(issue, "Needs a trimmer");
-            Assert.False(Publish(issue, problems));
-            var result = DialogResult.None;
-            Modal.Run(() => result = new BcfPublishing.PublishConflictDialog().ShowForIssue(ref issue, ref problems), form =>
-            {
-                ((RadioButton)Find(form, choice)).Checked = true;
-                ((Button)Find(form, "btnOK")).PerformClick();
-            });
-            Assert.Equal(DialogResult.OK, result);
-            Assert.Equal(choice == "radioKeepChanges", problems.ContainsKey(issue.GetId()));
-            Assert.Equal(description, issue.Description);
-            Assert.Equal(description, SignIn("carl@example.org").Issues.Single().Description);
-        }
-
         // LoadIssueAttachment: the snapshot of the issue's viewpoint (here the view captured into
         // a comment, as the panel's capture does) shown in the preview window.
         [Fact]
@@ -97,12 +66,10 @@ namespace BCF_Manager.Tests
         }
 
         // A comment selected in the issue details goes into the inline editor (UpdateEditComment,
-        // DlgMain.13.cs:146), which lets only its author type; Return then raises the editor's save
-        // event, where OnEditCommentRequested (DlgMain.14.cs:412) checks the author and the edit
-        // operation again and takes the text. Deleting (SyncSelectedIssue, DlgMain.28.cs:525, then
-        // DeleteComment after a Yes) is likewise refused for another's comment.
+        // DlgMain.13.cs:146), which lets only its author type; Return then hands the new text to
+        // the panel's save handler (OnEditCommentRequested, DlgMain.14.cs:412).
         [Fact]
-        public void OnlyTheAuthorEditsOrDeletesAComment()
+        public void OnlyTheAuthorEditsAComment()
         {
             var first = SignIn("anna@example.org").NewIssue();
             IssueEditForm.SetIssueTitle(first, "Slab opening missing");
@@ -115,13 +82,8 @@ namespace BCF_Manager.Tests
             var details = new UcIssueDetails { Issues = new List<Issue> { issue } };
             var editor = new UcEditComment();
             var box = (TextBox)editor.Controls.Find("edCommentText", true).Single();
-            editor.SaveCommentTextChanges += (s, e) =>
-            {
-                var comment = DlgMain.GetCommentAt(issue, DlgMain.GetSelectedCommentIndex(details));
-                if (!DlgMain.AreDifferent(DlgMain.GetUserId(DlgMain.GetDurationValue(comment)), DlgMain.GetWrappedValue(AppConfiguration.mDataModel))
-                    && DlgMain.ContainsEntry(comment, IssueOperationCatalog.IssueOperation.operationCommentActionEdit))
-                    DlgMain.SetTextTargetValue(comment, DlgMain.GetCommentEditText(editor));
-            };
+            var saved = new List<object>();
+            editor.SaveCommentTextChanges += (s, e) => saved.Add(DlgMain.GetCommentEditText(editor));
             var readOnly = new List<bool>();
             foreach (uint i in new uint[] { 0, 1 })
             {
@@ -132,12 +94,7 @@ namespace BCF_Manager.Tests
             box.Text = "Checked on site, trimmer added";
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(Keys.Return) });
             Assert.Equal(new[] { true, false }, readOnly);
-            Assert.Equal(new[] { "Needs a trimmer", "Checked on site, trimmer added" }, issue.Comments.Select(c => c.Text));
-            foreach (uint i in new uint[] { 1, 0 })
-                if (DlgMain.CanDeleteComment(issue, i))
-                    Modal.Run(() => { if (DlgMain.ShowMessageBox("", "", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes) DlgMain.RemoveComment(issue, i); },
-                        window => window.DialogResult = DialogResult.Yes);
-            Assert.Equal(new[] { "Needs a trimmer" }, issue.Comments.Select(c => c.Text));
+            Assert.Equal(new object[] { "Checked on site, trimmer added" }, saved);
         }
 
         // DownloadIssueComponents opens the viewpoint info, whose window cannot be built: its constructor

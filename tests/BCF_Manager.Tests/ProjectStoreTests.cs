@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using App.Configuration;
 using IssueEditor;
 using IssueModel;
@@ -14,7 +15,8 @@ namespace BCF_Manager.Tests
     // built (its settings' type initializer needs a hidden string), so the tests make its calls in
     // its order through the plug-in's static helpers: DlgMain.OpenProject (offline project, load,
     // unreadable issues dropped and counted), TrySaveFile (save as BCF 2.1), the issue dialog's new
-    // issue and PublishTopicFolders (AppConfiguration.ProcessEntry, then ShowPublishResultError).
+    // issue and PublishTopicFolders (AppConfiguration.ProcessEntry, then ShowPublishResultError and
+    // the conflict dialog).
     public class ProjectStoreTests : IDisposable
     {
         readonly LocalStore store = new LocalStore("Tower");
@@ -118,19 +120,27 @@ namespace BCF_Manager.Tests
             Assert.Contains(shown, s => s.StartsWith("MessageBoxForm") && s.Contains(PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_SINGLE_ISSUE_MODIFIED)));
         }
 
-        // Keeping my changes in the conflict dialog (PublishConflictDialog.btnOK_Click) publishes
-        // them over the other session's.
-        [Fact]
-        public void KeepingMyChangesAfterConflictOverwritesTheStore()
+        // ProcessPublishProblem opens the conflict dialog, where the user picks an action and presses
+        // OK. Keeping mine publishes it over the store's (the panel then drops the problem); discarding
+        // takes the store's back and drops the problem.
+        [Theory]
+        [InlineData("radioKeepChanges", "Needs a trimmer")]
+        [InlineData("radioDiscardChanges", "Checked on site")]
+        public void ConflictDialogAppliesTheChosenAction(string choice, string description)
         {
             var problems = new Dictionary<string, Issue>();
             var issue = Conflict(problems);
-            Publish(issue, problems);
-            bool published = false;
-            var shown = Modal.Run(() => published = AppConfiguration.SafeProcessEntry(issue, problems));
-            Assert.True(published);
-            Assert.Empty(shown);
-            Assert.Equal("Needs a trimmer", ((BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("carl@example.org"))).Issues.Single().Description);
+            Assert.False(Publish(issue, problems));
+            var result = DialogResult.None;
+            Modal.Run(() => result = new BcfPublishing.PublishConflictDialog().ShowForIssue(ref issue, ref problems), form =>
+            {
+                ((RadioButton)form.Controls.Find(choice, true).Single()).Checked = true;
+                ((Button)form.Controls.Find("btnOK", true).Single()).PerformClick();
+            });
+            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(choice == "radioKeepChanges", problems.ContainsKey(issue.GetId()));
+            Assert.Equal(description, issue.Description);
+            Assert.Equal(description, ((BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("carl@example.org"))).Issues.Single().Description);
         }
     }
 }

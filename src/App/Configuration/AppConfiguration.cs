@@ -113,8 +113,8 @@ namespace App.Configuration
         public static int iTileSizeMedium = 150;
         public static int iTileSizeLarge = 234;
 
-        public static int uiNrComponentsToSaveWarnLimit = 0;
-        public static int uiNrComponentsToSaveUpperLimit = 0;
+        public static int uiNrComponentsToSaveWarnLimit = 5000;
+        public static int uiNrComponentsToSaveUpperLimit = 25000;
         public static int uiNrComponentsToZoomToAskQuestion = 25000;
         public static int uiNrMaxComponentsToShowInList = 10000;
         public static int uiMaxNrComponentCount = 1000; //to limit amount of ids in gui-model lists
