@@ -232,6 +232,8 @@ namespace BCF_Manager
             this.tsSplitButton_Open.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.OnRecentMenuItemClick);
             this.tsSplitButton_Connect.ButtonClick += new System.EventHandler(this.OnManualRefresh);
             this.tsSplitButton_Connect.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.OnFavoriteMenuItemClick);
+            this.tsButton_Save.Click += new System.EventHandler(this.OnSaveClick);
+            this.tsSplitButton_Publish.ButtonClick += new System.EventHandler(this.OnPublishClick);
             this.tsMenuItem_AutoSync.Click += new System.EventHandler(this.RunAlternateCommandClick);
             this.tsmi_DiscardAndReloadProject.Click += new System.EventHandler(this.OnDiscardClick);
             this.tsButton_AddIssue.Click += new System.EventHandler(this.OnAddIssueClick);
@@ -299,6 +301,7 @@ namespace BCF_Manager
             foreach (ToolStripItem item in this.tsViewpointManagement.Items)
                 item.VisibleChanged += new System.EventHandler(this.UpdateViewpointToolbarButtons);
             this.tsButton_VPZoomMessage.Click += new System.EventHandler(this.ShowZoomMessages);
+            this.tsButton_VPBoundingBox.Click += new System.EventHandler(this.OnSectionBoxClick);
             this.tsSplitButton_VPCaptureViewpoint.Click += new System.EventHandler(this.OnViewpointCaptureClicked);
             this.tsSplitButton_VPCaptureViewpoint.DropDownItemClicked += new ToolStripItemClickedEventHandler(this.OnViewpointSplitButtonClicked);
             this.tsSplitButton_VPCaptureViewpoint.DropDownOpened += new System.EventHandler(this.OnViewpointMenuDropDownOpened);

@@ -27,6 +27,22 @@ namespace BCF_Manager
         private void InitializeToolbarState() { }
         private void InitializeFilterMenu() { }
 
+        // Toolbar handlers lost with the designer: export, publish and section box (the events
+        // GetSaveBcfEvent and GetCreateSectionBoxEvent track had no other caller).
+        private void OnSaveClick(object sender, EventArgs e)
+        {
+            TrackEvent(GetAnalyticsCategory(), GetSaveBcfEvent());
+            TrySaveFile(AppConfiguration.mDataModel, out _);
+        }
+
+        private void OnPublishClick(object sender, EventArgs e) => PublishTopicFolders();
+
+        private void OnSectionBoxClick(object sender, EventArgs e)
+        {
+            TrackEvent(GetNavisWorksCategory(), GetCreateSectionBoxEvent());
+            ApplyBoundingBox();
+        }
+
         private static DlgMain _instance;
         private static bool bIssuesLoading, bZoomMessageVisible;
         private static uint _issueDataIssueIndex;
