@@ -735,7 +735,7 @@ namespace BCF_Manager
 			{
 				int propertyNameWidth = TextRenderer.MeasureText(
 					(string) row.Cells[COLUMN_ISSUE_PROPERTY_NAME].Value,
-					cPropertyName.CellTemplate.Style.Font).Width;
+					row.Cells[COLUMN_ISSUE_PROPERTY_NAME].InheritedStyle.Font).Width;
 
 				// A value cell is measured only when it holds a string. A cell with any other
 				// value does not widen the value column.
@@ -743,7 +743,7 @@ namespace BCF_Manager
 				{
 					int propertyValueWidth = TextRenderer.MeasureText(
 						(string) row.Cells[COLUMN_ISSUE_PROPERTY_VALUE].Value,
-						cPropertyValue.CellTemplate.Style.Font).Width;
+						row.Cells[COLUMN_ISSUE_PROPERTY_VALUE].InheritedStyle.Font).Width;
 					maxPropertyValueWidth = Math.Max(maxPropertyValueWidth, propertyValueWidth);
 				}
 

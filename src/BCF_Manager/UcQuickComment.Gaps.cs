@@ -9,13 +9,6 @@ namespace BCF_Manager
     public void UpdateRemoveCommentButtonEnabledState() { updateButtonStates(); }
 
     // The comment box takes input only while an issue is selected.
-    public void UpdateAddCommentButtonEnabledState(bool enabled)
-    {
-      edComment.Enabled = enabled;
-      if (enabled)
-        updateButtonStates();
-      else
-        btnCommitComment.Enabled = btnTakeSnapshot.Enabled = btnSnapshotDropDown.Enabled = false;
-    }
+    public void UpdateAddCommentButtonEnabledState(bool enabled) { Enabled = enabled; }
   }
 }

@@ -220,9 +220,9 @@ namespace IssueModel
         public uint GetNotifiedUserCount() => GetIssueUserCount();
         public UserRecord GetIssueUserAt(uint i) => User(Notified[(int)i]);
         public UserRecord GetNotifiedUser(uint i) => GetIssueUserAt(i);
-        public bool IssueHasUser(UserRecord u) => Notified.Any(i => User(i) == u);
-        // the users who may be notified: the project's members
-        public UserList GetIssueUserList() { var l = new UserList(); if (Project != null) l.AddRange(Project.Users); return l; }
+        // the users who may be notified: the project's members (indices as in the project)
+        public bool IssueHasUser(UserRecord u) => Project?.Users.Contains(u) == true;
+        public BcfModel.DataModel GetIssueUserList() => Project;
         public uint ApproverCount => (uint)Approvers.Count;
         public uint numberOfApprovers => ApproverCount;
         public uint DySAmMlvjh() => ApproverCount;

@@ -166,15 +166,6 @@ namespace MarkupModels
     }
 }
 
-namespace MarkupModels
-{
-    public class UserList : List<UserRecord>
-    {
-        public uint GetUserCount() => (uint)Count;
-        public UserRecord GetUserAt(uint i) => this[(int)i];
-    }
-}
-
 namespace CommentModel
 {
     // A comment of an issue: author, date, text and an optional viewpoint.
