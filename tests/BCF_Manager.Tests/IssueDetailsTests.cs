@@ -30,7 +30,8 @@ namespace BCF_Manager.Tests
 
         public IssueDetailsTests()
         {
-            Localization.LoadLanguageTextFile(Languages(), "en", Languages()); // as the start loads them
+            // the texts the ribbon would load (RibbonCommandHandler_BCF_Manager.cs:56, behind the language wall)
+            Localization.LoadLanguageTextFile(Languages(), "en", Languages());
             var project = Open("anna@example.org");
             project.AddUser("ben@example.org", "Ben", 1);
             CoreLibrary.Store.SaveProject(project); // the store's member list
