@@ -82,7 +82,7 @@ namespace App.ComInterop
             cancelScan = false;
             try
             {
-                var categories = (BCF_Manager.Navisworks.Utils.ComponentGuidLists)v;
+                var categories = (BCF_Manager.Navisworks.Utils.ComponentGuidLists)PassThrough(v);
 
                 List<string> selectedIfcGuids = categories.Selected;
                 List<string> visibleIfcGuids = categories.Visible;

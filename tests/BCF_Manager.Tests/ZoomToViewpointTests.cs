@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using App.ComInterop;
+using App.Configuration;
+using Autodesk.Navisworks.Api;
+using BCF;
+using Xunit;
+using Application = Autodesk.Navisworks.Api.Application;
+
+namespace BCF_Manager.Tests
+{
+    // Job 18, zoom to an issue's viewpoint: the panel (DlgMain.ZoomTo, DlgMain.12.cs:163) cannot be
+    // built, so the tests make its calls: the issue of an opened BCF file, its default viewpoint
+    // (FindViewpoint), then App_Interface.ApplyComponentsView with the zoom mode's full-zoom flag.
+    public class ZoomToViewpointTests : IDisposable
+    {
+        readonly string temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
+        readonly Document doc;
+        readonly List<string> shown = new List<string>();
+
+        static string Source([CallerFilePath] string src = "") => src;
+        ModelItem Item(string name) => doc.Models[0].RootItem.DescendantsAndSelf.First(i => i.DisplayName == name);
+        string Ifc(string name) => IfcGuid.ToIfcGuid(Item(name).InstanceGuid);
+
+        public ZoomToViewpointTests()
+        {
+            Application.ActiveDocument = doc = ModelFile.Read(Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
+            App_Interface.pbVisibleComponents = new ProgressBar(); // as the panel sets them (DlgMain.4.cs:332)
+            App_Interface.lblProgress = new Label();
+            ColoredItemFinder.isModelCollectionChanged = true; // the document's models were loaded
+            DlgMain.SetShowZoomMessageHandler(new App_Interface.ShowZoomMessageDelegate(() => shown.AddRange(AppConfiguration.lZoomMessages.Select(m => m.sMessage))));
+            AppConfiguration.lZoomMessages.Clear(); // as UpdateZoomMessageButton does before each zoom
+            Directory.CreateDirectory(temp);
+        }
+
+        public void Dispose() { AppConfiguration.zoomToMode = ZoomToMode.FullZoom; Directory.Delete(temp, true); }
+
+        // An issue with one viewpoint in a BCF 2.1 file, opened as DlgMain.OpenProject does; gives its
+        // default viewpoint as DlgMain.FindViewpoint does.
+        AttachmentLibrary.Viewpoint2 Open(string components, string planes)
+        {
+            string file = Path.Combine(temp, "zoom.bcfzip"), topic = Path.Combine(temp, "bcf", "t");
+            Directory.CreateDirectory(topic);
+            File.WriteAllText(Path.Combine(topic, "markup.bcf"), "<Markup><Topic Guid='t'><Title>Zoom</Title></Topic><Comment Guid='c'><Comment>See</Comment><Viewpoint Guid='v'/></Comment><Viewpoints Guid='v'><Viewpoint>v.bcfv</Viewpoint></Viewpoints></Markup>");
+            File.WriteAllText(Path.Combine(topic, "v.bcfv"), "<VisualizationInfo Guid='v'><Components>" + components + "</Components><PerspectiveCamera><CameraViewPoint><X>2</X><Y>3</Y><Z>4</Z></CameraViewPoint>" +
+                "<CameraDirection><X>1</X><Y>0</Y><Z>0</Z></CameraDirection><CameraUpVector><X>0</X><Y>0</Y><Z>1</Z></CameraUpVector><FieldOfView>45</FieldOfView></PerspectiveCamera>" +
+                "<ClippingPlanes>" + planes + "</ClippingPlanes></VisualizationInfo>");
+            ZipFile.CreateFromDirectory(Path.Combine(temp, "bcf"), file);
+            var session = DataModels.DataModel.Create("", "", "");
+            DlgMain.SetSettingValue(session, "me@example.org", "me@example.org");
+            DlgMain.RemoveSettingAt(session, DlgMain.GetSettingCount(session));
+            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            DlgMain.LoadItemFile(model, file);
+            var issue = (IssueModel.Issue)DlgMain.GetEntryAt(model, 0);
+            Assert.True(DlgMain.GetItemCount(issue) > 0 && DlgMain.TestStoredFlag(issue));
+            return (AttachmentLibrary.Viewpoint2)DlgMain.GetFirstItem(issue);
+        }
+
+        string Comp(string name) => "<Component IfcGuid='" + (name == null ? IfcGuid.ToIfcGuid(Guid.NewGuid()) : Ifc(name)) + "'/>";
+
+        [Fact]
+        public void FullZoomShowsTheViewpointsItemsSelectionColourCameraAndPlanesAndReportsTheMissingOne()
+        {
+            var vp = Open("<Selection>" + Comp("Column C1") + "</Selection><Visibility DefaultVisibility='false'><Exceptions>" + Comp("Column C1") + Comp("Duct D1") + Comp(null) +
+                "</Exceptions></Visibility><Coloring><Color Color='FF0000'>" + Comp("Duct D1") + "</Color></Coloring>",
+                "<ClippingPlane><Location><X>0</X><Y>0</Y><Z>3</Z></Location><Direction><X>0</X><Y>0</Y><Z>1</Z></Direction></ClippingPlane>");
+            Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, AppConfiguration.zoomToMode == ZoomToMode.FullZoom, false));
+
+            var visible = doc.Models[0].RootItem.DescendantsAndSelf.Where(i => i.HasGeometry && !i.IsHidden && !i.Ancestors.Any(a => a.IsHidden));
+            Assert.Equal(new[] { "Column C1", "Duct D1" }, visible.Select(i => i.DisplayName));
+            Assert.Equal(new[] { Item("Column C1") }, doc.CurrentSelection.SelectedItems);
+            var red = Item("Duct D1").FindFirstGeometry().ActiveColor;
+            Assert.Equal((1.0, 0.0, 0.0), (red.R, red.G, red.B));
+            var camera = doc.CurrentViewpoint.CreateCopy();
+            Assert.Equal((2.0, 3.0, 4.0), (camera.Position.X, camera.Position.Y, camera.Position.Z));
+            Assert.Equal(45, camera.HeightField * 180 / Math.PI, 6);
+            var r = camera.Rotation; // looking along +X with Z up
+            Assert.Equal(new[] { 0.5, -0.5, -0.5, 0.5 }, new[] { r.A, r.B, r.C, r.D }.Select(x => Math.Round(x * Math.Sign(r.D), 9)));
+            Assert.Contains("\"Enabled\":true,\"Normal\":[0,0,-1],\"Distance\":-3}", doc.ActiveView.GetClippingPlanes());
+            Assert.Equal(new[] { PRIVIVEX.Localization.GetText(AppConfiguration.COMPONENTS_NOT_ALL_FOUND) }, shown);
+        }
+    }
+}
