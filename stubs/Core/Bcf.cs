@@ -171,10 +171,12 @@ namespace CoreLibrary
         static XElement Visualization(Viewpoint2 v)
         {
             XElement Comp(NativeHandle c) => new XElement("Component", new XAttribute("IfcGuid", c.IfcGuid));
+            // visible components are shown alone (the rest hidden); else the hidden ones are those neither selected nor coloured
+            bool alone = v.Components.Any(c => c.Visible);
             var x = new XElement("VisualizationInfo", new XAttribute("Guid", v.Guid),
                 new XElement("Components",
                     new XElement("Selection", v.Components.Where(c => c.Selected).Select(Comp)),
-                    new XElement("Visibility", new XAttribute("DefaultVisibility", "true"), new XElement("Exceptions", v.Components.Where(c => !c.Visible).Select(Comp))),
+                    new XElement("Visibility", new XAttribute("DefaultVisibility", !alone), new XElement("Exceptions", v.Components.Where(c => alone ? c.Visible : !c.Selected && c.Color.Length == 0).Select(Comp))),
                     new XElement("Coloring", v.Components.Where(c => c.Color.Length > 0).GroupBy(c => c.Color).Select(g => new XElement("Color", new XAttribute("Color", g.Key), g.Select(Comp))))));
             if (v.CameraType != 0)
                 x.Add(new XElement(v.CameraType == 1 ? "OrthogonalCamera" : "PerspectiveCamera", Xyz("CameraViewPoint", v.Position), Xyz("CameraDirection", v.Direction), Xyz("CameraUpVector", v.Up),
@@ -191,10 +193,11 @@ namespace CoreLibrary
             foreach (var g in Guids(comps?.Element("Selection"))) v.AddComponent(g, "", true, false);
             var vis = comps?.Element("Visibility");
             bool def = (bool?)vis?.Attribute("DefaultVisibility") ?? true;
-            foreach (var g in Guids(vis?.Element("Exceptions"))) { v.AddComponent(g, "", false, false); v.Components.First(c => c.IfcGuid == g).Visible = !def; }
+            var exceptions = Guids(vis?.Element("Exceptions")).ToList();
+            foreach (var g in exceptions) v.AddComponent(g, "", false, false);
             foreach (var c in comps?.Element("Coloring")?.Elements("Color") ?? Enumerable.Empty<XElement>())
                 foreach (var g in Guids(c)) { var old = v.Components.FirstOrDefault(k => k.IfcGuid == g); v.AddComponent(g, (string)c.Attribute("Color"), false, false); }
-            foreach (var c in v.Components.Where(k => !Guids(vis?.Element("Exceptions")).Contains(k.IfcGuid))) c.Visible = def;
+            foreach (var c in v.Components) c.Visible = !def && exceptions.Contains(c.IfcGuid);
             var cam = x.Element("OrthogonalCamera") ?? x.Element("PerspectiveCamera");
             if (cam != null)
                 v.SetCamera(cam.Name.LocalName == "OrthogonalCamera" ? 1u : 2u, Xyz(cam.Element("CameraViewPoint")), Xyz(cam.Element("CameraDirection")), Xyz(cam.Element("CameraUpVector")), D(cam.Element("ViewToWorldScale") ?? cam.Element("FieldOfView")));

@@ -63,14 +63,18 @@ namespace BCF_Manager.Tests
 
         string Comp(string name) => "<Component IfcGuid='" + (name == null ? IfcGuid.ToIfcGuid(Guid.NewGuid()) : Ifc(name)) + "'/>";
 
+        // Column C1 and Duct D1 shown alone with a third component not in the model, the column
+        // selected, the duct red; the section plane cuts above 3 m.
+        string ShownSelectedColouredMissing => "<Selection>" + Comp("Column C1") + "</Selection><Visibility DefaultVisibility='false'><Exceptions>" + Comp("Column C1") + Comp("Duct D1") + Comp(null) +
+            "</Exceptions></Visibility><Coloring><Color Color='FF0000'>" + Comp("Duct D1") + "</Color></Coloring>";
+        const string Plane = "<ClippingPlane><Location><X>0</X><Y>0</Y><Z>3</Z></Location><Direction><X>0</X><Y>0</Y><Z>1</Z></Direction></ClippingPlane>";
+        const string PlaneSet = "\"Enabled\":true,\"Normal\":[0,0,-1],\"Distance\":-3}";
+
         [Fact]
         public void FullZoomShowsTheViewpointsItemsSelectionColourCameraAndPlanesAndReportsTheMissingOne()
         {
-            var vp = Open("<Selection>" + Comp("Column C1") + "</Selection><Visibility DefaultVisibility='false'><Exceptions>" + Comp("Column C1") + Comp("Duct D1") + Comp(null) +
-                "</Exceptions></Visibility><Coloring><Color Color='FF0000'>" + Comp("Duct D1") + "</Color></Coloring>",
-                "<ClippingPlane><Location><X>0</X><Y>0</Y><Z>3</Z></Location><Direction><X>0</X><Y>0</Y><Z>1</Z></Direction></ClippingPlane>");
-            Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, AppConfiguration.zoomToMode == ZoomToMode.FullZoom, false));
-
+            var vp = Open(ShownSelectedColouredMissing, Plane);
+            Assert.Empty(Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, AppConfiguration.zoomToMode == ZoomToMode.FullZoom, false)));
             var visible = doc.Models[0].RootItem.DescendantsAndSelf.Where(i => i.HasGeometry && !i.IsHidden && !i.Ancestors.Any(a => a.IsHidden));
             Assert.Equal(new[] { "Column C1", "Duct D1" }, visible.Select(i => i.DisplayName));
             Assert.Equal(new[] { Item("Column C1") }, doc.CurrentSelection.SelectedItems);
@@ -81,8 +85,37 @@ namespace BCF_Manager.Tests
             Assert.Equal(45, camera.HeightField * 180 / Math.PI, 6);
             var r = camera.Rotation; // looking along +X with Z up
             Assert.Equal(new[] { 0.5, -0.5, -0.5, 0.5 }, new[] { r.A, r.B, r.C, r.D }.Select(x => Math.Round(x * Math.Sign(r.D), 9)));
-            Assert.Contains("\"Enabled\":true,\"Normal\":[0,0,-1],\"Distance\":-3}", doc.ActiveView.GetClippingPlanes());
+            Assert.Contains(PlaneSet, doc.ActiveView.GetClippingPlanes());
             Assert.Equal(new[] { PRIVIVEX.Localization.GetText(AppConfiguration.COMPONENTS_NOT_ALL_FOUND) }, shown);
+        }
+
+        [Fact]
+        public void DefaultVisibilityLeavesEverythingShownButTheExceptions()
+        {
+            var vp = Open("<Selection>" + Comp("Column C1") + "</Selection><Visibility DefaultVisibility='true'><Exceptions>" + Comp("Wall North") + Comp("Wall South") +
+                "</Exceptions></Visibility><Coloring><Color Color='FF0000'>" + Comp("Duct D1") + "</Color></Coloring>", "");
+            Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, true, false));
+            Assert.Equal(new[] { "Wall North", "Wall South" }, doc.Models[0].RootItem.DescendantsAndSelf.Where(i => i.IsHidden).Select(i => i.DisplayName));
+            Assert.Equal(new[] { Item("Column C1") }, doc.CurrentSelection.SelectedItems);
+            Assert.Empty(shown);
+        }
+
+        // Quick zoom (DlgMain.27.cs:135): the components are not looked up, so hiding, colours and
+        // selection stay as they are and no component is reported missing; camera and planes change.
+        [Fact]
+        public void QuickZoomMovesOnlyTheCameraAndPlanes()
+        {
+            var vp = Open(ShownSelectedColouredMissing, Plane);
+            doc.Models.SetHidden(new[] { Item("Slab") }, true);
+            doc.CurrentSelection.CopyFrom(new[] { Item("Pipe P1") });
+            AppConfiguration.zoomToMode = ZoomToMode.QuickZoom;
+            Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, AppConfiguration.zoomToMode == ZoomToMode.FullZoom, false));
+            Assert.Equal(new[] { "Slab" }, doc.Models[0].RootItem.DescendantsAndSelf.Where(i => i.IsHidden).Select(i => i.DisplayName));
+            Assert.Equal(new[] { Item("Pipe P1") }, doc.CurrentSelection.SelectedItems);
+            Assert.Same(Item("Duct D1").FindFirstGeometry().OriginalColor, Item("Duct D1").FindFirstGeometry().ActiveColor);
+            Assert.Equal(2.0, doc.CurrentViewpoint.CreateCopy().Position.X);
+            Assert.Contains(PlaneSet, doc.ActiveView.GetClippingPlanes());
+            Assert.Empty(shown);
         }
     }
 }
