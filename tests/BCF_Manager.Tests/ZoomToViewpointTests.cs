@@ -89,6 +89,8 @@ namespace BCF_Manager.Tests
             Assert.Equal(new[] { PRIVIVEX.Localization.GetText(AppConfiguration.COMPONENTS_NOT_ALL_FOUND) }, shown);
         }
 
+        // With a visible default, the viewpoint's exceptions are the hidden items: the selected and
+        // coloured ones are not shown alone.
         [Fact]
         public void DefaultVisibilityLeavesEverythingShownButTheExceptions()
         {
