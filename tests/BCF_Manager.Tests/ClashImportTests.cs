@@ -23,15 +23,11 @@ namespace BCF_Manager.Tests
         readonly LocalStore store = new LocalStore("Tower");
         readonly BcfModel.DataModel project;
 
-        static string Source([CallerFilePath] string src = "") => src;
-
         public ClashImportTests()
         {
-            Application.ActiveDocument = ModelFile.Read(Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
-            AppConfiguration.mDataModel = DataModels.DataModel.Create("", store.Root, "");
+            Application.ActiveDocument = LocalStore.ExampleModel();
+            AppConfiguration.mDataModel = store.Open("anna@example.org");
             AppConfiguration.mWS_Params.IsEnabled = true;
-            Modal.Run(() => AppConfiguration.mDataModel.Connect(store.Root, string.Empty, false), w => LocalStore.SignIn(w, "anna@example.org"));
-            DlgMain.RemoveSettingAt(AppConfiguration.mDataModel, 0);
             project = (BcfModel.DataModel)DlgMain.GetIssueValue(AppConfiguration.mDataModel);
         }
 

@@ -19,8 +19,7 @@ namespace BCF_Manager.Tests
     // section box around the selection.
     public class HostDocumentTests
     {
-        static readonly Document Doc = ModelFile.Read(Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
-        static string Source([CallerFilePath] string path = null) => path;
+        static readonly Document Doc = LocalStore.ExampleModel();
         static ModelItem Item(string name) => Doc.Models[0].RootItem.DescendantsAndSelf.First(i => i.DisplayName == name);
 
         public HostDocumentTests()

@@ -28,17 +28,12 @@ namespace BCF_Manager.Tests
         public IdsPaletteTests()
         {
             File.WriteAllText(Path.Combine(store.Root, "Bridge", "office.ids"), Ids);
-            var session = DataModels.DataModel.Create("", store.Root, "");
-            Modal.Run(() => session.Connect(store.Root, string.Empty, false), window => LocalStore.SignIn(window, "anna@example.org"));
-            DlgMain.RemoveSettingAt(session, 0); // opens the project
-            AppConfiguration.mDataModel = session;
+            AppConfiguration.mDataModel = store.Open("anna@example.org");
             IDSPaletteController.Documents = IdsPaletteSources.ProjectIdsDocuments; // as the form does
             controller = new IDSPaletteController(model, Localization.GetText(AppConfiguration.GUI_IDS_PALETTE_DISCONNECTED));
         }
 
         public void Dispose() => store.Dispose();
-
-        static string Source([CallerFilePath] string path = null) => path;
 
         // IDSPaletteView_Loaded pushes the connection state; its property-change branches then list the
         // sets selecting the first (LoadIDSSpecificationSets) and have the controller build its page
@@ -71,7 +66,7 @@ namespace BCF_Manager.Tests
         [Fact]
         public void SearchBySelectedClassesAndByTextHidesTheOthers()
         {
-            Document doc = ModelFile.Read(Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
+            Document doc = LocalStore.ExampleModel();
             Autodesk.Navisworks.Api.Application.ActiveDocument = doc;
             doc.CurrentSelection.CopyFrom(doc.Models[0].RootItem.DescendantsAndSelf.Where(i => i.DisplayName.StartsWith("Wall")));
             Load();

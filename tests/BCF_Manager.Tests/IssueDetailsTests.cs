@@ -62,9 +62,7 @@ namespace BCF_Manager.Tests
         // Signs in to the store and opens its project, as the panel's connect does.
         BcfModel.DataModel Open(string user)
         {
-            var session = DataModels.DataModel.Create("", store.Root, "");
-            Modal.Run(() => session.Connect(store.Root, string.Empty, false), window => LocalStore.SignIn(window, user));
-            DlgMain.RemoveSettingAt(session, 0);
+            var session = store.Open(user);
             DlgMain.RegisterDataModel(session);
             return (BcfModel.DataModel)DlgMain.GetIssueValue(session);
         }

@@ -21,12 +21,9 @@ namespace BCF_Manager.Tests
         readonly string temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
         readonly BcfModel.DataModel model;
 
-        static string Source([CallerFilePath] string src = "") => src;
-
         public IssueDialogTests()
         {
-            Autodesk.Navisworks.Api.Application.ActiveDocument = Autodesk.Navisworks.Api.ModelFile.Read(
-                Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
+            Autodesk.Navisworks.Api.Application.ActiveDocument = LocalStore.ExampleModel();
             Directory.CreateDirectory(Path.GetDirectoryName(AppConfiguration.FILE_SNAPSHOT)); // the plug-in's data folder, as installed
             App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.4.cs:332)
             App_Interface.lblProgress = new Label();

@@ -1,11 +1,13 @@
 using System;
 using System.IO;
+using System.Runtime.CompilerServices;
 using System.Windows.Forms;
+using Autodesk.Navisworks.Api;
 
 namespace BCF_Manager.Tests
 {
     // A local project store in a temp folder (the server address: one folder per project) and the
-    // answer to the core's sign-in window, for the tests that connect to the store.
+    // answer to the core's sign-in window, for the tests that connect to the store; the start's model.
     internal sealed class LocalStore : IDisposable
     {
         internal readonly string Temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
@@ -19,6 +21,19 @@ namespace BCF_Manager.Tests
         }
 
         public void Dispose() => Directory.Delete(Temp, true);
+
+        // A session signed in to the store (as the connect dialog's Connect(space, "", switchUser)
+        // does, through the library's sign-in window) with its first project open.
+        internal DataModels.DataModel Open(string user)
+        {
+            var session = DataModels.DataModel.Create("", Root, "");
+            Modal.Run(() => session.Connect(Root, string.Empty, false), window => SignIn(window, user));
+            DlgMain.RemoveSettingAt(session, 0);
+            return session;
+        }
+
+        // The start's model file, stubs/Host/example-model.xml.
+        internal static Document ExampleModel([CallerFilePath] string src = "") => ModelFile.Read(Path.Combine(Path.GetDirectoryName(src), "..", "..", "stubs", "Host", "example-model.xml"));
 
         internal static void SignIn(Form window, string user, string password = "secret")
         {

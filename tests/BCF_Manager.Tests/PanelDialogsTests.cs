@@ -23,8 +23,7 @@ namespace BCF_Manager.Tests
     public class PanelDialogsTests : IDisposable
     {
         readonly LocalStore store = new LocalStore("Tower");
-        static string Source([CallerFilePath] string src = "") => src;
-        static readonly Document Doc = ModelFile.Read(Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
+        static readonly Document Doc = LocalStore.ExampleModel();
 
         public PanelDialogsTests() => Autodesk.Navisworks.Api.Application.ActiveDocument = Doc;
 
@@ -32,16 +31,7 @@ namespace BCF_Manager.Tests
 
         static Control Find(Form form, string name) => form.Controls.Find(name, true).Single();
 
-        // A session of the local project store signed in, with its first project open.
-        DataModels.DataModel Session(string user)
-        {
-            var session = DataModels.DataModel.Create("", store.Root, "");
-            Modal.Run(() => session.Connect(store.Root, string.Empty, false), window => LocalStore.SignIn(window, user));
-            DlgMain.RemoveSettingAt(session, 0);
-            return session;
-        }
-
-        BcfModel.DataModel SignIn(string user) => (BcfModel.DataModel)DlgMain.GetIssueValue(Session(user));
+        BcfModel.DataModel SignIn(string user) => (BcfModel.DataModel)DlgMain.GetIssueValue(store.Open(user));
 
         static bool Publish(Issue issue, Dictionary<string, Issue> problems) => AppConfiguration.ProcessEntry(issue, problems, false);
 
@@ -75,7 +65,7 @@ namespace BCF_Manager.Tests
             IssueEditForm.SetIssueTitle(first, "Slab opening missing");
             ImageTools.ImageConverter.AddCommentToIssues(new List<Issue> { first }, "Needs a trimmer");
             Publish(first, new Dictionary<string, Issue>());
-            var session = Session("ben@example.org");
+            var session = store.Open("ben@example.org");
             DlgMain.RegisterDataModel(session);
             var issue = ((BcfModel.DataModel)DlgMain.GetIssueValue(session)).Issues.Single();
             ImageTools.ImageConverter.AddCommentToIssues(new List<Issue> { issue }, "Checked on site");

@@ -48,15 +48,7 @@ namespace BCF_Manager.Tests
             i.GetStatusText(), m.GetTypeName(i.Type), i.Priority == uint.MaxValue ? "" : m.GetPriorityName(i.Priority), m.getUser(i.Owner),
             string.Join(";", i.Comments.Select(c => c.Text + "@" + c.Viewpoint?.Components.Count)))));
 
-        // A session of the local project store signed in (through the library's sign-in window, as the
-        // connect dialog's Connect(space, "", switchUser) does) and with its first project open.
-        DataModels.DataModel SignIn(string user)
-        {
-            var session = DataModels.DataModel.Create("", Store, "");
-            Modal.Run(() => session.Connect(Store, string.Empty, false), window => LocalStore.SignIn(window, user));
-            DlgMain.RemoveSettingAt(session, 0);
-            return session;
-        }
+        DataModels.DataModel SignIn(string user) => store.Open(user);
 
         static bool Publish(Issue issue, Dictionary<string, Issue> problems) => AppConfiguration.ProcessEntry(issue, problems, false);
 

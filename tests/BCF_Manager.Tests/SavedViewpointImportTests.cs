@@ -25,16 +25,12 @@ namespace BCF_Manager.Tests
         readonly List<string> steps = new List<string>();
         int reloads;
 
-        static string Source([CallerFilePath] string src = "") => src;
         static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         public SavedViewpointImportTests()
         {
-            Autodesk.Navisworks.Api.Application.ActiveDocument = Autodesk.Navisworks.Api.ModelFile.Read(
-                Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
-            var session = DataModels.DataModel.Create("", store.Root, "");
-            Modal.Run(() => session.Connect(store.Root, string.Empty, false), w => LocalStore.SignIn(w, "anna@example.org"));
-            DlgMain.RemoveSettingAt(session, 0);
+            Autodesk.Navisworks.Api.Application.ActiveDocument = LocalStore.ExampleModel();
+            var session = store.Open("anna@example.org");
             AppConfiguration.mDataModel = session;
             AppConfiguration.mWS_Params.IsEnabled = true; // connected, as the connect dialog leaves it (ProjectConnectForm.2.cs:153)
             project = (BcfModel.DataModel)DlgMain.GetIssueValue(session);

@@ -23,13 +23,12 @@ namespace BCF_Manager.Tests
         readonly Document doc;
         readonly List<string> shown = new List<string>();
 
-        static string Source([CallerFilePath] string src = "") => src;
         ModelItem Item(string name) => doc.Models[0].RootItem.DescendantsAndSelf.First(i => i.DisplayName == name);
         string Ifc(string name) => IfcGuid.ToIfcGuid(Item(name).InstanceGuid);
 
         public ZoomToViewpointTests()
         {
-            Application.ActiveDocument = doc = ModelFile.Read(Path.Combine(Path.GetDirectoryName(Source()), "..", "..", "stubs", "Host", "example-model.xml"));
+            Application.ActiveDocument = doc = LocalStore.ExampleModel();
             App_Interface.pbVisibleComponents = new ProgressBar(); // as the panel sets them (DlgMain.4.cs:332)
             App_Interface.lblProgress = new Label();
             ColoredItemFinder.isModelCollectionChanged = true; // the document's models were loaded
