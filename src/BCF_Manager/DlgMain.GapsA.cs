@@ -32,7 +32,15 @@ namespace BCF_Manager
         private void OnSaveClick(object sender, EventArgs e)
         {
             TrackEvent(GetAnalyticsCategory(), GetSaveBcfEvent());
-            TrySaveFile(AppConfiguration.mDataModel, out _);
+            try
+            {
+                TrySaveFile(AppConfiguration.mDataModel, out _);
+            }
+            catch (Exception ex)
+            {
+                // The "export unavailable" box is WPF, which cannot load where WPF does not run.
+                LogMessage(ex);
+            }
         }
 
         private void OnPublishClick(object sender, EventArgs e) => PublishTopicFolders();
