@@ -19,7 +19,8 @@ namespace BCF_Manager.Tests
     public class IssueDialogTests : IDisposable
     {
         readonly string temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
-        readonly BcfModel.DataModel model;
+        BcfModel.DataModel model;
+        LocalStore store;
 
         public IssueDialogTests()
         {
@@ -35,22 +36,57 @@ namespace BCF_Manager.Tests
             model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
         }
 
-        public void Dispose() { if (Directory.Exists(temp)) Directory.Delete(temp, true); }
+        public void Dispose()
+        {
+            AppConfiguration.mWS_Params.IsEnabled = false;
+            store?.Dispose();
+            if (Directory.Exists(temp)) Directory.Delete(temp, true);
+        }
+
+        // An online project of the local store instead, signed in as anna (its project leader), as the
+        // connect dialog leaves it (ProjectConnectForm.2.cs:153), with issues of the given descriptions.
+        List<Issue> Online(params string[] descriptions)
+        {
+            store = new LocalStore("Tower");
+            var session = store.Open("anna@example.org");
+            DlgMain.RegisterDataModel(session);
+            AppConfiguration.mWS_Params.IsEnabled = true;
+            model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            model.AddUser("ben@example.org", "Ben", 1);
+            return descriptions.Select(d => { var i = model.NewIssue(); IssueEditForm.SetIssueTitle(i, "Door clash"); IssueEditForm.SetIssueDescription(i, d); return i; }).ToList();
+        }
 
         static T Field<T>(Form form, string name) => (T)typeof(IssueEditForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
         // Fills the title and the description, gives whether OK could be pressed and presses it. (The
         // type and priority cannot be set: their boxes' value member is a hidden string, so the chosen
         // entry is read as value 0, IssueEditForm.4.cs:128 / IssueEditForm.10.cs:316.)
-        static Action<Form> Answer(string title, string description, Action<bool> okEnabled = null) => form =>
+        static Action<Form> Answer(string title, string description, Action<bool> okEnabled = null) => Answer(form =>
         {
-            if (!(form is IssueEditForm)) return;
             Field<TextBox>(form, "txtSubjectTopic").Text = title;
             Field<TextBox>(form, "txtDescription").Text = description;
+        }, okEnabled);
+
+        static Action<Form> Answer(Action<Form> fill, Action<bool> okEnabled = null) => form =>
+        {
+            if (!(form is IssueEditForm)) return;
+            fill(form);
             var ok = Field<Button>(form, "btnOk");
             okEnabled?.Invoke(ok.Enabled);
             ok.PerformClick();
         };
+
+        // The panel's call on the selected issues (DlgMain.15.cs:191 edit, :266 add comment, :330
+        // edit comment), then its SaveIssues on OK.
+        DialogResult Show(List<Issue> issues, AppConfiguration.ActionNames action, Action<Form> answer, uint comment = uint.MaxValue)
+        {
+            bool added = false;
+            DialogResult result = DialogResult.None;
+            Modal.Run(() => result = new IssueEditForm().ShowIssueDialog(ref issues, comment, ref added, action,
+                temp, null, App_Interface.CreateSnapshot, App_Interface.OkToSetView, View, false, false), answer);
+            if (result == DialogResult.OK) issues.ForEach(i => i.Apply());
+            return result;
+        }
 
         // AddIssue (DlgMain.14.cs:13): snapshot of the view into the captured-images folder, the
         // dialog with it, then the temporary picture removed.
@@ -86,13 +122,7 @@ namespace BCF_Manager.Tests
         public void EditedIssueTakesTheDialogsNewTexts()
         {
             Add(Answer("Slab opening missing", "Level 2, grid C"));
-            var issues = new List<Issue> { model.Issues.Single() };
-            bool added = false;
-            DialogResult result = DialogResult.None;
-            Modal.Run(() => result = new IssueEditForm().ShowIssueDialog(ref issues, uint.MaxValue, ref added, AppConfiguration.ActionNames.EditIssue,
-                temp, null, App_Interface.CreateSnapshot, App_Interface.OkToSetView, View, false, false), Answer("Slab opening closed", "Level 2, grid D"));
-            issues.ForEach(i => i.Apply());
-            Assert.Equal(DialogResult.OK, result);
+            Assert.Equal(DialogResult.OK, Show(model.Issues.ToList(), AppConfiguration.ActionNames.EditIssue, Answer("Slab opening closed", "Level 2, grid D")));
             Assert.Equal("Slab opening closed|Level 2, grid D", model.Issues.Single().Title + "|" + model.Issues.Single().Description);
         }
 
@@ -107,6 +137,27 @@ namespace BCF_Manager.Tests
             bool? enabled = null;
             Add(Answer(title, "", e => enabled = e));
             Assert.False(enabled);
+        }
+
+        // CreateIssue on several issues (online: the panel refuses several offline, DlgMain.15.cs:172).
+        // Their descriptions and owners differ, so those boxes start blank; the owner chosen and the
+        // comment land on both, the description left blank keeps each issue's own.
+        [Fact]
+        public void SeveralIssuesTakeTheChangedFieldsAndKeepTheVariousOnes()
+        {
+            var issues = Online("Level 2, grid C", "Level 3, grid A");
+            issues[0].SetOwner(model.IndexOfUser("anna@example.org"));
+            var shown = new List<string>();
+            Assert.Equal(DialogResult.OK, Show(issues, AppConfiguration.ActionNames.EditIssue, Answer(form =>
+            {
+                var owner = Field<ComboBox>(form, "cmbAssignedTo");
+                shown.Add(owner.Text + "|" + Field<TextBox>(form, "txtDescription").Text + "|" + Field<TextBox>(form, "txtSubjectTopic").Enabled);
+                owner.SelectedItem = owner.Items.Cast<IssueLists.LabeledEntry>().Single(u => u.Id == model.IndexOfUser("ben@example.org"));
+                Field<TextBox>(form, "txtComment").Text = "Checked on site";
+            })));
+            Assert.Equal(new[] { "||False" }, shown);
+            Assert.Equal(new[] { "Level 2, grid C|ben@example.org|Checked on site", "Level 3, grid A|ben@example.org|Checked on site" },
+                issues.Select(i => i.Description + "|" + i.AssignedTo.Email + "|" + string.Join(",", i.Comments.Select(c => c.Text))));
         }
     }
 }
