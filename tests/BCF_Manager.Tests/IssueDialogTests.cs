@@ -53,7 +53,41 @@ namespace BCF_Manager.Tests
             AppConfiguration.mWS_Params.IsEnabled = true;
             model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
             model.AddUser("ben@example.org", "Ben", 1);
-            return descriptions.Select(d => { var i = model.NewIssue(); IssueEditForm.SetIssueTitle(i, "Door clash"); IssueEditForm.SetIssueDescription(i, d); return i; }).ToList();
+            return Issues(descriptions);
+        }
+
+        List<Issue> Issues(params string[] descriptions) => descriptions.Select(d =>
+        {
+            var issue = model.NewIssue();
+            IssueEditForm.SetIssueTitle(issue, "Door clash");
+            IssueEditForm.SetIssueDescription(issue, d);
+            return issue;
+        }).ToList();
+
+        // Clicks a button of the dialog whose handler may open a window (file dialog, message box).
+        static void Click(Form form, string button, Action<Form> answer = null) => Modal.Run(() => Field<Button>(form, button).PerformClick(), answer);
+
+        // A small picture file and the answer to the file dialog that picks it (its file name box, Open).
+        string Picture()
+        {
+            Directory.CreateDirectory(temp);
+            string path = Path.Combine(temp, "photo.png");
+            using (var picture = new Bitmap(8, 8)) picture.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            return path;
+        }
+
+        static void Pick(Form fileDialog, string path)
+        {
+            fileDialog.Controls.OfType<ComboBox>().Last(c => c.GetType() == typeof(ComboBox)).Text = path;
+            fileDialog.Controls.OfType<Button>().Single(b => b.Text == "Open").PerformClick();
+        }
+
+        // The picture through one of the dialog's capture buttons: a file or the view.
+        void Capture(Form form, string source)
+        {
+            string path = Picture();
+            if (source == "file") Click(form, "btnChangeSnapshot", d => Pick(d, path));
+            else Click(form, "btnTakeSnapshot");
         }
 
         static T Field<T>(Form form, string name) => (T)typeof(IssueEditForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -158,6 +192,68 @@ namespace BCF_Manager.Tests
             Assert.Equal(new[] { "||False" }, shown);
             Assert.Equal(new[] { "Level 2, grid C|ben@example.org|Checked on site", "Level 3, grid A|ben@example.org|Checked on site" },
                 issues.Select(i => i.Description + "|" + i.AssignedTo.Email + "|" + string.Join(",", i.Comments.Select(c => c.Text))));
+        }
+
+        // AddIssueComment (DlgMain.15.cs:238) on two issues: the text and the picture of each capture
+        // source land on both, as a new comment with a viewpoint holding the picture. (Mono's clipboard
+        // gives no picture back, Clipboard.GetImage() is null: the paste is tested for its error.)
+        [Theory]
+        [InlineData("file")]
+        [InlineData("view")]
+        public void CommentWithPictureLandsOnEverySelectedIssue(string source)
+        {
+            var issues = Issues("Level 2, grid C", "Level 3, grid A");
+            Assert.Equal(DialogResult.OK, Show(issues, AppConfiguration.ActionNames.AddComment, Answer(form =>
+            {
+                Field<TextBox>(form, "txtComment").Text = "See picture";
+                Capture(form, source);
+            })));
+            Assert.All(issues, i => Assert.Equal("See picture|True", string.Join(",", i.Comments.Select(c => c.Text + "|" + c.HasSnapshot()))));
+        }
+
+        // A comment needs text or a new picture for OK; blank text alone is not stored.
+        [Theory]
+        [InlineData("", false, false, "")]
+        [InlineData("  ", false, true, "")]
+        [InlineData("", true, true, "|True")]
+        public void EmptyCommentNeedsAPicture(string text, bool picture, bool okEnabled, string added)
+        {
+            var issues = Issues("Level 2, grid C");
+            bool? enabled = null;
+            Show(issues, AppConfiguration.ActionNames.AddComment, Answer(form =>
+            {
+                Field<TextBox>(form, "txtComment").Text = text;
+                if (picture) Capture(form, "file");
+            }, e => enabled = e));
+            Assert.Equal(okEnabled, enabled);
+            Assert.Equal(added, string.Join(",", issues[0].Comments.Select(c => c.Text + "|" + c.HasSnapshot())));
+        }
+
+        // Paste with no picture on the clipboard: the dialog says so and the comment stays unsaveable.
+        [Fact]
+        public void PasteWithoutPictureIsReported()
+        {
+            Clipboard.Clear();
+            var shown = new List<string>();
+            bool? enabled = null;
+            Show(Issues("Level 2, grid C"), AppConfiguration.ActionNames.AddComment, Answer(form => shown = Modal.Run(() => Field<Button>(form, "btnPasteSnapshot").PerformClick()), e => enabled = e));
+            Assert.StartsWith("MessageBoxForm", Assert.Single(shown)); // its text is drawn, not a control
+            Assert.False(enabled);
+        }
+
+        // EditIssueComment (DlgMain.15.cs:306) on the issue's first comment: the new text and picture
+        // replace the comment's.
+        [Fact]
+        public void EditedCommentTakesTheNewTextAndPicture()
+        {
+            var issues = Issues("Level 2, grid C");
+            ImageTools.ImageConverter.AddCommentToIssues(issues, "Needs a trimmer");
+            Assert.Equal(DialogResult.OK, Show(issues, AppConfiguration.ActionNames.EditComment, Answer(form =>
+            {
+                Field<TextBox>(form, "txtComment").Text = "Trimmer placed";
+                Capture(form, "file");
+            }), 0));
+            Assert.Equal("Trimmer placed|True", string.Join(",", issues[0].Comments.Select(c => c.Text + "|" + c.HasSnapshot())));
         }
     }
 }
