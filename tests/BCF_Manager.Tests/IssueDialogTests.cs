@@ -48,12 +48,18 @@ namespace BCF_Manager.Tests
         List<Issue> Online(params string[] descriptions)
         {
             store = new LocalStore("Tower");
-            var session = store.Open("anna@example.org");
-            DlgMain.RegisterDataModel(session);
+            SignIn("anna@example.org");
             AppConfiguration.mWS_Params.IsEnabled = true;
-            model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
             model.AddUser("ben@example.org", "Ben", 1);
+            CoreLibrary.Store.SaveProject(model); // the store's member list
             return Issues(descriptions);
+        }
+
+        void SignIn(string user)
+        {
+            var session = store.Open(user);
+            DlgMain.RegisterDataModel(session);
+            model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
         }
 
         List<Issue> Issues(params string[] descriptions) => descriptions.Select(d =>
@@ -68,12 +74,21 @@ namespace BCF_Manager.Tests
         static void Click(Form form, string button, Action<Form> answer = null) => Modal.Run(() => Field<Button>(form, button).PerformClick(), answer);
 
         // A small picture file and the answer to the file dialog that picks it (its file name box, Open).
-        string Picture()
+        string Picture(int width = 8)
         {
             Directory.CreateDirectory(temp);
             string path = Path.Combine(temp, "photo.png");
-            using (var picture = new Bitmap(8, 8)) picture.Save(path, System.Drawing.Imaging.ImageFormat.Png);
+            using (var picture = new Bitmap(width, 8)) picture.Save(path, System.Drawing.Imaging.ImageFormat.Png);
             return path;
+        }
+
+        static int PictureWidth(CommentModel.Comment2 comment)
+        {
+            if (!comment.HasSnapshot()) return 0;
+            var buffer = comment.Viewpoint.GetSnapshot();
+            var bytes = new byte[buffer.GetSize()];
+            buffer.GetBytes(bytes, buffer.GetSize());
+            using (var image = Image.FromStream(new MemoryStream(bytes))) return image.Width;
         }
 
         static void Pick(Form fileDialog, string path)
@@ -85,9 +100,9 @@ namespace BCF_Manager.Tests
         // The picture through one of the dialog's capture buttons: a file or the view.
         void Capture(Form form, string source)
         {
+            if (source == "view") { Click(form, "btnTakeSnapshot"); return; }
             string path = Picture();
-            if (source == "file") Click(form, "btnChangeSnapshot", d => Pick(d, path));
-            else Click(form, "btnTakeSnapshot");
+            Click(form, "btnChangeSnapshot", d => Pick(d, path));
         }
 
         static T Field<T>(Form form, string name) => (T)typeof(IssueEditForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -241,19 +256,42 @@ namespace BCF_Manager.Tests
             Assert.False(enabled);
         }
 
-        // EditIssueComment (DlgMain.15.cs:306) on the issue's first comment: the new text and picture
-        // replace the comment's.
-        [Fact]
-        public void EditedCommentTakesTheNewTextAndPicture()
+        // EditIssueComment (DlgMain.15.cs:306) on the issue's comment with a picture: the new text
+        // replaces the comment's, and a picture from a file replaces its picture, or the delete
+        // button removes it (the dialog's edit button starts the shell's "edit" verb on a temp
+        // file, IssueEditForm.7.cs:147, and waits for the editor: not run here).
+        [Theory]
+        [InlineData("btnChangeSnapshot", 8)]
+        [InlineData("btnDeleteSnapshot", 0)]
+        public void EditedCommentTakesTheNewTextAndPicture(string button, int width)
         {
             var issues = Issues("Level 2, grid C");
             ImageTools.ImageConverter.AddCommentToIssues(issues, "Needs a trimmer");
+            issues[0].Comments[0].CreateViewpoint().SetSnapshot(File.ReadAllBytes(Picture(16)));
+            string path = Picture();
             Assert.Equal(DialogResult.OK, Show(issues, AppConfiguration.ActionNames.EditComment, Answer(form =>
             {
                 Field<TextBox>(form, "txtComment").Text = "Trimmer placed";
-                Capture(form, "file");
+                Click(form, button, d => Pick(d, path));
             }), 0));
-            Assert.Equal("Trimmer placed|True", string.Join(",", issues[0].Comments.Select(c => c.Text + "|" + c.HasSnapshot())));
+            Assert.Equal("Trimmer placed|" + width, string.Join(",", issues[0].Comments.Select(c => c.Text + "|" + PictureWidth(c))));
+        }
+
+        // Ben (editor) opens anna's comment and his own on her published issue: only the author's
+        // comment opens for editing; the other is shown read-only, without its picture buttons.
+        [Fact]
+        public void OnlyTheAuthorEditsAComment()
+        {
+            var issue = Online("Level 2, grid C")[0];
+            ImageTools.ImageConverter.AddCommentToIssues(new List<Issue> { issue }, "Needs a trimmer");
+            Assert.True(AppConfiguration.ProcessEntry(issue, new Dictionary<string, Issue>(), false));
+            SignIn("ben@example.org");
+            var issues = model.Issues.ToList();
+            ImageTools.ImageConverter.AddCommentToIssues(issues, "Trimmer placed");
+            var shown = new List<string>();
+            foreach (uint comment in new uint[] { 0, 1 })
+                Show(issues, AppConfiguration.ActionNames.EditComment, form => shown.Add(form.Text + "|" + Field<TextBox>(form, "txtComment").ReadOnly + "|" + Field<Button>(form, "btnChangeSnapshot").Enabled), comment);
+            Assert.Equal(new[] { AppConfiguration.GUI_VIEW_COMMENT + "|True|False", AppConfiguration.GUI_EDIT_COMMENT + "|False|True" }, shown);
         }
     }
 }
