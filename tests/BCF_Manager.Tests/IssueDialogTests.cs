@@ -13,9 +13,10 @@ using Xunit;
 
 namespace BCF_Manager.Tests
 {
-    // The issue dialog as the panel opens it (DlgMain.AddIssue, DlgMain.CreateIssue = edit), on an
-    // offline project in the host's document; the panel itself cannot be built (hidden string in its
-    // settings' type initializer), so the tests make its calls around the dialog.
+    // The issue dialog as the panel opens it (DlgMain.AddIssue, CreateIssue = edit, AddIssueComment,
+    // EditIssueComment), on an offline project in the host's document or an online one of the local
+    // store; the panel itself cannot be built (hidden string in its settings' type initializer), so
+    // the tests make its calls around the dialog.
     public class IssueDialogTests : IDisposable
     {
         readonly string temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
