@@ -27,6 +27,7 @@ namespace BCF_Manager.Tests
         {
             Autodesk.Navisworks.Api.Application.ActiveDocument = LocalStore.ExampleModel();
             Directory.CreateDirectory(Path.GetDirectoryName(AppConfiguration.FILE_SNAPSHOT)); // the plug-in's data folder, as installed
+            Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop)); // where Mono's file dialog opens (a bare machine has none)
             App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.4.cs:332)
             App_Interface.lblProgress = new Label();
             AppConfiguration.mWS_Params.IsEnabled = false; // offline, as the panel goes before it makes an offline project (DlgMain.25.cs:306)
