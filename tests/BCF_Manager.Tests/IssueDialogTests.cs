@@ -31,10 +31,8 @@ namespace BCF_Manager.Tests
             App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.4.cs:332)
             App_Interface.lblProgress = new Label();
             AppConfiguration.mWS_Params.IsEnabled = false; // offline, as the panel goes before it makes an offline project (DlgMain.25.cs:306)
-            var session = DataModels.DataModel.Create("", "", "");
+            var session = LocalStore.Offline();
             DlgMain.RegisterDataModel(session);
-            DlgMain.SetSettingValue(session, "me@example.org", "me@example.org");
-            DlgMain.RemoveSettingAt(session, DlgMain.GetSettingCount(session));
             model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
         }
 

@@ -32,6 +32,15 @@ namespace BCF_Manager.Tests
             return session;
         }
 
+        // An offline project, made as the panel makes one (DlgMain.13.cs CreateOfflineProject).
+        internal static DataModels.DataModel Offline()
+        {
+            var session = DataModels.DataModel.Create("", "", "");
+            DlgMain.SetSettingValue(session, "me@example.org", "me@example.org");
+            DlgMain.RemoveSettingAt(session, DlgMain.GetSettingCount(session));
+            return session;
+        }
+
         // The start's model file, stubs/Host/example-model.xml.
         internal static Document ExampleModel([CallerFilePath] string src = "") => ModelFile.Read(Path.Combine(Path.GetDirectoryName(src), "..", "..", "stubs", "Host", "example-model.xml"));
 

@@ -30,10 +30,7 @@ namespace BCF_Manager.Tests
         // DlgMain.OpenProject with CreateOfflineProject: returns the project and the dropped count.
         static BcfModel.DataModel Open(string file, out uint dropped)
         {
-            var session = DataModels.DataModel.Create("", "", "");
-            DlgMain.SetSettingValue(session, "me@example.org", "me@example.org");
-            DlgMain.RemoveSettingAt(session, DlgMain.GetSettingCount(session));
-            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(LocalStore.Offline());
             DlgMain.LoadItemFile(model, file);
             dropped = 0;
             for (uint i = 0; i < DlgMain.GetProjectIndex(model);)

@@ -50,10 +50,7 @@ namespace BCF_Manager.Tests
                 "<CameraDirection><X>1</X><Y>0</Y><Z>0</Z></CameraDirection><CameraUpVector><X>0</X><Y>0</Y><Z>1</Z></CameraUpVector><FieldOfView>45</FieldOfView></PerspectiveCamera>" +
                 "<ClippingPlanes>" + planes + "</ClippingPlanes></VisualizationInfo>");
             ZipFile.CreateFromDirectory(Path.Combine(temp, "bcf"), file);
-            var session = DataModels.DataModel.Create("", "", "");
-            DlgMain.SetSettingValue(session, "me@example.org", "me@example.org");
-            DlgMain.RemoveSettingAt(session, DlgMain.GetSettingCount(session));
-            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(LocalStore.Offline());
             DlgMain.LoadItemFile(model, file);
             var issue = (IssueModel.Issue)DlgMain.GetEntryAt(model, 0);
             Assert.True(DlgMain.GetItemCount(issue) > 0 && DlgMain.TestStoredFlag(issue));
