@@ -84,7 +84,7 @@ namespace Interop.Wrappers
     public class NativeHandle
     {
         public string IfcGuid, Color = "";
-        public bool Selected, Visible = true, Linked;
+        public bool Selected, Visible = true;
         public string GetLabel() => IfcGuid;
         public string GetTitle() => Color;
         public bool IsEnabled() => Selected;

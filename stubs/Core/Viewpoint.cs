@@ -59,11 +59,11 @@ namespace AttachmentLibrary
 
         // components
         public void PrepareComponents(uint count) => Components.Capacity = Math.Max(Components.Capacity, (int)count);
-        public void AddComponent(string ifcGuid, string color, bool selected, bool linked)
+        public void AddComponent(string ifcGuid, string color, bool selected, bool visible)
         {
             var c = Components.FirstOrDefault(x => x.IfcGuid == ifcGuid);
             if (c == null) Components.Add(c = new NativeHandle { IfcGuid = ifcGuid });
-            c.Color = color ?? ""; c.Selected |= selected; c.Linked = linked;
+            c.Color = color ?? ""; c.Selected |= selected; c.Visible = visible;
         }
         public bool ContainsComponent(string ifcGuid) => Components.Any(x => x.IfcGuid == ifcGuid);
         public uint GetComponentCount() => (uint)Components.Count;
