@@ -196,7 +196,7 @@ namespace CoreLibrary
             var exceptions = Guids(vis?.Element("Exceptions")).ToList();
             foreach (var g in exceptions) v.AddComponent(g, "", false, false);
             foreach (var c in comps?.Element("Coloring")?.Elements("Color") ?? Enumerable.Empty<XElement>())
-                foreach (var g in Guids(c)) { var old = v.Components.FirstOrDefault(k => k.IfcGuid == g); v.AddComponent(g, (string)c.Attribute("Color"), false, false); }
+                foreach (var g in Guids(c)) v.AddComponent(g, (string)c.Attribute("Color"), false, false);
             foreach (var c in v.Components) c.Visible = !def && exceptions.Contains(c.IfcGuid);
             var cam = x.Element("OrthogonalCamera") ?? x.Element("PerspectiveCamera");
             if (cam != null)

@@ -1,12 +1,12 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Configuration;
 using Autodesk.Navisworks.Api;
 using Xunit;
 using Application = Autodesk.Navisworks.Api.Application;
+using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
@@ -36,8 +36,6 @@ namespace BCF_Manager.Tests
             AppConfiguration.mWS_Params.IsEnabled = false;
             store.Dispose();
         }
-
-        static T Field<T>(Form f, string name) => (T)typeof(DlgImportIssueProperties).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
         // The user picks a type, leaves out the clashes' comments, allows reopening and has updated
         // issues assigned to the project member; the import then creates and updates issues with

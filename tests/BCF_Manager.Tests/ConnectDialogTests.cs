@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using App.Configuration;
 using Dialogs;
 using Xunit;
+using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
@@ -17,8 +17,6 @@ namespace BCF_Manager.Tests
     {
         readonly LocalStore store = new LocalStore("Bridge", "Tower");
         public void Dispose() => store.Dispose();
-
-        static T Field<T>(Form f, string name) => (T)typeof(ProjectConnectForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
 
         // Clicks Connect, answers the sign-in window with user, records the listed projects and
         // whether the dialog counts itself connected, and picks the project at choice with OK.

@@ -11,6 +11,7 @@ using IssueEditor;
 using IssueModel;
 using PRIVIVEX;
 using Xunit;
+using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
@@ -68,8 +69,6 @@ namespace BCF_Manager.Tests
         }
 
         T Add<T>(T control) where T : Control { form.Controls.Add(control); return control; }
-
-        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
         static Control Named(Control c, string name) => c.Controls.Find(name, true).Single();
 

@@ -3,13 +3,13 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Configuration;
 using IssueEditor;
 using IssueModel;
 using Xunit;
+using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
@@ -104,8 +104,6 @@ namespace BCF_Manager.Tests
             string path = Picture();
             Click(form, "btnChangeSnapshot", d => Pick(d, path));
         }
-
-        static T Field<T>(Form form, string name) => (T)typeof(IssueEditForm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
 
         // Fills the title and the description, gives whether OK could be pressed and presses it. (The
         // type and priority cannot be set: their boxes' value member is a hidden string, so the chosen

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 
 namespace BCF_Manager.Tests
@@ -36,6 +37,9 @@ namespace BCF_Manager.Tests
             finally { timer.Stop(); timer.Dispose(); }
             return shown;
         }
+
+        // A private field of a window or control (its designer's controls).
+        internal static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
         static string Texts(Control c) => c.Text + " " + string.Join(" ", c.Controls.Cast<Control>().Select(Texts));
     }

@@ -29,11 +29,7 @@ namespace BCF_Manager.Tests
 
         public void Dispose() => store.Dispose();
 
-        static Control Find(Form form, string name) => form.Controls.Find(name, true).Single();
-
         BcfModel.DataModel SignIn(string user) => (BcfModel.DataModel)DlgMain.GetIssueValue(store.Open(user));
-
-        static bool Publish(Issue issue, Dictionary<string, Issue> problems) => AppConfiguration.ProcessEntry(issue, problems, false);
 
         // LoadIssueAttachment: the snapshot of the issue's viewpoint (here the view captured into
         // a comment, as the panel's capture does) shown in the preview window.
@@ -64,7 +60,7 @@ namespace BCF_Manager.Tests
             var first = SignIn("anna@example.org").NewIssue();
             IssueEditForm.SetIssueTitle(first, "Slab opening missing");
             ImageTools.ImageConverter.AddCommentToIssues(new List<Issue> { first }, "Needs a trimmer");
-            Publish(first, new Dictionary<string, Issue>());
+            AppConfiguration.ProcessEntry(first, new Dictionary<string, Issue>(), false); // published
             var session = store.Open("ben@example.org");
             DlgMain.RegisterDataModel(session);
             var issue = ((BcfModel.DataModel)DlgMain.GetIssueValue(session)).Issues.Single();

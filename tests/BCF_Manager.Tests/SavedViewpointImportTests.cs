@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using App.Configuration;
 using Xunit;
+using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
@@ -24,8 +24,6 @@ namespace BCF_Manager.Tests
         readonly UcFromSavedViewpoint tab = new UcFromSavedViewpoint();
         readonly List<string> steps = new List<string>();
         int reloads;
-
-        static T Field<T>(object o, string name) => (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
 
         public SavedViewpointImportTests()
         {
