@@ -47,7 +47,8 @@ namespace ImageTools
         {
             if (!asPng)
                 return File.ReadAllBytes(fileName);
-            using (Image image = Image.FromFile(fileName))
+            using (Stream stream = File.OpenRead(fileName))
+            using (Image image = Image.FromStream(stream))
                 return ToBytes(image, ImageFormat.Png);
         }
 

@@ -39,7 +39,8 @@ namespace BCF_Manager.Tests
             Directory.CreateDirectory(Path.GetDirectoryName(AppConfiguration.FILE_SNAPSHOT));
             Assert.True(App_Interface.CreateSnapshot(store.Temp));
             Size size;
-            using (var file = Image.FromFile(AppConfiguration.FILE_SNAPSHOT)) size = file.Size;
+            using (var stream = File.OpenRead(AppConfiguration.FILE_SNAPSHOT))
+            using (var file = Image.FromStream(stream)) size = file.Size;
             var issue = new BcfModel.DataModel().NewIssue();
             Assert.True(ImageTools.ImageConverter.Xb9On2iikM(issue.CreateComment(), AppConfiguration.FILE_SNAPSHOT, true));
             var buffer = (Media2.ByteBuffer)DlgMain.GetCurrentItem(DlgMain.GetFirstItem(issue));
