@@ -181,7 +181,7 @@ namespace BCF_Manager
             }
 
             // Separator and clear entry are added whenever MruList has items, even if all were
-            // blank; the clear entry's tag is one past the last file tag.
+            // blank; the clear entry's tag is its own index, the last one of the list.
             if (AppConfiguration.MruList.Count > 0)
             {
                 // add a separator line
@@ -190,7 +190,7 @@ namespace BCF_Manager
                 // entry to clear the list
                 ToolStripMenuItem clearItem = new ToolStripMenuItem();
                 clearItem.Text = GetLocalizedText(AppConfiguration.GUI_CLEAR_MENU);
-                clearItem.Tag = itemIndex;
+                clearItem.Tag = tsSplitButton_Open.DropDownItems.Count;
                 clearItem.Image = IconResources.IconHelper.LoadBitmap((string)GetRowValue(20712));
                 tsSplitButton_Open.DropDownItems.Add(clearItem);
             }

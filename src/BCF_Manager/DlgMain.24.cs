@@ -259,10 +259,11 @@ namespace BCF_Manager
 			TrackEvent(GetAnalyticsCategory2(), GetApplyChangesAction());
 			foreach (IssueRecords.ListItem item in eventData.ItemData)
 			{
-				// Each item is logged on its own, so one failure does not stop the rest.
+				// Each item is opened and logged on its own, so one failure does not stop the rest.
 				try
 				{
-					string detail = (string)GetLogDetail();
+					string detail = (string)GetIssueWebAddress(GetListItemIssue(item));
+					OpenInBrowser(detail);
 					LogInfo(ConcatThreeStrings(GetIssueTitle(GetListItemIssue(item)), GetRowValue(22112), detail));
 				}
 				catch (Exception ex)

@@ -37,8 +37,8 @@ namespace BCF_Manager
         {
             if (e.KeyCode == Keys.Delete)
             {
-                // In the grid the Delete key only resynchronises the selected issue; removal of
-                // issues happens through the tile view handler.
+                // In the comments list the Delete key deletes the selected comment; issues are
+                // deleted by the grid's and the tiles' KeyDown handlers.
                 SyncSelectedIssue();
             }
         }

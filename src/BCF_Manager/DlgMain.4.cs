@@ -244,8 +244,8 @@ namespace BCF_Manager
             else if (zoomToMode == ZoomToMode.QuickZoom)
                 tsMenu_VPQuickZoom.CheckMenuItem(true, true);
 
-            tsMenu_VPFullZoom.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnZoomOptionClicked);
-            tsMenu_VPQuickZoom.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnZoomOptionClicked);
+            AddMenuItemCheckedHandler(tsMenu_VPFullZoom, new ToolStripItemClickedEventHandler(OnZoomModeClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPQuickZoom, new ToolStripItemClickedEventHandler(OnZoomModeClicked));
             // The zoom split button stays disabled until a viewpoint is selected, even though its
             // saved mode was restored above.
             tsSplitButton_VPZoomTo.Enabled = false;
@@ -277,15 +277,15 @@ namespace BCF_Manager
             tsMenu_VPSaveOverrideColors.Visible = true;
             UpdateViewpointMenuChecks();
 
-            tsMenu_VPOpenImage.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
-            tsMenu_VPCaptureOrPasteImage.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
-            tsMenu_VPSaveCameraPropertiesOnly.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
-            tsMenu_VPSaveAutoVisibleHidden.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
-            tsMenu_VPSaveVisible.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
-            tsMenu_VPSaveHidden.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
-            tsMenu_VPSaveSelected.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
-            tsMenu_VPSaveSelections.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
-            tsMenu_VPSaveOverrideColors.DropDownItemClicked += new ToolStripItemClickedEventHandler(OnSaveOptionClicked);
+            AddMenuItemCheckedHandler(tsMenu_VPOpenImage, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPCaptureOrPasteImage, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPSaveCameraPropertiesOnly, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPSaveAutoVisibleHidden, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPSaveVisible, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPSaveHidden, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPSaveSelected, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPSaveSelections, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
+            AddMenuItemCheckedHandler(tsMenu_VPSaveOverrideColors, new ToolStripItemClickedEventHandler(OnSaveOptionClicked));
 
             // The data model is created and registered before any handler or callback that might
             // use it, and before it is attached further down.

@@ -220,6 +220,7 @@ namespace BCF_Manager
 
             // events: panel
             this.Load += new System.EventHandler(this.OnFormLoad);
+            this.Load += new System.EventHandler(this.AttachFormClosing);
             this.Resize += new System.EventHandler(this.DlgMail_Resize);
             this.logoPrivivex.Click += new System.EventHandler(this.OpenBimcollabWebsite);
             this.splitContainer1.SplitterMoved += new SplitterEventHandler(this.OnSplitterMoved);
@@ -259,6 +260,7 @@ namespace BCF_Manager
             this.tsDropDownButton_Misc_Settings.Click += new System.EventHandler(this.OnDlgMainLoad);
             this.tsDropDownButton_Misc_Info.Click += new System.EventHandler(this.OnRefreshClicked);
             this.tsDropDownButton_Misc_Help.Click += new System.EventHandler(this.OnHelpLinkClicked);
+            this.tsButton_NewVersion.Click += new System.EventHandler(this.OnNewVersionClick);
 
             // events: issue grid
             this.dgvIssues.CellValueNeeded += new DataGridViewCellValueEventHandler(this.FillIssueCell);
@@ -276,7 +278,6 @@ namespace BCF_Manager
             this.dgvIssues.SelectionChanged += new System.EventHandler(this.OnIssueSelectionChanged);
             this.dgvIssues.KeyDown += new KeyEventHandler(this.OnIssueKeyDown);
             this.dgvIssues.KeyDown += new KeyEventHandler(this.OnDeleteKeyDown);
-            this.dgvIssues.KeyUp += new KeyEventHandler(this.OnDeleteKeyPressed);
             this.dgvIssues.MouseDown += new MouseEventHandler(this.HandleIssuesMouseDown);
             this.dgvIssues.MouseEnter += new System.EventHandler(this.DataGridView1_MouseEnter);
             this.ctxIssueGridColumnSelect.Opening += new System.ComponentModel.CancelEventHandler(this.OnColumnMenuOpening);
@@ -319,11 +320,13 @@ namespace BCF_Manager
             this.ucIssueDetails.CommentsSelectionChanged += new System.EventHandler(this.OnIssueSelectionChanged3);
             this.ucIssueDetails.CommentDoubleClick += new System.EventHandler(this.HandleIssueSelectionChanged);
             this.ucIssueDetails.CommentsKeyDown += new KeyEventHandler(this.HandleKeyDownOpenIssue);
+            WireCommentsKeyUp(this.ucIssueDetails, new KeyEventHandler(this.OnDeleteKeyPressed));
             this.ucQuickEditIssues.ChangeIssueStatus += new ChangeIssueStatusEventHandler(this.HandleChangeIssueStatus);
             this.ucQuickEditIssues.ChangeIssueOwner += new ChangeIssueOwnerEventHandler(this.HandleChangeIssueOwner);
             this.ucQuickComment.AddQuickComment += new AddQuickCommentEventHandler(this.QuickEditIssue_CommentSubmit);
             this.ucQuickComment.CameraDropDownClick += new System.EventHandler(this.ShowCaptureContextMenu);
             this.ucSelectNotifiedUsers.NotifiableUsersSelectionChanged += new System.EventHandler(this.ApplyNotifiedUserChanges);
+            WireControlDoubleClick(this.ucQuickIssueInfo, new System.EventHandler(this.OnZoomToIssueClicked));
             this.ucQuickIssueInfo.ShowLargeSnapshotClick += new System.EventHandler(this.OnLoadIssueAttachment);
             this.ucQuickIssueInfo.ShowViewpointInfoClick += new System.EventHandler(this.OnDownloadIssueRequested);
             this.ucEditComment.ShowLargeSnapshotClick += new EditCommentShowLargeSnapshotEventHandler(this.OnShowLargeSnapshot);

@@ -21,10 +21,11 @@ namespace BCF_Manager
         }
 
         // ApplyMainLayout's start-up steps: attaching the data model subscribes to the document's
-        // model collection (DlgMain.38's StartBootstrap, which nothing else calls); the bodies of the
-        // toolbar-state and filter-menu steps were lost and nothing in the tree says what they set.
+        // model collection (DlgMain.38's StartBootstrap, which nothing else calls); the toolbar step
+        // fills the tool strip image list, which BuildIssueColumnContextMenu needs first. The body of
+        // the filter-menu step was lost and nothing in the tree says what it set.
         private static void AttachDataModel(object dataModel) => StartBootstrap();
-        private void InitializeToolbarState() { }
+        private void InitializeToolbarState() => InitializeToolStripImages();
         private void InitializeFilterMenu() { }
 
         // Toolbar handlers lost with the designer: export, publish and section box (the events
@@ -148,7 +149,8 @@ namespace BCF_Manager
         internal static void SetItemImage(object c, object img) => SetToolItemImage(c, img);
         internal static void SetToolStripItemImageIndex(object c, int i) => SetToolItemImageIndex(c, i);
         internal static void SetToolStripItemName(object c, object name) => SetToolItemName(c, name);
-        internal static void SetMenuItemCheckState(object c, int v) => ((ToolStripMenuItem)c).CheckState = (CheckState)v;
+        // The mark is an image of ilToolStripImages (0 the check, 1 the blank square), as in the column menu.
+        internal static void SetMenuItemCheckState(object c, int v) => SetToolItemImageIndex(c, v);
         internal static void ClearToolStripItems(object items) => ((ToolStripItemCollection)items).Clear();
         internal static void AddToolStripItems(object items, ToolStripItem[] add) => ((ToolStripItemCollection)items).AddRange(add);
         internal static void SetImageScalingSize(object c, Size s) => SetToolStripImageScalingSize(c, s);
@@ -286,7 +288,6 @@ namespace BCF_Manager
 
         private void AddToRecentFiles(string fileName) => AddToMRUlist(fileName);
         private void UpdateCurrentFile(string fileName) => AddToMRUlist(fileName);
-        private void OnZoomOptionClicked(object sender, ToolStripItemClickedEventArgs e) => OnZoomModeClicked(sender, e);
         private void InitializeZoomMessage() => UpdateZoomMessageButton();
         private void ReloadSettings() { AppConfiguration.LoadSettings(); ApplyLocalizedTooltipsAndLabels(); }
         private static void InitializeDataAccess() => ConfigureAnalytics();
@@ -339,8 +340,8 @@ namespace BCF_Manager
         internal static void SetDropDownButtonItems(object items) => ResetLayoutItem(items);
         internal static void SetMenuItemEntries(object items) => RefreshLayoutItem(items);
         // Image list of the menus' mark states (ToolStripExtension): 0 mark off (empty), 1 mark on.
-        internal static object GetDefaultToolStripImage() => new Bitmap(GetToolStripIconSize(), GetToolStripIconSize());
-        internal static object GetOverlayImage() => BcfManagerResources.Resources.Icon_Check_Sign;
+        internal static object GetDefaultToolStripImage() => BcfManagerResources.Resources.Icon_Check_Sign;
+        internal static object GetOverlayImage() => BcfManagerResources.Resources.Blank();
         // Favourites cell: the first set colour of the mark state (bit 0 red, 1 yellow, 2 green).
         internal static object GetFavoriteImage(object i, bool large) { uint m = ((IssueModel.Issue)i).GetMarkState(); return (m & 1) != 0 ? GetFavoritesRedIcon() : (m & 2) != 0 ? GetFavoritesYellowIcon() : (m & 4) != 0 ? GetFavoritesGreenIcon() : null; }
 

@@ -187,7 +187,10 @@ namespace BCF_Manager
         internal static object ToDisplayText(object text) => text ?? string.Empty;
         internal static object GetItemIssue(object item) => GetListItemIssue(item);
         internal static uint GetItemIndex(object item) => GetListItemIndex(item);
-        internal static object GetLogDetail() => string.Empty;
+        // An issue's web address, formed as the publish-conflict dialog forms it.
+        internal static object GetIssueWebAddress(object issue) => ((IssueModel.Issue)issue).VMJslZ98CD() + BcfPublishing.STRINGS.issue_url + (string)GetLanguageUrlCode();
+        private void OnNewVersionClick(object sender, EventArgs e) => DisposeResource2(this);
+        private void AttachFormClosing(object sender, EventArgs e) { if (ParentForm != null) ParentForm.FormClosing += OnFormClosing2; }
         internal static object GetLanguagePath() => AppConfiguration.sLanguage;
         internal static System.Drawing.Imaging.ImageFormat GetSnapshotImageFormat() => System.Drawing.Imaging.ImageFormat.Png;
         internal static object GetPlaceholderImage() => GetEmptyIssueTileImage();
@@ -236,7 +239,7 @@ namespace BCF_Manager
         internal static void AddClickHandler(object item, EventHandler handler) => ((ToolStripItem)item).Click += handler;
         internal static void SetItemImageScaling(object item, ToolStripItemImageScaling scaling) => ((ToolStripItem)item).ImageScaling = scaling;
         internal static void SetContextMenuOption(object menu, bool value) => ((ContextMenuStrip)menu).ShowImageMargin = value;
-        internal static void CopyDropDownItems(object menu, object button) { foreach (ToolStripItem i in ((ToolStripDropDownItem)button).DropDownItems) ((ContextMenuStrip)menu).Items.Add(i.Text, i.Image, (s, e) => i.PerformClick()); }
+        internal static void CopyDropDownItems(object menu, object button) => InitializeCloneMenu(menu, button);
         internal static void SetListViewItemState(object listView, int index, int state, int mask) { var l = (ListView)listView; int n = l.VirtualMode ? l.VirtualListSize : l.Items.Count; for (int i = Math.Max(index, 0); i < (index < 0 ? n : index + 1); i++) if ((mask & 2) != 0) l.Items[i].Selected = (state & 2) != 0; }
         internal static void SetListViewItemTag(object item, object tag) => ((ListViewItem)item).Tag = tag;
         internal static bool IsRangeSelected(ListViewVirtualItemsSelectionRangeChangedEventArgs e) => e.IsSelected;

@@ -11,8 +11,8 @@ namespace BCF_Manager
         /// Called before the project is closed or replaced. A changed offline project may be saved
         /// to a BCF file first (Yes), dropped (No) or kept open (Cancel, or a cancelled file
         /// dialog); an online project is not saved here: the user confirms losing the changes.
-        /// Then the window and column layout and the settings are written. Returns false when
-        /// the project stays open.
+        /// Returns false when the project stays open. The layout and the settings are written when
+        /// the window holding the panel closes (OnFormClosing2).
         /// </summary>
         internal bool SaveOnExit(bool showCancelButton = true)
         {
@@ -37,17 +37,7 @@ namespace BCF_Manager
                         return false;
                 }
             }
-            try
-            {
-                SaveWindowLayout();
-                SaveColumnState();
-            }
-            catch (Exception ex)
-            {
-                AppConfiguration.LogException(ex);
-            }
             AppConfiguration.SetModified(false);
-            AppConfiguration.SaveSettings();
             return true;
         }
     }

@@ -88,6 +88,27 @@ namespace BCF_Manager
                     flags.AllowPublish = true;
                 }
 
+                // The other publish actions read the same state: an issue already set to publish
+                // can be put on hold or published now, one with a recorded publish problem can be
+                // published over the server's version or discarded and reloaded (the two choices
+                // of the publish-conflict dialog), and one with nothing to publish can be reloaded.
+                if (CanPublishIssue(issue) && !hasPublishProblem && IsIssuePublished(issue))
+                {
+                    flags.PutOnHold = true;
+                    flags.PublishNow = true;
+                }
+
+                if (hasPublishProblem)
+                {
+                    flags.OverwritePublish = true;
+                    flags.DiscardReload = true;
+                }
+
+                if (!IsIssueMarkedForPublish(issue))
+                {
+                    flags.Reload = true;
+                }
+
                 if (canViewInBc)
                 {
                     flags.ViewInBc = true;
@@ -196,9 +217,6 @@ namespace BCF_Manager
                 AddMenuItem(AppConfiguration.GUI_EDIT, 20526, context.OnEditClick);
             }
 
-            // OverwritePublish, PutOnHold, PublishNow, DiscardReload and Reload are never set in
-            // the loop. Because the flags start at their defaults, these entries appear only when
-            // the selection is empty.
             if (actions.All(f => f.OverwritePublish))
             {
                 AddMenuItem(AppConfiguration.GUI_MENU_OVERWRITE_PUBLISH, 21826, context.OnOverwritePublishClick);

@@ -90,7 +90,8 @@ class HostWindow : Form
             foreach (var r in Nw.Plugins.OfType<CommandHandlerPluginRecord>())
                 ((CommandHandlerPlugin)r.LoadedPlugin).TryShowCommandHelp(lastCommand ?? r.Type.GetCustomAttributes<CommandAttribute>().First().Id);
         };
-        FormClosing += (s, e) => { foreach (var p in panes) p.Key.DestroyControlPane(p.Value); };
+        // Closing asks the panes' windows first (a pane may cancel it); they are destroyed once closed.
+        FormClosed += (s, e) => { foreach (var p in panes) p.Key.DestroyControlPane(p.Value); };
     }
 
     /// <summary>Docks the pane when it becomes visible (creating its control the first time) and hides it otherwise.</summary>
