@@ -82,19 +82,19 @@ namespace BCF_Manager.Tests
             Assert.Equal(("", ""), (writer.GetClashReport(Clash1, "Other test"), writer.GetClashReport(Group, test)));
         }
 
-        // User mapping (AssignOwner, UcValidation.5.cs:191, and ApplyIssueUpdate): the clash's
-        // assignee becomes the project member of that name; a group takes the assignee that its
-        // assigned results share; no assignee, or a name no member has, maps to nobody.
+        // User mapping (AssignOwner, UcValidation.5.cs:180, and ApplyIssueUpdate): the clash's
+        // assignee is found by its name among the project members; a group takes the assignee that
+        // its assigned results share; no assignee, or a name no member has, finds no one.
         [Fact]
         public void ClashAssigneeMapsToTheProjectMemberOfThatName()
         {
             project.AddUser("bert@example.org", "Bert", 1);
             var owners = new ClashAssignments.ClashAssigneeIndex();
             var members = new TeamMembers.TeamMemberRegistry(project);
-            uint Member(string clash) { uint id = uint.MaxValue; return members.TryGetMemberId((string)UcValidation.FindEntryByName(owners, clash), ref id) ? id : uint.MaxValue; }
+            (bool, uint) Member(string clash) { uint id = uint.MaxValue; return (members.TryGetMemberId((string)UcValidation.FindEntryByName(owners, clash), ref id), id); }
             uint bert = project.IndexOfUser("bert@example.org");
-            Assert.Equal((bert, bert), (Member(Clash2), Member(Group)));
-            Assert.Equal((uint.MaxValue, uint.MaxValue), (Member(Clash1), Member(Clash3)));
+            Assert.Equal(new[] { (true, bert), (true, bert) }, new[] { Member(Clash2), Member(Group) });
+            Assert.Equal(new[] { false, false }, new[] { Member(Clash1).Item1, Member(Clash3).Item1 });
         }
     }
 }

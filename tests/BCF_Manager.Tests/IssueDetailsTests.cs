@@ -15,8 +15,8 @@ using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
-    // The detail controls on the issues selected in the panel, fed as RefreshIssueView4
-    // (DlgMain.13.cs:19) feeds them, on an online project of the local store: anna (project leader)
+    // The detail controls on the issues selected in the panel, which RefreshIssueView4
+    // (DlgMain.13.cs:19) gives them, on an online project of the local store: anna (project leader)
     // wrote the issues, ben (editor) browses them. The panel cannot be built (hidden string in its
     // settings' type initializer), so its handlers of the controls' events (DlgMain.Designer.cs:315-330)
     // cannot run: the tests stop at the event a control raises.
@@ -76,32 +76,28 @@ namespace BCF_Manager.Tests
             .Where(r => new[] { "Title", "Description", "Status", "Assigned" }.Contains(r.Cells[0].Value)).Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value));
 
         // One issue, then both (their comments are shown for one issue only; owners, statuses and
-        // notified users differ: nothing is chosen). The title line cannot show the issue: its
-        // format is a hidden string (UcIssuesTitle.cs:68, id 41070; :63, id 41060).
+        // notified users differ: nothing is chosen), given to each control as the panel gives its
+        // selection. The title line cannot show the issue: its format is a hidden string
+        // (UcIssuesTitle.cs:68, id 41070; :63, id 41060).
         [Fact]
         public void SelectedIssuesShowTheirDataInTheDetailControls()
         {
             var details = Add(new UcIssueDetails());
             var title = Add(new UcIssuesTitle());
             var quick = Add(new UcQuickEditIssues());
-            var info = Add(new UcQuickIssueInfo());
             var notify = Add(new UcSelectNotifiedUsers());
+            var info = Add(new UcQuickIssueInfo { Issue = issues[0] });
             var shown = new List<string>();
             foreach (var selected in new[] { issues.Take(1).ToList(), issues })
             {
-                details.Issues = selected;
-                if (selected.Count > 1) DlgMain.SetActiveDetailPage(details, UcIssueDetails.DetailPage.SummaryPage);
-                title.Issues = selected;
-                quick.Issues = selected;
-                info.Issue = selected.Count == 1 ? selected[0] : null;
-                notify.Issues = selected;
+                details.Issues = title.Issues = quick.Issues = notify.Issues = selected;
                 var cards = Field<IList>(Named(details, "ucIssueComments"), "mCommentCards").Cast<object>();
                 shown.Add(string.Join(" | ", Rows(details), string.Join(",", cards.Select(c => Field<CommentModel.Comment2>(c, "source").Text)),
-                    Field<Label>(quick, "lblIssueStatus").Text, Field<ComboBox>(quick, "cbbAssignableUsers").Text, Named(info, "lblDescriptionText").Text,
-                    string.Join(",", notify.NotifiableUserIndices)));
+                    Field<Label>(quick, "lblIssueStatus").Text, Field<ComboBox>(quick, "cbbAssignableUsers").Text, string.Join(",", notify.NotifiableUserIndices)));
             }
-            Assert.Equal(new[] { $"Title=Slab opening missing; Description=Level 2, grid C; Status=Active; Assigned=Ben | Needs a trimmer | Status: Active | Ben | Level 2, grid C | {ben}",
-                "Title=<Various>; Description=Level 2, grid C; Status=<Various>; Assigned=<Various> |  | Status: <Various> |  |  | " }, shown);
+            Assert.Equal(new[] { $"Title=Slab opening missing; Description=Level 2, grid C; Status=Active; Assigned=Ben | Needs a trimmer | Status: Active | Ben | {ben}",
+                "Title=<Various>; Description=Level 2, grid C; Status=<Various>; Assigned=<Various> |  | Status: <Various> |  | " }, shown);
+            Assert.Equal("Level 2, grid C", Named(info, "lblDescriptionText").Text);
         }
 
         // Ben (editor) on anna's active issue: he may resolve it, but closing is kept for the project

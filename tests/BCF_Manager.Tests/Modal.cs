@@ -7,8 +7,9 @@ using System.Windows.Forms;
 namespace BCF_Manager.Tests
 {
     // Runs plug-in code that may open modal windows (dialogs, message boxes): each window that
-    // opens is recorded with the texts of its controls, handed to the answer callback (which may
-    // click a button or fill a field) and then closed, so the test does not wait for a user.
+    // opens is recorded with the texts of its controls (after "| ", a message box's message), handed
+    // to the answer callback (which may click a button or fill a field) and then closed, so the test
+    // does not wait for a user.
     internal static class Modal
     {
         internal static List<string> Run(Action action, Action<Form> answer = null)
@@ -26,7 +27,7 @@ namespace BCF_Manager.Tests
                     if (seen.Contains(form) || !form.Visible || visible.Add(form))
                         continue;
                     seen.Add(form);
-                    shown.Add(form.GetType().Name + ": " + Texts(form));
+                    shown.Add(form.GetType().Name + ": " + Texts(form) + (form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) is string message ? "| " + message : ""));
                     answer?.Invoke(form);
                     if (!form.IsDisposed && form.Visible)
                         form.Close();

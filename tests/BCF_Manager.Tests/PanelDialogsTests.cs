@@ -31,30 +31,26 @@ namespace BCF_Manager.Tests
 
         BcfModel.DataModel SignIn(string user) => (BcfModel.DataModel)DlgMain.GetIssueValue(store.Open(user));
 
-        // LoadIssueAttachment: the snapshot of the issue's viewpoint (here the view captured into
-        // a comment, as the panel's capture does) shown in the preview window.
+        // LoadIssueAttachment ends by showing the snapshot in the preview window
+        // (SetSnapshotTargetImage); here the view captured as the panel's capture takes it.
         [Fact]
         public void LargeSnapshotWindowShowsTheIssueSnapshot()
         {
             Directory.CreateDirectory(Path.GetDirectoryName(AppConfiguration.FILE_SNAPSHOT));
             Assert.True(App_Interface.CreateSnapshot(store.Temp));
-            Size size;
-            using (var stream = File.OpenRead(AppConfiguration.FILE_SNAPSHOT))
-            using (var file = Image.FromStream(stream)) size = file.Size;
-            var issue = new BcfModel.DataModel().NewIssue();
-            Assert.True(ImageTools.ImageConverter.Xb9On2iikM(issue.CreateComment(), AppConfiguration.FILE_SNAPSHOT, true));
-            var buffer = (Media2.ByteBuffer)DlgMain.GetCurrentItem(DlgMain.GetFirstItem(issue));
-            var bytes = new byte[DlgMain.GetBufferLength(buffer)];
-            DlgMain.WriteBufferBytes(buffer, bytes, (uint)bytes.Length);
             Image shown = null;
-            Modal.Run(() => DlgMain.SetSnapshotTargetImage(new EditCommentModels.PreviewForm(), (Image)DlgMain.GetHelperValue(bytes)),
-                form => shown = form.Controls.OfType<PictureBox>().Single().Image);
-            Assert.Equal(size, shown.Size);
+            using (var stream = File.OpenRead(AppConfiguration.FILE_SNAPSHOT))
+            using (var snapshot = Image.FromStream(stream))
+            {
+                Modal.Run(() => DlgMain.SetSnapshotTargetImage(new EditCommentModels.PreviewForm(), snapshot),
+                    form => shown = form.Controls.OfType<PictureBox>().Single().Image);
+                Assert.Same(snapshot, shown);
+            }
         }
 
-        // A comment selected in the issue details goes into the inline editor (UpdateEditComment,
-        // DlgMain.13.cs:146), which lets only its author type; Return then hands the new text to
-        // the panel's save handler (OnEditCommentRequested, DlgMain.14.cs:412).
+        // A comment goes into the inline editor (UpdateEditComment, DlgMain.13.cs:165, hands it to
+        // SetEditCommentValue), which lets only its author type; Return then raises the save event
+        // that the panel's OnEditCommentRequested (DlgMain.14.cs:412) handles.
         [Fact]
         public void OnlyTheAuthorEditsAComment()
         {
@@ -66,7 +62,6 @@ namespace BCF_Manager.Tests
             DlgMain.RegisterDataModel(session);
             var issue = ((BcfModel.DataModel)DlgMain.GetIssueValue(session)).Issues.Single();
             ImageTools.ImageConverter.AddCommentToIssues(new List<Issue> { issue }, "Checked on site");
-            var details = new UcIssueDetails { Issues = new List<Issue> { issue } };
             var editor = new UcEditComment();
             var box = (TextBox)editor.Controls.Find("edCommentText", true).Single();
             var saved = new List<object>();
@@ -74,8 +69,7 @@ namespace BCF_Manager.Tests
             var readOnly = new List<bool>();
             foreach (uint i in new uint[] { 0, 1 })
             {
-                DlgMain.SetSelectedCommentIndex(details, i);
-                DlgMain.SetEditCommentValue(editor, DlgMain.GetCommentAt(details.Issues[0], DlgMain.GetSelectedCommentIndex(details)));
+                DlgMain.SetEditCommentValue(editor, DlgMain.GetCommentAt(issue, i));
                 readOnly.Add(box.ReadOnly);
             }
             box.Text = "Checked on site, trimmer added";

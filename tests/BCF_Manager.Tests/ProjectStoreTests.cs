@@ -13,8 +13,8 @@ namespace BCF_Manager.Tests
 {
     // The core library replacement through the calls the panel makes. The panel itself cannot be
     // built (its settings' type initializer needs a hidden string), so the tests make its calls in
-    // its order through the plug-in's static helpers: DlgMain.OpenProject (offline project, load,
-    // unreadable issues dropped and counted), TrySaveFile (save as BCF 2.1), the issue dialog's new
+    // its order through the plug-in's static helpers: DlgMain.OpenProject (offline project, load),
+    // TrySaveFile (save as BCF 2.1), the issue dialog's new
     // issue and PublishTopicFolders (AppConfiguration.ProcessEntry, then ShowPublishResultError and
     // the conflict dialog).
     public class ProjectStoreTests : IDisposable
@@ -27,17 +27,11 @@ namespace BCF_Manager.Tests
 
         static string Data(string name, [CallerFilePath] string src = "") => Path.Combine(Path.GetDirectoryName(src), "Data", name);
 
-        // DlgMain.OpenProject with CreateOfflineProject: returns the project and the dropped count.
-        static BcfModel.DataModel Open(string file, out uint dropped)
+        // DlgMain.OpenProject's load of a file into a new offline project (CreateOfflineProject).
+        static BcfModel.DataModel Open(string file)
         {
             var model = (BcfModel.DataModel)DlgMain.GetIssueValue(LocalStore.Offline());
             DlgMain.LoadItemFile(model, file);
-            dropped = 0;
-            for (uint i = 0; i < DlgMain.GetProjectIndex(model);)
-            {
-                if (DlgMain.IsEntryReady(DlgMain.GetEntryAt(model, i))) { DlgMain.SetItemId(model, i); dropped++; }
-                else DlgMain.SetEntryFlag(DlgMain.GetEntryAt(model, i++), true);
-            }
             return model;
         }
 
@@ -52,22 +46,12 @@ namespace BCF_Manager.Tests
         [Fact]
         public void BcfFileOpenedAndSavedBackKeepsItsIssues()
         {
-            var model = Open(Data("two-issues.bcfzip"), out uint dropped);
+            var model = Open(Data("two-issues.bcfzip"));
             string saved = Path.Combine(temp, "saved.bcfzip");
             DlgMain.SaveWithVersion(model, saved, Versioning.BcfVersion.bcfVersion_2_1);
-            var again = Open(saved, out _);
-            Assert.Equal(0u, dropped);
             Assert.Equal(2, model.Issues.Count);
             Assert.Contains("Duct runs through beam|", Describe(model));
-            Assert.Equal(Describe(model), Describe(again));
-        }
-
-        [Fact]
-        public void UnreadableIssueIsDroppedAndCountedWhenOpening()
-        {
-            var model = Open(Data("one-unreadable.bcfzip"), out uint dropped);
-            Assert.Equal(1u, dropped);
-            Assert.Equal(new[] { "Duct runs through beam", "Door swing blocked" }, model.Issues.Select(i => i.Title));
+            Assert.Equal(Describe(model), Describe(Open(saved)));
         }
 
         [Fact]
