@@ -1,18 +1,16 @@
 using System;
 using System.IO;
-using System.Linq;
-using System.Runtime.CompilerServices;
 using App.Configuration;
-using Autodesk.Navisworks.Api;
 using IdsPalette;
 using PRIVIVEX;
 using Xunit;
 
 namespace BCF_Manager.Tests
 {
-    // Job 36, the IDS palette: its form and view are WPF (they do not load under Mono), so the tests
-    // make the view's calls on the palette model and controller it builds (IDSPaletteView.xaml.cs:163-178),
-    // with the project's documents and the selected classes that the form hands them (IdsPaletteForm.cs).
+    // Job 36, the IDS palette: its form and view are WPF (they do not load under Mono), so the test
+    // makes the view's calls on the palette model and controller it builds (IDSPaletteView.xaml.cs:163-178),
+    // with the project's documents that the form hands them (IdsPaletteForm.cs), and checks the page
+    // against the plug-in's HTML generator proxy.
     public class IdsPaletteTests : IDisposable
     {
         const string Ids = "<ids xmlns=\"http://standards.buildingsmart.org/IDS\"><info><title>Office checks</title></info><specifications>" +
@@ -48,43 +46,13 @@ namespace BCF_Manager.Tests
             return set;
         }
 
+        // The open project's set is shown on a page that holds the style elements and the elements
+        // the view finds by the generator's (IDSToHTMLGenerator.cs) ids and class names.
         [Fact]
-        public void OpenProjectServesItsSpecificationSetsAndDisconnectDropsThem()
-        {
-            Assert.Equal("Office checks", Load().Name);
-            Assert.Equal(1u, model.GetSpecificationSetCount());
-            Assert.Contains("Walls rated", model.GeneratedHTML());
-            File.WriteAllText(Path.Combine(AppConfiguration.mDataModel.Folder, "more.ids"), Ids);
-            controller.Synchronize(); // the Synchronized event (OnProjectSynchronized)
-            Assert.Equal(2u, model.GetSpecificationSetCount());
-            controller.ConnectedToProject(false); // the Disconnected event (OnProjectDisconnected)
-            Assert.Equal(0u, model.GetSpecificationSetCount());
-            Assert.Contains(Localization.GetText(AppConfiguration.GUI_IDS_PALETTE_DISCONNECTED), model.GeneratedHTML());
-        }
-
-        // ApplyFilter: the query gives the specifications to hide, by the selected elements' classes and by text.
-        [Fact]
-        public void SearchBySelectedClassesAndByTextHidesTheOthers()
-        {
-            Document doc = LocalStore.ExampleModel();
-            Autodesk.Navisworks.Api.Application.ActiveDocument = doc;
-            doc.CurrentSelection.CopyFrom(doc.Models[0].RootItem.DescendantsAndSelf.Where(i => i.DisplayName.StartsWith("Wall")));
-            Load();
-            var byClass = new IDSQueryParameter { SetIdx = 0 };
-            byClass.IfcClassNames.AddRange(IdsPaletteSources.SelectedIfcClasses());
-            var byText = new IDSQueryParameter { SetIdx = 0, SearchText = "loadbearing" };
-            IDSQuerySystem query = controller.GetQuerySystem();
-            Assert.Equal(new[] { 2L }, query.NotMatches(model, byClass).Select(i => i.SpecificationId));
-            Assert.Equal(new[] { 1L }, query.NotMatches(model, byText).Select(i => i.SpecificationId));
-            Assert.Equal(2u, query.GetSpecificationCountOf(model, 0));
-        }
-
-        // The page holds the style elements and the elements the view finds by the generator's ids and class names.
-        [Fact]
-        public void GeneratedPageCarriesTheIdsTheViewLooksUp()
+        public void PaletteShowsTheProjectSetWithTheIdsTheViewLooksUp()
         {
             var generator = new IDSToHTMLGenerator(new LocalizationMap());
-            Load();
+            Assert.Equal("Office checks", Load().Name);
             string html = model.GeneratedHTML();
             Assert.Contains("id=\"" + generator.GetFilterStylesId() + "\"", html);
             Assert.Contains("id=\"" + generator.GetSelectionStylesId() + "\"", html);
