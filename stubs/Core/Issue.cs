@@ -277,7 +277,8 @@ namespace IssueModel
         public Viewpoint2 GetFirstItem() => Comments.Select(c => c.Viewpoint).FirstOrDefault(v => v != null) ?? Viewpoints.FirstOrDefault();
         public ByteBuffer GetSnapshot() => GetFirstItem()?.Snapshot;
         public bool HasSnapshot() => GetFirstItem()?.HasSnapshot() ?? false;
-        public uint GetViewTotal() => (uint)Comments.Count(c => c.Viewpoint != null);
+        // the topic's viewpoints and those its comments name, each once (as GetFirstItem finds them)
+        public uint GetViewTotal() => (uint)Viewpoints.Concat(Comments.Select(c => c.Viewpoint)).Where(v => v != null).Distinct().Count();
 
         // members the call sites name with guessed meanings (see the report)
         public string GetKey() => Guid;

@@ -134,7 +134,8 @@ namespace BcfModel
         public string GetVisibility(uint i) => PH6e88ryU4(i);
         public uint VisibilityCount => Field(8).ValueCount;
         public string GetStatus(uint i) => GetAreaName(i);
-        public string fwOev83FNn(uint cameraType) => cameraType == 1 ? "OrthogonalCamera" : cameraType == 2 ? "PerspectiveCamera" : "";
+        // a viewpoint's kind by its camera, named as the zoom reads it (DlgMain.12.cs:252): one name for each camera, "error" for none
+        public string fwOev83FNn(uint cameraType) => cameraType == 1 ? "Clash" : cameraType == 2 ? "JobTitle" : "error";
 
         // users
         public uint UserCount => (uint)Users.Count;

@@ -39,23 +39,30 @@ namespace BCF_Manager.Tests
 
         public void Dispose() { AppConfiguration.zoomToMode = ZoomToMode.FullZoom; Directory.Delete(temp, true); }
 
-        // An issue with one viewpoint in a BCF 2.1 file, opened as DlgMain.OpenProject does; gives its
-        // default viewpoint as DlgMain.FindViewpoint does.
-        AttachmentLibrary.Viewpoint2 Open(string components, string planes)
+        // An issue with one viewpoint (with the given camera, named by a comment or by none) in a
+        // BCF 2.1 file, opened as DlgMain.OpenProject does into the panel's data model; passes ZoomTo's
+        // viewpoint count and gives its default viewpoint as DlgMain.FindViewpoint does.
+        AttachmentLibrary.Viewpoint2 Open(string components, string planes, string camera = Perspective, bool commented = true)
         {
-            string file = Path.Combine(temp, "zoom.bcfzip"), topic = Path.Combine(temp, "bcf", "t");
+            string dir = Path.Combine(temp, Guid.NewGuid().ToString("N")), topic = Path.Combine(dir, "bcf", "t"), file = Path.Combine(dir, "zoom.bcfzip");
             Directory.CreateDirectory(topic);
-            File.WriteAllText(Path.Combine(topic, "markup.bcf"), "<Markup><Topic Guid='t'><Title>Zoom</Title></Topic><Comment Guid='c'><Comment>See</Comment><Viewpoint Guid='v'/></Comment><Viewpoints Guid='v'><Viewpoint>v.bcfv</Viewpoint></Viewpoints></Markup>");
-            File.WriteAllText(Path.Combine(topic, "v.bcfv"), "<VisualizationInfo Guid='v'><Components>" + components + "</Components><PerspectiveCamera><CameraViewPoint><X>2</X><Y>3</Y><Z>4</Z></CameraViewPoint>" +
-                "<CameraDirection><X>1</X><Y>0</Y><Z>0</Z></CameraDirection><CameraUpVector><X>0</X><Y>0</Y><Z>1</Z></CameraUpVector><FieldOfView>45</FieldOfView></PerspectiveCamera>" +
-                "<ClippingPlanes>" + planes + "</ClippingPlanes></VisualizationInfo>");
-            ZipFile.CreateFromDirectory(Path.Combine(temp, "bcf"), file);
-            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(LocalStore.Offline());
+            File.WriteAllText(Path.Combine(topic, "markup.bcf"), "<Markup><Topic Guid='t'><Title>Zoom</Title></Topic><Comment Guid='c'><Comment>See</Comment>" + (commented ? "<Viewpoint Guid='v'/>" : "") + "</Comment><Viewpoints Guid='v'><Viewpoint>v.bcfv</Viewpoint></Viewpoints></Markup>");
+            File.WriteAllText(Path.Combine(topic, "v.bcfv"), "<VisualizationInfo Guid='v'><Components>" + components + "</Components>" + camera + "<ClippingPlanes>" + planes + "</ClippingPlanes></VisualizationInfo>");
+            ZipFile.CreateFromDirectory(Path.Combine(dir, "bcf"), file);
+            DlgMain.RegisterDataModel(LocalStore.Offline());
+            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(AppConfiguration.mDataModel);
             DlgMain.LoadItemFile(model, file);
             var issue = (IssueModel.Issue)DlgMain.GetEntryAt(model, 0);
-            Assert.True(DlgMain.GetItemCount(issue) > 0 && DlgMain.TestStoredFlag(issue));
+            Assert.Equal(1u, DlgMain.GetItemCount(issue));
+            Assert.True(DlgMain.TestStoredFlag(issue));
             return (AttachmentLibrary.Viewpoint2)DlgMain.GetFirstItem(issue);
         }
+
+        const string Perspective = "<PerspectiveCamera><CameraViewPoint><X>2</X><Y>3</Y><Z>4</Z></CameraViewPoint><CameraDirection><X>1</X><Y>0</Y><Z>0</Z></CameraDirection>" +
+            "<CameraUpVector><X>0</X><Y>0</Y><Z>1</Z></CameraUpVector><FieldOfView>45</FieldOfView></PerspectiveCamera>";
+
+        // ZoomTo's check of the viewpoint's kind (DlgMain.12.cs:252): the names it zooms or drops.
+        static string Kind(AttachmentLibrary.Viewpoint2 vp) => (string)DlgMain.GetEntryByIndex(DlgMain.GetIssueValue(AppConfiguration.mDataModel), DlgMain.GetStateValue(vp));
 
         string Comp(string name) => "<Component IfcGuid='" + (name == null ? IfcGuid.ToIfcGuid(Guid.NewGuid()) : Ifc(name)) + "'/>";
 
@@ -114,6 +121,23 @@ namespace BCF_Manager.Tests
             Assert.Equal(2.0, doc.CurrentViewpoint.CreateCopy().Position.X);
             Assert.Contains(PlaneSet, doc.ActiveView.GetClippingPlanes());
             Assert.Empty(shown);
+        }
+
+        // A viewpoint with a camera is zoomed to; one without a camera is dropped as "error".
+        [Fact]
+        public void ZoomTakesAViewpointWithACameraAndDropsOneWithout()
+        {
+            Assert.Contains(Kind(Open(ShownSelectedColouredMissing, Plane)), new[] { "Clash", "JobTitle" });
+            Assert.Equal("error", Kind(Open(ShownSelectedColouredMissing, Plane, camera: "")));
+        }
+
+        // The topic's own viewpoint, which no comment names, counts as the issue's viewpoint
+        // (ZoomTo's "no viewpoint" check, DlgMain.12.cs:195) and is the one zoomed to.
+        [Fact]
+        public void TopicViewpointNamedByNoCommentIsZoomedTo()
+        {
+            var vp = Open(ShownSelectedColouredMissing, Plane, commented: false);
+            Assert.Contains(Kind(vp), new[] { "Clash", "JobTitle" });
         }
     }
 }
