@@ -47,7 +47,7 @@ namespace BCF_Manager
                     /////
                     // Save
                     /////
-                    SetItemEnabled(tsButton_Save, /*Enabled*/mMarkupLoaded && TryRemoveEntry(dataModel, IssueOperationCatalog.IssueOperation.operationProjectActionSave));
+                    SetItemEnabled(tsButton_Save, /*Enabled*/mMarkupLoaded && !TryRemoveEntry(dataModel, IssueOperationCatalog.IssueOperation.operationProjectActionSave));
                 }
                 catch (Exception)
                 {
