@@ -263,7 +263,6 @@ namespace BcfModel
         public void SetOptions(bool clashTests, bool issues, bool toApprove, bool closed) { ShowClashTests = clashTests; ShowIssues = issues; ShowToApprove = toApprove; ShowClosed = closed; }
         public uint GetHandleValue() => 100000;
         public uint uDauU1Rq7L() => 6;
-        public string Po6uFN5nQO() => "";
         public string GetApiVersion() => Bcf.Version;
         // a project outside a session reaches no store: no versions (the session reports the store's)
         public virtual string GetWebServiceVersion() => "";

@@ -90,7 +90,7 @@ namespace DataModels
     // A session with the local project store; it is also the data model of the project it opened.
     public class DataModel : SessionFactory.SessionRequest
     {
-        public string Server = "", Token = "", ClientId = "", ProxyAddress = "";
+        public string Server = "", Token = "", ClientId = "", ClientVersion = "", ProxyAddress = "";
         public uint ProxyPort;
         public string sEmail = "";
         public bool Connected;
@@ -100,13 +100,14 @@ namespace DataModels
         static DataModel opened;
         static DataModel() => IssueFilterController.Projects = i => opened?.Current == i ? FilterSource.Of(opened) : null;
 
-        public static DataModel Create(string token, string server, string clientId)
+        // Made with the plug-in's token, its running file version (AppConfiguration.ReadSelectedText) and client id.
+        public static DataModel Create(string token, string clientVersion, string clientId)
         {
-            var s = new DataModel { Token = token ?? "", Server = server ?? "", ClientId = clientId ?? "" };
+            var s = new DataModel { Token = token ?? "", ClientVersion = clientVersion ?? "", ClientId = clientId ?? "" };
             s.Session = s;
             return s;
         }
-        public static object InvokeCommand(object token, object server, object clientId) => Create((string)token, (string)server, (string)clientId);
+        public static object InvokeCommand(object token, object clientVersion, object clientId) => Create((string)token, (string)clientVersion, (string)clientId);
 
         public string sRefreshToken => Connected ? Token : "";
         static string TokenFor(string email) => "local:" + Convert.ToBase64String(Encoding.UTF8.GetBytes(email));
@@ -190,7 +191,13 @@ namespace DataModels
         public void RunWorkflowStep() => Reload();
         public BcfModel.DataModel GetCurrentSession() => Current >= 0 ? this : null;
         public BcfModel.DataModel GetCurrentEntry() => GetProject((uint)Current);
-        public uint GetId() => (uint)Current;
+        // The update service: a newer plug-in is published as its version and download address, one a
+        // line, in update.txt of the plug-in's settings folder (APPDATA\ICT\BCF Manager). The status is
+        // 3 when that version is newer than the running plug-in's, else 2 (checked).
+        static string[] Published() { var f = Path.Combine(Environment.GetEnvironmentVariable("APPDATA") ?? Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ICT", "BCF Manager", "update.txt"); return File.Exists(f) ? File.ReadAllLines(f) : new string[0]; }
+        bool Newer(string[] p) => p.Length > 0 && System.Version.TryParse(p[0].Trim(), out var v) && System.Version.TryParse(ClientVersion, out var mine) && v > mine;
+        public uint GetId() => Newer(Published()) ? 3u : 2u;
+        public string Po6uFN5nQO() { var p = Published(); return Newer(p) && p.Length > 1 ? p[1].Trim() : ""; }
         public uint GetVersionNumber() => 21;
         public string GetBCF2UserName() => sEmail;
         public string GetCurrentUserId() => sEmail;

@@ -1,5 +1,6 @@
+using System;
 using System.Drawing;
-using System.Reflection;
+using System.IO;
 using System.Windows.Forms;
 using App.Configuration;
 using ClashImport;
@@ -39,14 +40,32 @@ namespace BCF_Manager.Tests
             }
         }
 
+        // The panel's update check (GetPendingUpdateCount, DlgMain.5.cs:160; 3 shows the new-version
+        // button) and the notice that button opens: the running version published is no update and
+        // leaves Install off; a newer one is an update whose download address Install opens.
         [Fact]
-        public void NewVersionNoticeOpensWithInstallOffWithoutADownloadAddress()
+        public void NewerPublishedVersionIsAnUpdateWithADownloadAddress()
         {
-            AppConfiguration.mDataModel = (DataModels.DataModel)DlgMain.CreateDataModel(DlgMain.GetDataModelSource(), DlgMain.GetDataModelSettings(), DlgMain.GetDataModelOptions()); // as the panel builds it (DlgMain.4.cs:292)
-            bool? install = null;
-            var shown = Modal.Run(() => AppConfiguration.HandleError(null), f => install = ((Button)f.GetType().GetField("btnInstall", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).Enabled);
+            using (var appData = new LocalStore.AppData())
+            {
+                AppConfiguration.mDataModel = (DataModels.DataModel)DlgMain.CreateDataModel(DlgMain.GetDataModelSource(), DlgMain.GetDataModelSettings(), DlgMain.GetDataModelOptions()); // as the panel builds it (DlgMain.4.cs:292)
+                var running = new Version(AppConfiguration.ReadSelectedText());
+                Assert.Equal((false, false), Check(appData, running));
+                Assert.Equal((true, true), Check(appData, new Version(running.Major, running.Minor + 1, 0, 0)));
+            }
+        }
+
+        // Publishes a version where the README says, then gives whether the update check finds an
+        // update and whether the notice enables Install.
+        static (bool, bool) Check(LocalStore.AppData appData, Version published)
+        {
+            string folder = Path.Combine(appData.Folder, "ICT", "BCF Manager");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "update.txt"), published + "\nhttps://example.org/BCF-Manager-setup.exe\n");
+            bool install = false;
+            var shown = Modal.Run(() => AppConfiguration.HandleError(null), f => install = Modal.Field<Button>(f, "btnInstall").Enabled);
             Assert.Single(shown, s => s.StartsWith("NewVersionForm"));
-            Assert.False(install);
+            return (DlgMain.GetUpdateStatus(AppConfiguration.mDataModel) == 3, install);
         }
     }
 }

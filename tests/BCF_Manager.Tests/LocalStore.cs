@@ -26,7 +26,7 @@ namespace BCF_Manager.Tests
         // does, through the library's sign-in window) with its first project open.
         internal DataModels.DataModel Open(string user)
         {
-            var session = DataModels.DataModel.Create("", Root, "");
+            var session = DataModels.DataModel.Create("", "", "");
             Modal.Run(() => session.Connect(Root, string.Empty, false), window => SignIn(window, user));
             DlgMain.RemoveSettingAt(session, 0);
             return session;
@@ -43,6 +43,16 @@ namespace BCF_Manager.Tests
 
         // The start's model file, stubs/Host/example-model.xml.
         internal static Document ExampleModel([CallerFilePath] string src = "") => ModelFile.Read(Path.Combine(Path.GetDirectoryName(src), "..", "..", "stubs", "Host", "example-model.xml"));
+
+        // A fresh application-data folder (APPDATA, where the plug-in and its modules keep the user's
+        // files), the previous one back on Dispose.
+        internal sealed class AppData : IDisposable
+        {
+            readonly string previous = Environment.GetEnvironmentVariable("APPDATA");
+            internal readonly string Folder = Path.Combine(Path.GetTempPath(), "appdata-" + Guid.NewGuid().ToString("N"));
+            internal AppData() { Directory.CreateDirectory(Folder); Environment.SetEnvironmentVariable("APPDATA", Folder); }
+            public void Dispose() { Environment.SetEnvironmentVariable("APPDATA", previous); Directory.Delete(Folder, true); }
+        }
 
         internal static void SignIn(Form window, string user, string password = "secret")
         {
