@@ -1,9 +1,12 @@
 // Stands in for the issue-filter part of the module: the filter values, the filter dialog's presenter
 // and controller (dropdown lists, check boxes, saved filters) and the filtering of a project's issues.
 // The issues are read through IssueFilterController.Projects, which the plug-in or core sets.
+// Saved filters are kept in a file of the user's application data (SavedFilters).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using Interop2;
 
 public class IssueFilterValues
@@ -111,14 +114,16 @@ public class IssueFilterController
 {
     /// <summary>Gives the project at an index of the open projects list; set by the plug-in or core.</summary>
     public static Func<int, IssueFilterProject> Projects;
-    static readonly Dictionary<string, List<SavedIssueFilter>> saved = new Dictionary<string, List<SavedIssueFilter>>();
     private readonly IssueFilterPresenter _presenter;
-    private readonly string _user;
+    private readonly string _key;
+    /// <summary>The filters saved under the session info the controller is given, as the file holds them.</summary>
+    internal readonly List<SavedIssueFilter> Saved;
 
     public IssueFilterController(IssueFilterPresenter presenter, string authToken, string sessionInfo, string clientId)
     {
         _presenter = presenter;
-        _user = sessionInfo ?? string.Empty;
+        _key = sessionInfo ?? string.Empty;
+        Saved = SavedFilters.Read().FirstOrDefault(s => s.Key == _key)?.Filters ?? new List<SavedIssueFilter>();
     }
 
     static IssueFilterProject Project(int index) => (index >= 0 ? Projects?.Invoke(index) : null) ?? new IssueFilterProject();
@@ -167,15 +172,6 @@ public class IssueFilterController
         return op == OperatorType.Equals ? value == filter : op == OperatorType.LessThanOrEquals ? value <= filter : value >= filter;
     }
 
-    internal List<SavedIssueFilter> Saved
-    {
-        get
-        {
-            if (!saved.TryGetValue(_user, out List<SavedIssueFilter> list)) saved[_user] = list = new List<SavedIssueFilter>();
-            return list;
-        }
-    }
-
     public void InitializeView(int projectIndex) => _presenter.Load(Project(projectIndex), Saved);
     public void SelectFilterForFilterValues(IssueFilterValues v) => _presenter.Select(v.Copy(), Saved.FindIndex(s => !s.Values.IsDifferentThan(v)));
     public void UpdateView() => _presenter.Refresh(UIRefreshHintFlag.RefreshAll);
@@ -185,6 +181,7 @@ public class IssueFilterController
     public void SaveIssueFilter(string name, bool select)
     {
         Saved.Add(new SavedIssueFilter { Guid = Guid.NewGuid().ToString(), Name = name, Values = _presenter.Values.Copy() });
+        SavedFilters.Write(_key, Saved);
         if (select) _presenter.Select(_presenter.Values, Saved.Count - 1);
         _presenter.Track(IssueFilterAnalyticsEvent.IssueFilterSavedEvent);
         UpdateView();
@@ -193,6 +190,7 @@ public class IssueFilterController
     public void DeleteSavedIssueFilter(string guid)
     {
         Saved.RemoveAll(s => s.Guid == guid);
+        SavedFilters.Write(_key, Saved);
         _presenter.Select(_presenter.Values, -1);
         UpdateView();
     }
@@ -207,10 +205,36 @@ public class IssueFilterController
     }
 }
 
-internal class SavedIssueFilter
+public class SavedIssueFilter
 {
     public string Guid, Name;
     public IssueFilterValues Values;
+}
+
+/// <summary>The filters saved under one key; all keys' filters are kept in IssueFilters.xml of the
+/// plug-in's settings folder in the user's application data (APPDATA\ICT\BCF Manager).</summary>
+public class SavedFilters
+{
+    [XmlAttribute] public string Key;
+    public List<SavedIssueFilter> Filters = new List<SavedIssueFilter>();
+
+    static readonly XmlSerializer serializer = new XmlSerializer(typeof(List<SavedFilters>));
+    static string FilePath => Path.Combine(Environment.GetEnvironmentVariable("APPDATA") ?? Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "ICT", "BCF Manager", "IssueFilters.xml");
+
+    internal static List<SavedFilters> Read()
+    {
+        if (!File.Exists(FilePath)) return new List<SavedFilters>();
+        using (FileStream f = File.OpenRead(FilePath)) return (List<SavedFilters>)serializer.Deserialize(f);
+    }
+
+    internal static void Write(string key, List<SavedIssueFilter> filters)
+    {
+        List<SavedFilters> all = Read();
+        all.RemoveAll(s => s.Key == key);
+        all.Add(new SavedFilters { Key = key, Filters = filters });
+        Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
+        using (FileStream f = File.Create(FilePath)) serializer.Serialize(f, all);
+    }
 }
 
 /// <summary>The filter dialog's state: dropdown lists and selections, check boxes, saved filters.</summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using App.Configuration;
 using Xunit;
@@ -8,14 +7,14 @@ using Xunit;
 namespace BCF_Manager.Tests
 {
     // The panel's filter path, from the filter dialog to the issues left in the list, as DlgMain joins
-    // it (ShowFilterDialog → setFilter → LoadFilteredIssues), on an offline project; and the Settings
-    // ribbon command's code after its language check (usage tracking, then the settings dialog).
+    // it (ShowFilterDialog → setFilter → LoadFilteredIssues), on an offline project, and its saved
+    // filters; and the Settings ribbon command's code after its language check (usage tracking, then
+    // the settings dialog).
     public class FilterAndSettingsTests
     {
-        // Opens an offline project with four issues (title, type, priority, assigned to me), answers the
-        // filter dialog by choosing in the named dropdowns the first item that fits, presses OK and gives
-        // the titles of the issues the panel's filter leaves.
-        static string Filtered(params (string combo, Func<DropdownItemPair, bool> item)[] picks)
+        // Opens an offline project with four issues (title, type, priority, assigned to me) and gives
+        // its index.
+        static uint OpenProject()
         {
             var model = DataModels.DataModel.Create("", "", "");
             DlgMain.RegisterDataModel(model);
@@ -29,7 +28,12 @@ namespace BCF_Manager.Tests
                 issue.Owner = mine ? model.IndexOfUser("me@example.org") : uint.MaxValue;
             }
             AppConfiguration.ResetFilters(false);
+            return index;
+        }
 
+        // The filter dialog on the project at index, as ShowFilterDialog shows it, answered by answer.
+        static DialogResult ShowFilterDialog(uint index, Action<Form> answer)
+        {
             DialogResult result = DialogResult.None;
             var view = new IssueFilterView();
             // ShowFilterDialog; the dialog writes its values straight into the fields setFilter sets after OK.
@@ -39,16 +43,21 @@ namespace BCF_Manager.Tests
                 ref AppConfiguration.bShowToApprove, ref AppConfiguration.iFilterMilestoneIndex, ref AppConfiguration.iFilterLabelIndex, ref AppConfiguration.iFilterAreaIndex,
                 ref AppConfiguration.iFilterTypeIndex, ref AppConfiguration.iFilterCustom1Index, ref AppConfiguration.iFilterCustom2Index, ref AppConfiguration.sFilterAssignedToEmail,
                 ref AppConfiguration.sFilterCreatedByEmail, ref AppConfiguration.sFilterApprovalEmail, ref AppConfiguration.iFilterPriorityIdx, ref AppConfiguration.filterPriorityOperator,
-                ref AppConfiguration.iFilterDeadline, ref AppConfiguration.filterDeadlineOperator), form =>
+                ref AppConfiguration.iFilterDeadline, ref AppConfiguration.filterDeadlineOperator), answer);
+            return result;
+        }
+
+        // Answers the filter dialog by choosing in the named dropdowns the first item that fits, presses
+        // OK and gives the titles of the issues the panel's filter leaves.
+        static string Filtered(params (string combo, Func<DropdownItemPair, bool> item)[] picks)
+        {
+            uint index = OpenProject();
+            Assert.Equal(DialogResult.OK, ShowFilterDialog(index, form =>
             {
                 foreach (var (combo, item) in picks)
-                {
-                    var box = (ComboBox)typeof(IssueFilterView).GetField(combo, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                    box.SelectedItem = box.Items.Cast<DropdownItemPair>().First(item);
-                }
-                ((Button)typeof(IssueFilterView).GetField("btnOk", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).PerformClick();
-            });
-            Assert.Equal(DialogResult.OK, result);
+                    Modal.Field<ComboBox>(form, combo).SelectedItem = Modal.Field<ComboBox>(form, combo).Items.Cast<DropdownItemPair>().First(item);
+                Modal.Field<Button>(form, "btnOk").PerformClick();
+            }));
 
             // LoadFilteredIssues (DlgMain.9), with no filter text.
             IssueFilterValues filterValues = new IssueFilterValues
@@ -100,6 +109,31 @@ namespace BCF_Manager.Tests
         public void UnassignedEntryKeepsTheIssuesWithNoAssignee()
         {
             Assert.Equal("BCD", Filtered(("cmbAssignedTo", i => i._value == IssueFilterPresenter.ItemUnassigned)));
+        }
+
+        // A filter saved in the dialog is kept in the user's application data under the key the view
+        // hands the filter module: a later dialog (after a restart too) offers it, another user's not.
+        [Fact]
+        public void SavedFilterIsOfferedAgainFromTheUsersApplicationData()
+        {
+            uint index = OpenProject();
+            Func<string[]> saved = () =>
+            {
+                string[] names = null;
+                ShowFilterDialog(index, form => names = Modal.Field<ComboBox>(form, "cmbSavedFilters").Items.Cast<DropdownItemPair>().Skip(1).Select(i => i.Name).ToArray());
+                return names;
+            };
+            using (new LocalStore.AppData())
+            {
+                ShowFilterDialog(index, form => Modal.Run(() => Modal.Field<Button>(form, "btnSave").PerformClick(), save =>
+                {
+                    Modal.Field<TextBox>(save, "txtName").Text = "Mine";
+                    save.DialogResult = DialogResult.OK;
+                }));
+                using (new LocalStore.AppData())
+                    Assert.Empty(saved());
+                Assert.Equal(new[] { "Mine" }, saved());
+            }
         }
 
         // The Settings command tracks its use through the analytics library before it builds its
