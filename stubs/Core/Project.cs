@@ -134,7 +134,8 @@ namespace BcfModel
         public string GetVisibility(uint i) => PH6e88ryU4(i);
         public uint VisibilityCount => Field(8).ValueCount;
         public string GetStatus(uint i) => GetAreaName(i);
-        public string fwOev83FNn(uint cameraType) => cameraType == 1 ? "OrthogonalCamera" : cameraType == 2 ? "PerspectiveCamera" : "";
+        // a viewpoint's kind by its camera, named as the zoom reads it (DlgMain.12.cs:252): one name for each camera, "error" for none
+        public string fwOev83FNn(uint cameraType) => cameraType == 1 ? "Clash" : cameraType == 2 ? "JobTitle" : "error";
 
         // users
         public uint UserCount => (uint)Users.Count;
@@ -262,7 +263,6 @@ namespace BcfModel
         public void SetOptions(bool clashTests, bool issues, bool toApprove, bool closed) { ShowClashTests = clashTests; ShowIssues = issues; ShowToApprove = toApprove; ShowClosed = closed; }
         public uint GetHandleValue() => 100000;
         public uint uDauU1Rq7L() => 6;
-        public string Po6uFN5nQO() => "";
         public string GetApiVersion() => Bcf.Version;
         // a project outside a session reaches no store: no versions (the session reports the store's)
         public virtual string GetWebServiceVersion() => "";
