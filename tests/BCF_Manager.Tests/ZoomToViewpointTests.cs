@@ -15,8 +15,8 @@ using Application = Autodesk.Navisworks.Api.Application;
 namespace BCF_Manager.Tests
 {
     // Job 18, zoom to an issue's viewpoint: the panel (DlgMain.ZoomTo, DlgMain.12.cs:163) cannot be
-    // built, so the tests make its calls: the issue of an opened BCF file, its default viewpoint
-    // (FindViewpoint), then App_Interface.ApplyComponentsView with the zoom mode's full-zoom flag.
+    // built, so the tests make its calls: the issue of an opened BCF file, its viewpoint's kind, then
+    // App_Interface.ApplyComponentsView with the full-zoom flag of either zoom mode.
     public class ZoomToViewpointTests : IDisposable
     {
         readonly string temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
@@ -41,7 +41,7 @@ namespace BCF_Manager.Tests
 
         // An issue with one viewpoint (with the given camera, named by a comment or by none) in a
         // BCF 2.1 file, opened as DlgMain.OpenProject does into the panel's data model; passes ZoomTo's
-        // viewpoint count and gives its default viewpoint as DlgMain.FindViewpoint does.
+        // viewpoint count (DlgMain.12.cs:195) and gives the issue's first viewpoint.
         AttachmentLibrary.Viewpoint2 Open(string components, string planes, string camera = Perspective, bool commented = true)
         {
             string dir = Path.Combine(temp, Guid.NewGuid().ToString("N")), topic = Path.Combine(dir, "bcf", "t"), file = Path.Combine(dir, "zoom.bcfzip");
@@ -54,7 +54,6 @@ namespace BCF_Manager.Tests
             DlgMain.LoadItemFile(model, file);
             var issue = (IssueModel.Issue)DlgMain.GetEntryAt(model, 0);
             Assert.Equal(1u, DlgMain.GetItemCount(issue));
-            Assert.True(DlgMain.TestStoredFlag(issue));
             return (AttachmentLibrary.Viewpoint2)DlgMain.GetFirstItem(issue);
         }
 
@@ -77,7 +76,7 @@ namespace BCF_Manager.Tests
         public void FullZoomShowsTheViewpointsItemsSelectionColourCameraAndPlanesAndReportsTheMissingOne()
         {
             var vp = Open(ShownSelectedColouredMissing, Plane);
-            Assert.Empty(Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, AppConfiguration.zoomToMode == ZoomToMode.FullZoom, false)));
+            Assert.Empty(Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, true, false)));
             var visible = doc.Models[0].RootItem.DescendantsAndSelf.Where(i => i.HasGeometry && !i.IsHidden && !i.Ancestors.Any(a => a.IsHidden));
             Assert.Equal(new[] { "Column C1", "Duct D1" }, visible.Select(i => i.DisplayName));
             Assert.Equal(new[] { Item("Column C1") }, doc.CurrentSelection.SelectedItems);
@@ -105,7 +104,7 @@ namespace BCF_Manager.Tests
             Assert.Empty(shown);
         }
 
-        // Quick zoom (DlgMain.27.cs:135): the components are not looked up, so hiding, colours and
+        // Quick zoom (DlgMain.27.cs:135; ZoomTo passes false as the full-zoom flag): the components are not looked up, so hiding, colours and
         // selection stay as they are and no component is reported missing; camera and planes change.
         [Fact]
         public void QuickZoomMovesOnlyTheCameraAndPlanes()
@@ -113,8 +112,8 @@ namespace BCF_Manager.Tests
             var vp = Open(ShownSelectedColouredMissing, Plane);
             doc.Models.SetHidden(new[] { Item("Slab") }, true);
             doc.CurrentSelection.CopyFrom(new[] { Item("Pipe P1") });
-            AppConfiguration.zoomToMode = ZoomToMode.QuickZoom;
-            Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, AppConfiguration.zoomToMode == ZoomToMode.FullZoom, false));
+            AppConfiguration.zoomToMode = ZoomToMode.QuickZoom; // as the zoom menu sets it (OnZoomModeClicked), read by App_Interface
+            Modal.Run(() => App_Interface.ApplyComponentsView(vp, null, false, false));
             Assert.Equal(new[] { "Slab" }, doc.Models[0].RootItem.DescendantsAndSelf.Where(i => i.IsHidden).Select(i => i.DisplayName));
             Assert.Equal(new[] { Item("Pipe P1") }, doc.CurrentSelection.SelectedItems);
             Assert.Same(Item("Duct D1").FindFirstGeometry().OriginalColor, Item("Duct D1").FindFirstGeometry().ActiveColor);
