@@ -149,7 +149,7 @@ namespace BCF_Manager
         internal static void SetItemImage(object c, object img) => SetToolItemImage(c, img);
         internal static void SetToolStripItemImageIndex(object c, int i) => SetToolItemImageIndex(c, i);
         internal static void SetToolStripItemName(object c, object name) => SetToolItemName(c, name);
-        // The mark is an image of ilToolStripImages (0 the check, 1 the blank square), as in the column menu.
+        // The mark is an image index of ilToolStripImages (see GetDefaultToolStripImage), as in the column menu.
         internal static void SetMenuItemCheckState(object c, int v) => SetToolItemImageIndex(c, v);
         internal static void ClearToolStripItems(object items) => ((ToolStripItemCollection)items).Clear();
         internal static void AddToolStripItems(object items, ToolStripItem[] add) => ((ToolStripItemCollection)items).AddRange(add);
@@ -339,7 +339,8 @@ namespace BCF_Manager
         internal static void SetSplitButtonItems(object items) => HideLayoutItem(items);
         internal static void SetDropDownButtonItems(object items) => ResetLayoutItem(items);
         internal static void SetMenuItemEntries(object items) => RefreshLayoutItem(items);
-        // Image list of the menus' mark states (ToolStripExtension): 0 mark off (empty), 1 mark on.
+        // ilToolStripImages (InitializeToolStripImages): 0 the check mark, 1 a blank square; the column
+        // menu marks a visible column with 0, the auto-sync item its on state.
         internal static object GetDefaultToolStripImage() => BcfManagerResources.Resources.Icon_Check_Sign;
         internal static object GetOverlayImage() => BcfManagerResources.Resources.Blank();
         // Favourites cell: the first set colour of the mark state (bit 0 red, 1 yellow, 2 green).
