@@ -385,8 +385,8 @@ namespace BCF_Manager
                         IssueModel.Issue issue = (IssueModel.Issue)
                             GetEntryAt(bcfData, issueIndex);
 
-                        // A snapshot that throws while loading counts as not loaded, so that issue
-                        // is treated like one without local changes and is not marked as new.
+                        // A stored version that throws while loading counts as none, so that issue
+                        // is not reloaded and is deleted below like an added one.
                         bool snapshotLoaded = false;
                         try
                         {
@@ -406,8 +406,9 @@ namespace BCF_Manager
                         UpdateIssueRow(issue, issueIndex);
 
                         // When wasNew is true, any recorded publish problem for the issue is
-                        // removed by its GUID. Otherwise the issue is deleted only when the data
-                        // model reports an object id at its index.
+                        // removed by its GUID. Otherwise only an issue with no stored version (an
+                        // added one) is deleted, when the data model reports an object id at its
+                        // index; unchanged issues stay as they are.
                         if (wasNew)
                         {
                             try
@@ -422,7 +423,7 @@ namespace BCF_Manager
                                 LogMessage(exc);
                             }
                         }
-                        else if (ContainsObjectId(bcfData, issueIndex))
+                        else if (!snapshotLoaded && ContainsObjectId(bcfData, issueIndex))
                         {
                             TryDeleteIssue(issueIndex);
                         }

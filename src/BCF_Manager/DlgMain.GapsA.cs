@@ -257,14 +257,14 @@ namespace BCF_Manager
         internal static uint GetItemCountValue(object i) => ((IssueModel.Issue)i).GetNotifiedUserCount();
         internal static void RemoveItemAt(object i, uint user) => IssueEditor.IssueEditForm.AppendNotifiedUser(i, user); // adds a user to notify (ApplyNotifiedUserChanges)
         internal static bool HasLocalChanges(object i) => ((IssueModel.Issue)i).HasLocalChanges();
-        internal static bool IsHelperAvailable(object i) => ((IssueModel.Issue)i).IsNew();
+        internal static bool IsHelperAvailable(object i) => AppConfiguration.TryReloadSingleIssue(i); // true: reloaded as stored
         internal static bool IsEntryFlagged(object i) => ((IssueModel.Issue)i).GetFlag();
         internal static bool IsEntryMarked(object i) => !((IssueModel.Issue)i).IsResolved();
         internal static bool IsSelectableIssue(object i) => ((IssueModel.Issue)i).IsEligible();
         internal static bool IsIssueMarkedForPublish(object i) => ((IssueModel.Issue)i).IsModified();
         internal static bool IsPublishable(object i) => ((IssueModel.Issue)i).IsModified();
         internal static bool CanPublishIssue(object i) => ((IssueModel.Issue)i).GetIfSelectedSaveFile();
-        internal static bool TryLoadSnapshot(object i) => ((IssueModel.Issue)i).HasSnapshot();
+        internal static bool TryLoadSnapshot(object i) => !((IssueModel.Issue)i).IsNew(); // it has a stored (or saved file) version
         internal static void ClearItemCollection(object i) => ((IssueModel.Issue)i).Notified.Clear();
         internal static void SetTextTargetValue(object c, object text) => ((CommentModel.Comment2)c).SetText((string)text);
         internal static object GetUserId(object u) => ((MarkupModels.UserRecord)u).GetUserId();

@@ -148,8 +148,8 @@ namespace BCF_Manager
         internal static uint GetCustomFieldValueId(object issue, Enum id) => ((IssueModel.Issue)issue).GetCustomSelectValue(id);
         internal static object GetPublishMessage(object issue) => ((IssueModel.Issue)issue).GetMessage();
         internal static PublishMessages.MessageCode ToMessageCode(object message) => (PublishMessages.MessageCode)((CoreLibrary.Message)message).GetCode();
-        internal static bool IsIssuePublished(object issue) => ((IssueModel.Issue)issue).IsPendingPublish();
-        internal static bool IsPublishFlagSet(object issue) => IsIssuePublished(issue);
+        internal static bool IsIssuePublished(object issue) => CanPublishIssue(issue);
+        internal static bool IsPublishFlagSet(object issue) => ((IssueModel.Issue)issue).IsPendingPublish();
         internal static bool HasIssueStatus(object issue) => IsIssueMarkedForPublish((IssueModel.Issue)issue);
         internal bool HasIssueKey(object issue) => CanPublishIssue((IssueModel.Issue)issue);
         internal static object GetIssueKey(object issue) => GetIssueGuid(issue);

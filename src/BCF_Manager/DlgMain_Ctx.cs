@@ -81,9 +81,9 @@ namespace BCF_Manager
                     canViewInBc = false;
                 }
 
-                // Publish is offered only when publishing is permitted, no publish problem is
-                // recorded for the issue's GUID, and the issue is not already published.
-                if (CanPublishIssue(issue) && !hasPublishProblem && !IsIssuePublished(issue))
+                // Publish is offered only when the issue has changes to publish, no publish problem
+                // is recorded for the issue's GUID, and the issue is not already set to publish.
+                if (IsIssueMarkedForPublish(issue) && !hasPublishProblem && !IsIssuePublished(issue))
                 {
                     flags.AllowPublish = true;
                 }

@@ -68,7 +68,8 @@ namespace IssueModel
         public string REp6hvTHGB() => Description;
         public void SetTitle(string t) { Title = t ?? ""; Touch(); }
         public void SetDescription(string t) { Description = t ?? ""; Touch(); }
-        public string GetBCFZipName() => Guid + ".bcfzip";
+        // the key publish problems are kept under (ShowPublishResultError files them by GetId)
+        public string GetBCFZipName() => Guid;
         public BcfModel.DataModel GetProject() => Project;
         public BcfModel.DataModel sSx6wJJE36() => Project;
         public BcfModel.DataModel Document => Project;
@@ -318,8 +319,9 @@ namespace IssueModel
         // Its callers (DlgMain.11:413, .15:183/260, DlgMain_Ctx:194) shut editing off when it is true:
         // true only for an issue hidden from this user.
         public bool GetIsVisible() => !Visible;
-        public void SetEntryFlag(bool on) => Selected = on;
-        public bool GetFlag() => Selected;
+        // the publish flag (off: put on hold); GetIfSelectedSaveFile reads it for a changed issue
+        public void SetEntryFlag(bool on) => SaveSelected = on;
+        public bool GetFlag() => SaveSelected;
         public void SetFlag(bool on) { if (on) Touch(); else Modified = false; }
         public bool CheckState() => Modified;
         public void Apply() => Touch();
@@ -333,23 +335,27 @@ namespace IssueModel
         public bool IsEligible() => !Deleted;
         public bool IsEntryReady() => HasMessage();
 
-        // Discarding local changes: the issue takes back its stored (or saved file) version; false
-        // when there is none, i.e. the issue is new.
-        public bool IsNew() => Saved == null && Project?.Online == true;
+        // Discarding local changes (Revert): the issue takes back its stored (or saved file)
+        // version; false, and IsNew, when there is none.
+        public bool IsNew() => Stored() == null;
         public bool HasLocalChanges() => Modified;
         // auto-sync pull: an issue with local changes keeps them; others take the stored version
         public bool FcHsALbwSi() => HasLocalChanges();
         public void IwLAHeVcoL() => Revert();
-        public bool Revert()
+        Issue Stored()
         {
             var p = Project;
-            if (p == null) return false;
+            if (p == null) return null;
             var t = new BcfModel.DataModel();
             foreach (var f in p.Fields) t.Fields[f.Key] = f.Value;
             t.Users.AddRange(p.Users);
             if (p.Online) { t.Folder = p.Folder; Store.Load(t, Guid); }
             else if (System.IO.File.Exists(p.FilePath)) t.Load(p.FilePath);
-            var o = t.Issues.FirstOrDefault(x => x.Guid == Guid);
+            return t.Issues.FirstOrDefault(x => x.Guid == Guid);
+        }
+        public bool Revert()
+        {
+            var o = Stored();
             if (o == null) return false;
             foreach (var f in typeof(Issue).GetFields()) if (f.Name != nameof(Project) && !f.IsInitOnly) f.SetValue(this, f.GetValue(o));
             Approvals.Clear(); foreach (var a in o.Approvals) Approvals[a.Key] = a.Value;

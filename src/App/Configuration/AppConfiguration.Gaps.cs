@@ -53,7 +53,9 @@ namespace App.Configuration
 
         public static bool sotiq8Y52A() => bProjectLoaded;
 
-        public static void SetModified(bool modified) => bProjectModified = modified;
+        // false: the open project counts as unchanged (saved, dropped at the save prompt or just
+        // loaded), so IsDirty asks again only after the next edit
+        public static void SetModified(bool modified) { bProjectModified = modified; if (!modified) mDataModel?.Issues.ForEach(i => i.SetFlag(false)); }
 
         public static bool IsDirty(object model) => bProjectModified || (model != null && ((BcfModel.DataModel)model).IsPageModified());
 
