@@ -92,7 +92,7 @@ namespace BCF_Manager
                 // can be put on hold or published now, one with a recorded publish problem can be
                 // published over the server's version or discarded and reloaded (the two choices
                 // of the publish-conflict dialog), and one with nothing to publish can be reloaded.
-                if (CanPublishIssue(issue) && !hasPublishProblem && IsIssuePublished(issue))
+                if (IsIssuePublished(issue) && !hasPublishProblem)
                 {
                     flags.PutOnHold = true;
                     flags.PublishNow = true;

@@ -69,7 +69,7 @@ namespace IssueModel
         public void SetTitle(string t) { Title = t ?? ""; Touch(); }
         public void SetDescription(string t) { Description = t ?? ""; Touch(); }
         // the key publish problems are kept under (ShowPublishResultError files them by GetId)
-        public string GetBCFZipName() => Guid;
+        public string GetBCFZipName() => GetId();
         public BcfModel.DataModel GetProject() => Project;
         public BcfModel.DataModel sSx6wJJE36() => Project;
         public BcfModel.DataModel Document => Project;
