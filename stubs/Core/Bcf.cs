@@ -22,8 +22,9 @@ namespace CoreLibrary
         const uint None = uint.MaxValue;
         public const string Version = "2.1";
         static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
-        static readonly int[] SelectFields = { 4, 3, 7, 5, 6, 8, 11, 12 };   // written by option name
-        static readonly string[] SelectTags = { "TopicType", "TopicStatus", "Priority", "Stage", "Area", "Visibility", "CustomSelect1", "CustomSelect2" };
+        // the option lists extensions.xsd restricts (besides UserIdType, the users), and their fields
+        static readonly string[] RestrictedTags = { "TopicType", "TopicStatus", "Priority", "TopicLabel", "Stage" };
+        static readonly int[] RestrictedFields = { 4, 3, 7, 15, 5 };
 
         public static bool Load(DataModel p, string path)
         {
@@ -80,9 +81,7 @@ namespace CoreLibrary
             XElement Restriction(string name, IEnumerable<string> values) => new XElement(xs + "simpleType", new XAttribute("name", name),
                 new XElement(xs + "restriction", new XAttribute("base", "xs:string"), values.Select(v => new XElement(xs + "enumeration", new XAttribute("value", v)))));
             return new XElement(xs + "schema", new XAttribute(XNamespace.Xmlns + "xs", xs), new XElement(xs + "redefine", new XAttribute("schemaLocation", "markup.xsd"),
-                Restriction("TopicType", p.Field(4).Options.Select(o => o.Label)), Restriction("TopicStatus", p.Field(3).Options.Select(o => o.Label)),
-                Restriction("Priority", p.Field(7).Options.Select(o => o.Label)), Restriction("TopicLabel", p.Field(15).Options.Select(o => o.Label)),
-                Restriction("Stage", p.Field(5).Options.Select(o => o.Label)), Restriction("UserIdType", p.Users.Select(u => u.Email))));
+                RestrictedTags.Select((tag, k) => Restriction(tag, p.Field(RestrictedFields[k]).Options.Select(o => o.Label))), Restriction("UserIdType", p.Users.Select(u => u.Email))));
         }
 
         // Users with roles and the field definitions (options, default, required, visible) of a stored project.
@@ -124,7 +123,7 @@ namespace CoreLibrary
         public static Dictionary<string, byte[]> Topic(DataModel p, Issue i)
         {
             var files = new Dictionary<string, byte[]>();
-            var vps = i.Viewpoints.Concat(i.Comments.Select(c => c.Viewpoint)).Where(v => v != null).Distinct().ToList();
+            var vps = i.AllViewpoints().ToList();
             var topic = new XElement("Topic", new XAttribute("Guid", i.Guid));
             if (Name(p, 4, i.Type) is string type) topic.Add(new XAttribute("TopicType", type));
             if (Name(p, 3, i.Status) is string status) topic.Add(new XAttribute("TopicStatus", status));
@@ -219,8 +218,8 @@ namespace CoreLibrary
                 foreach (var st in Xml(ext).Descendants().Where(e => e.Name.LocalName == "simpleType"))
                 {
                     var values = st.Descendants().Where(e => e.Name.LocalName == "enumeration").Select(e => (string)e.Attribute("value"));
-                    var id = Array.IndexOf(new[] { "TopicType", "TopicStatus", "Priority", "TopicLabel", "Stage" }, (string)st.Attribute("name"));
-                    if (id >= 0) foreach (var val in values) Index(p, new[] { 4, 3, 7, 15, 5 }[id], val, true);
+                    var id = Array.IndexOf(RestrictedTags, (string)st.Attribute("name"));
+                    if (id >= 0) foreach (var val in values) Index(p, RestrictedFields[id], val, true);
                     else if ((string)st.Attribute("name") == "UserIdType") foreach (var val in values) p.AddUser(val, val, 3);
                 }
             if (files.TryGetValue("project.xml", out var px)) ReadProjectXml(p, Xml(px));

@@ -231,19 +231,17 @@ namespace IssueModel
         public dynamic qfqAfbQ5NV(uint i) => GetApprover(i);
         public void obJAOAyv7F(uint user) { var u = User(user); if (u != null && Approvers.All(a => a.User != u)) { Approvers.Add(new Approver(u)); Touch(); } }
         public void F0vA3EMfQS(uint i) { Approvers.RemoveAt((int)i); Touch(); }
-        public dynamic GetApprovalStatus()
-        {
-            var me = Project?.CurrentUser;
-            var a = Approvers.FirstOrDefault(x => x.User == me);
-            return Bridge.Enum("Approvals.ApprovalStatus", a == null || !Approvals.ContainsKey(a) ? 0 : Approvals[a] ? 1 : 2);
-        }
+        // the current user's approver, and its approval: 0 none, 1 approved, 2 rejected (as ApprovalState)
+        Approver Mine() => Approvers.FirstOrDefault(x => x.User == Project?.CurrentUser);
+        ApprovalState MyApproval() { var a = Mine(); return a == null || !Approvals.ContainsKey(a) ? ApprovalState.Unknown : Approvals[a] ? ApprovalState.Yes : ApprovalState.No; }
+        public dynamic GetApprovalStatus() => Bridge.Enum("Approvals.ApprovalStatus", (int)MyApproval());
         // the web-service view of the topic: the current user's approval and the status name
         public class Topic { public ApprovalState Approved; public string TopicStatus; }
-        public Topic mWS_Topic { get { var a = Approvers.FirstOrDefault(x => x.User == Project?.CurrentUser); return new Topic { Approved = a == null || !Approvals.ContainsKey(a) ? ApprovalState.Unknown : Approvals[a] ? ApprovalState.Yes : ApprovalState.No, TopicStatus = Project == null ? null : GetStatusText() }; } }
+        public Topic mWS_Topic => new Topic { Approved = MyApproval(), TopicStatus = Project == null ? null : GetStatusText() };
         internal readonly Dictionary<Approver, bool> Approvals = new Dictionary<Approver, bool>();
         public void Approve(bool yes)
         {
-            var a = Approvers.FirstOrDefault(x => x.User == Project?.CurrentUser);
+            var a = Mine();
             if (a == null) return;
             Approvals[a] = yes; a.HasApproved = yes; Touch();
         }
@@ -279,7 +277,8 @@ namespace IssueModel
         public ByteBuffer GetSnapshot() => GetFirstItem()?.Snapshot;
         public bool HasSnapshot() => GetFirstItem()?.HasSnapshot() ?? false;
         // the topic's viewpoints and those its comments name, each once (as GetFirstItem finds them)
-        public uint GetViewTotal() => (uint)Viewpoints.Concat(Comments.Select(c => c.Viewpoint)).Where(v => v != null).Distinct().Count();
+        public uint GetViewTotal() => (uint)AllViewpoints().Count();
+        internal IEnumerable<Viewpoint2> AllViewpoints() => Viewpoints.Concat(Comments.Select(c => c.Viewpoint)).Where(v => v != null).Distinct();
 
         // members the call sites name with guessed meanings (see the report)
         public string GetKey() => Guid;

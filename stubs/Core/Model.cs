@@ -28,7 +28,6 @@ namespace CoreLibrary
         // A 3D point of the plug-in's point proxy (x, y, z read by its three level getters).
         public static double[] Xyz(object p) => p is double[] d ? d : new[] { Call(p, "GetCurrentLevel"), Call(p, "GetMaxLevel"), Call(p, "GetAverageLevel") };
         public static object Point(double[] v) => Make("Interop.Wrappers.Measurements.GaugeProxy", v[0], v[1], v[2]) ?? v;
-        public static uint None = uint.MaxValue;
         public static string Now() => DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ");
     }
 
@@ -187,7 +186,7 @@ namespace CommentModel
             get => Viewpoint?.Guid ?? "";
             set
             {
-                var v = Issue?.Viewpoints.Concat(Issue.Comments.Select(c => c.Viewpoint)).FirstOrDefault(x => x?.Guid == value);
+                var v = Issue?.AllViewpoints().FirstOrDefault(x => x.Guid == value);
                 if (v != null) Viewpoint = v; else if (string.IsNullOrEmpty(value)) Viewpoint = null; else CreateViewpoint().Guid = value;
                 Changed();
             }

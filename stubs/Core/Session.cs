@@ -21,8 +21,10 @@ namespace CoreLibrary
             return server.Contains("://") ? null : server;
         }
 
-        static Dictionary<string, byte[]> ReadFolder(string dir) =>
-            Directory.GetFiles(dir, "*", SearchOption.AllDirectories).ToDictionary(f => f.Substring(dir.Length + 1).Replace('\\', '/'), File.ReadAllBytes);
+        // The store's files by relative path: all of them, or the project's own and one topic's.
+        static Dictionary<string, byte[]> ReadFolder(string dir, string guid = null) =>
+            Directory.GetFiles(dir, "*", SearchOption.AllDirectories).Select(f => f.Substring(dir.Length + 1).Replace('\\', '/'))
+                .Where(k => guid == null || !k.Contains("/") || k.StartsWith(guid + "/")).ToDictionary(k => k, k => File.ReadAllBytes(Path.Combine(dir, k)));
 
         static void WriteFiles(string dir, Dictionary<string, byte[]> files)
         {
@@ -37,9 +39,7 @@ namespace CoreLibrary
         // Reads a stored project (all issues, or only the one with the given GUID) into p.
         public static void Load(BcfModel.DataModel p, string guid = null)
         {
-            var files = ReadFolder(p.Folder);
-            if (guid != null) files = files.Where(f => !f.Key.Contains("/") || f.Key.StartsWith(guid + "/")).ToDictionary(f => f.Key, f => f.Value);
-            Bcf.Read(p, files, true);
+            Bcf.Read(p, ReadFolder(p.Folder, guid), true);
         }
 
         // Writes one changed issue; refuses it when its rights, its mandatory fields or a change
@@ -73,7 +73,7 @@ namespace CoreLibrary
             return true;
         }
 
-        public static string StoredHash(BcfModel.DataModel p, string guid) => p?.Folder == null || !Directory.Exists(Path.Combine(p.Folder, guid)) ? null : Bcf.Hash(ReadFolder(p.Folder), guid + "/");
+        public static string StoredHash(BcfModel.DataModel p, string guid) => p?.Folder == null || !Directory.Exists(Path.Combine(p.Folder, guid)) ? null : Bcf.Hash(ReadFolder(p.Folder, guid), guid + "/");
 
         public static void SaveProject(BcfModel.DataModel p) => WriteFiles(p.Folder, Bcf.Write(p, Enumerable.Empty<Issue>(), true));
     }
@@ -129,7 +129,7 @@ namespace DataModels
             Refresh();
         }
         public void Connect(string server, Enum mode) { Message = null; if (!string.IsNullOrEmpty(server)) Server = server; if (!Check()) Message = new Message(MessageCode.messageCodeConnectionError); }
-        public bool Check() => Store.Root(Server) != null && Directory.Exists(Store.Root(Server));
+        public bool Check() => ValidateAddress(Server) == 0;
         // the versions the store reports when it answers: its library's, and that of the opened project's stored files
         public override string GetWebServiceVersion() => Check() ? typeof(Store).Assembly.GetName().Version.ToString() : "";
         public override string GetDatabaseVersion() => Check() && Folder != null && File.Exists(Path.Combine(Folder, "bcf.version")) ? (string)System.Xml.Linq.XDocument.Load(Path.Combine(Folder, "bcf.version")).Root.Attribute("VersionId") : "";
@@ -175,7 +175,7 @@ namespace DataModels
             foreach (var f in new BcfModel.DataModel().Fields) Fields[f.Key] = f.Value;
             Name = d.Name; Guid = d.Guid; Folder = d.Folder; NextNumber = 1;
             if (Folder != null) Store.Load(this);
-            CurrentUser = IndexOfUser(sEmail) != uint.MaxValue ? GetUser(IndexOfUser(sEmail)) : AddUser(sEmail, sEmail, Users.Count == 0 ? 0 : 3);
+            CurrentUser = AddUser(sEmail, sEmail, Users.Count == 0 ? 0 : 3);
             if (Folder != null && !File.Exists(Path.Combine(Folder, "project.xml"))) Store.SaveProject(this);
         }
         // An offline project (no store folder) for the given user; returns its index.
