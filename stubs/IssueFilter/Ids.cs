@@ -33,7 +33,7 @@ public class BindableModel
     public void Bind(PropertyChangedCallback callback) => _callback = callback;
 
     protected void Notify(string propertyName) =>
-        _callback?.OnModelPropertyChanged(new PropertyChangedArgs(NativeMethods.new_PropertyChangedArgs(propertyName), true));
+        _callback?.OnModelPropertyChanged(new PropertyChangedArgs(propertyName));
 }
 
 internal class IDSSpecification
@@ -208,7 +208,7 @@ public class IDSQuerySystem
         IDSSet set = SetAt(model, query.SetIdx);
         foreach (IDSSpecification s in set?.Specifications.Where(s => !set.Matches(s, query)) ?? Enumerable.Empty<IDSSpecification>())
         {
-            using (IDSModelIndex index = new IDSModelIndex(NativeMethods.new_IDSModelIndex((int)query.SetIdx, s.Id), true))
+            using (IDSModelIndex index = new IDSModelIndex((int)query.SetIdx, s.Id))
                 result.Add(index);
         }
         return result;

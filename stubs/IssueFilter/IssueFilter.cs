@@ -364,7 +364,7 @@ public class IssueFilterPresenter
     public DropdownItemPair UIListFrom(uint id, uint i)
     {
         KeyValuePair<uint, string> item = Items(id)[(int)i];
-        return new DropdownItemPair(NativeMethods.new_DropdownItemPair(item.Key, item.Value), true);
+        return new DropdownItemPair(item.Key, item.Value);
     }
 
     public bool IsDropdownEnabled(uint id) => Items(id).Count > 1 || (UIDropDownId)id == UIDropDownId.FilterSelect;

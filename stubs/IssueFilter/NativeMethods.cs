@@ -48,7 +48,8 @@ namespace Interop2
         internal static void Reserve(HandleRef h, uint n) { if (V(h).Capacity < n) V(h).Capacity = (int)n; }
         internal static T At(HandleRef h, int i) { Check(i >= 0 && i < V(h).Count); return V(h)[i]; }
         internal static void Set(HandleRef h, int i, T x) { Check(i >= 0 && i < V(h).Count); V(h)[i] = x; }
-        internal static IntPtr Range(HandleRef h, int i, int n) { Check(i >= 0 && n >= 0 && i + n <= V(h).Count); return New(V(h).GetRange(i, n)); }
+        internal static List<T> Slice(HandleRef h, int i, int n) { Check(i >= 0 && n >= 0 && i + n <= V(h).Count); return V(h).GetRange(i, n); }
+        internal static IntPtr Range(HandleRef h, int i, int n) => New(Slice(h, i, n));
         internal static void Insert(HandleRef h, int i, IEnumerable<T> x) { Check(i >= 0 && i <= V(h).Count); V(h).InsertRange(i, x); }
         internal static void RemoveRange(HandleRef h, int i, int n) { Check(i >= 0 && n >= 0 && i + n <= V(h).Count); V(h).RemoveRange(i, n); }
         internal static void Reverse(HandleRef h, int i, int n) { Check(i >= 0 && n >= 0 && i + n <= V(h).Count); V(h).Reverse(i, n); }
@@ -74,7 +75,6 @@ namespace Interop2
         public class PendingErrorState : PendingException { }
 
         static Rec R(HandleRef h) => Handles.Get<Rec>(h);
-        static string Text(object o) => o?.ToString() ?? string.Empty;
 
         // IssueIndexVector (std::vector<unsigned int>)
         internal static IntPtr new_IssueIndexVector() => Vec<uint>.New(new uint[0]);
@@ -139,8 +139,7 @@ namespace Interop2
         public static void RemoveAt(HandleRef h, int i) => RemoveRange(h, i, 1);
         public static void RemoveRange(HandleRef h, int i, int n)
         {
-            Vec<IntPtr>.Range(h, i, n);
-            foreach (IntPtr e in Vec<IntPtr>.Of(h).GetRange(i, n)) Handles.Free(new HandleRef(null, e));
+            foreach (IntPtr e in Vec<IntPtr>.Slice(h, i, n)) Handles.Free(new HandleRef(null, e));
             Vec<IntPtr>.RemoveRange(h, i, n);
         }
         public static IntPtr Repeat(HandleRef x, int n)

@@ -112,7 +112,6 @@ public partial class DropdownItemPair
 public partial class IDSModelIndex
 {
     public IDSModelIndex(int setIndex, long specificationId) : this(NativeMethods.new_IDSModelIndex(setIndex, specificationId), true) { }
-    internal static HandleRef GetCPtr(object obj) => GetCPtr((IDSModelIndex)obj);
 }
 
 namespace BCFMCore

@@ -85,6 +85,14 @@ namespace Autodesk.Navisworks.Api
         public InwNvViewPoint ViewPoint { get => Camera; set => Camera.CopyFrom((Viewpoint)value); }
         public InwClippingPlaneColl ClippingPlanes() => new ComPlanes(Planes);
         internal AnonView Copy() => new AnonView(Camera.CreateCopy()) { Planes = Planes.Select(p => p.Copy()).ToList() };
+        // makes it the document's current camera and section planes
+        internal void ApplyTo(Document d)
+        {
+            var planes = Planes.Select(p => p.Copy()).ToList();
+            d.CurrentViewpoint.CopyFrom(Camera);
+            d.ActiveView.Planes.Clear();
+            d.ActiveView.Planes.AddRange(planes);
+        }
         public string ObjectName => "nwOpAnonView";
     }
 
@@ -153,7 +161,7 @@ namespace Autodesk.Navisworks.Api
         public InwOpAnonView CurrentView
         {
             get => new AnonView(Doc.CurrentViewpoint.Value) { Planes = Doc.ActiveView.Planes };
-            set { var v = (AnonView)value; Doc.CurrentViewpoint.CopyFrom(v.Camera); Doc.ActiveView.Planes.Clear(); Doc.ActiveView.Planes.AddRange(v.Planes.Select(p => p.Copy())); }
+            set => ((AnonView)value).ApplyTo(Doc);
         }
         public void ZoomInCurViewOnSel(InwOpSelection selection)
         {

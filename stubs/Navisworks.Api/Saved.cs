@@ -69,9 +69,7 @@ namespace Autodesk.Navisworks.Api
         /// <summary>Makes the view current: camera and planes, and the hidden items and materials when they were saved.</summary>
         internal void Apply(Document d)
         {
-            d.CurrentViewpoint.CopyFrom(View.Camera);
-            d.ActiveView.Planes.Clear();
-            d.ActiveView.Planes.AddRange(View.Planes.Select(p => p.Copy()));
+            View.ApplyTo(d);
             if (HiddenItems != null) foreach (var i in d.AllItems) i.Hidden = HiddenItems.Contains(i);
             if (Materials != null) foreach (var i in d.AllItems) { Materials.TryGetValue(i, out var m); i.TempColor = m?.Item1; i.TempTransparency = m?.Item2; }
         }
