@@ -68,9 +68,9 @@ namespace BCF_Manager
 
 		private static void SetDoubleBuffered(object control, bool enabled)
 		{
-			// DoubleBuffered is protected on DataGridView, so it is set through reflection; the
-			// control passed in must be a DataGridView.
-			typeof(DataGridView).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, enabled, null);
+			// DoubleBuffered is protected on Control, so it is set through reflection; the grid and
+			// the tile list both come here.
+			typeof(Control).GetProperty("DoubleBuffered", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(control, enabled, null);
 		}
 
 		private void AutoSizeIssueColumns()

@@ -68,7 +68,7 @@ namespace IssueEditor
         internal static uint GetIssueDeadline(object c) => ((Issue)c).GetDeadlineSeconds();
         internal static void SetIssueDeadline(object c, uint e) => ((Issue)c).SetItemValue(FieldId.fieldIdDeadline, e);
         internal static void SetIssueApproved(object c, bool e) => ((Issue)c).Approve(e);
-        internal static int GetIssueKey(object c) => ((Issue)c).Guid.GetHashCode();
+        internal static int GetIssueKey(object c) => LabelSelection.SelectableLabel.KeyOf(((Issue)c).Guid);
         internal static void AddIssueLabel(object c, uint e) => ((Issue)c).SetItemValue(FieldId.fieldIdLabels, e);
         internal static void RemoveIssueLabel(object c, uint e) { var i = (Issue)c; if (i.Labels.Remove(e)) i.Apply(); }
         internal static uint GetNotifiedUserCount(object c) => ((Issue)c).GetNotifiedUserCount();

@@ -8,7 +8,10 @@ namespace LabelSelection
     {
         public Image Image => getIcon();
 
-        public void AddIssue(string issueGuid) => RecordSelection(issueGuid.GetHashCode() & int.MaxValue);
+        public void AddIssue(string issueGuid) => RecordSelection(KeyOf(issueGuid));
+
+        // the key an issue is recorded and looked up under (never -1, which marks a free slot)
+        internal static int KeyOf(string issueGuid) => issueGuid.GetHashCode() & int.MaxValue;
 
         public void SelectNone() => ClearSelection();
 
