@@ -31,18 +31,15 @@ namespace BCF_Manager {
             Viewpoint v = source ?? Autodesk.Navisworks.Api.Application.ActiveDocument.CurrentViewpoint.CreateCopy();
             double scale = ColoredItemFinder.GetDocumentUnitScale();
             bool ortho = v.Projection == ViewpointProjection.Orthographic;
-            viewpoint.SetCamera(ortho ? 1u : 2u, new[] { v.Position.X / scale, v.Position.Y / scale, v.Position.Z / scale }, Rotate(v.Rotation, 0, 0, -1), Rotate(v.Rotation, 0, 1, 0),
+            // the camera looks along its -Z axis, up along its +Y axis
+            Vector3D z = ColoredItemFinder.ReadZAxisVector(v), y = ColoredItemFinder.ReadYAxisVector(v);
+            viewpoint.SetCamera(ortho ? 1u : 2u, new[] { v.Position.X / scale, v.Position.Y / scale, v.Position.Z / scale }, new[] { -z.X, -z.Y, -z.Z }, new[] { y.X, y.Y, y.Z },
                 ortho ? v.HeightField * v.AspectRatio / 2 / scale : v.HeightField * 180 / Math.PI);
             ColoredItemFinder.ApplyClippingPlane(ref viewpoint);
             return cameraAndSectionPlaneOnly || ColoredItemFinder.CollectComponentsForViewpoint(ref viewpoint, AppConfiguration.optimizeViewpoint, false);
         }
         
         public static bool qPNvKDh2N6(AttachmentLibrary.Viewpoint2 viewpoint, bool overwrite, bool cameraAndSectionPlaneOnly, Viewpoint source) => CaptureViewpoint(viewpoint, overwrite, cameraAndSectionPlaneOnly, source);
-        
-        // The camera axis (x, y, z) turned by the rotation (a unit quaternion A, B, C, D).
-        private static double[] Rotate(Rotation3D r, double x, double y, double z) {
-            double tx = 2 * (r.B * z - r.C * y), ty = 2 * (r.C * x - r.A * z), tz = 2 * (r.A * y - r.B * x);
-            return new[] { x + r.D * tx + r.B * tz - r.C * ty, y + r.D * ty + r.C * tx - r.A * tz, z + r.D * tz + r.A * ty - r.B * tx };
-        }
+
     }
 }

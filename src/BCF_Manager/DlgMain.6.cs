@@ -44,7 +44,7 @@ namespace BCF_Manager
 
             ucSelectNotifiedUsers.Issues = null;
 
-            ucQuickComment.ClearComment();
+            ucQuickComment.Clear();
         }
 
         /// <summary>

@@ -330,7 +330,7 @@ namespace BCF_Manager
         private List<uint> FindSelectedIssueGridRowIndices() => GetSelectedGridIssueIndices();
         private List<IssueModel.Issue> GetSelectedIssues(bool includeAll) => GetSelectedBCFIssues(includeAll);
         private List<IssueModel.Issue> GetSelectedIssue(bool includeAll) => GetSelectedBCFIssues(includeAll);
-        private static void SaveIssues(List<IssueModel.Issue> issues) { foreach (var i in issues) i.Apply(); }
+        private static void SaveIssues(IEnumerable<IssueModel.Issue> issues) { foreach (var i in issues) i.Apply(); }
         private bool CreateSnapshotFile(string path) => App_Interface.CreateSnapshot(path);
         internal static bool GetSnapshotHandled(object e) => ((EditCommentTakeSnapshotEventArgs)e).IsHandled;
         internal static void SetSnapshotHandled(object e, bool v) => ((EditCommentTakeSnapshotEventArgs)e).IsHandled = v;
@@ -343,8 +343,7 @@ namespace BCF_Manager
         // menu marks a visible column with 0, the auto-sync item its on state.
         internal static object GetDefaultToolStripImage() => BcfManagerResources.Resources.Icon_Check_Sign;
         internal static object GetOverlayImage() => BcfManagerResources.Resources.Blank();
-        // Favourites cell: the first set colour of the mark state (bit 0 red, 1 yellow, 2 green).
-        internal static object GetFavoriteImage(object i, bool large) { uint m = ((IssueModel.Issue)i).GetMarkState(); return (m & 1) != 0 ? GetFavoritesRedIcon() : (m & 2) != 0 ? GetFavoritesYellowIcon() : (m & 4) != 0 ? GetFavoritesGreenIcon() : null; }
+        internal static object GetFavoriteImage(object i, bool large) => BcfManagerResources.Resources.FavoritesIcon(((IssueModel.Issue)i).GetMarkState());
 
         private sealed partial class LoginContext
         {

@@ -70,14 +70,14 @@ namespace BCF_Manager
         internal bool CanEditIssues() => IsIssueFilterActive();
         internal bool q5UVph3GMp() => CanAutoSync();
         internal void RefreshFilteredIssues(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) { LoadFilteredIssues(); RefreshIssueView3(); RefreshIssueView(true); }
-        private void MarkIssuesModified(IList<IssueModel.Issue> issues) { foreach (var i in issues) i.Apply(); }
+        private void MarkIssuesModified(IList<IssueModel.Issue> issues) => SaveIssues(issues);
         internal void UpdateIssueList(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) => RefreshFilteredIssues(issues, issueIndices, option);
         internal bool IsIssueViewReady() => IsIssueListReady();
         private void UpdateStatusInfo() => UpdateFilterInfo();
         private void UpdateFilterControls(bool enabled) => UpdateFilterInfo();
         private void UpdateIssueStatus(object text, int value, int maximum) => LogInfo(text);
         private void SelectComponents(List<string> ifcGuids) { IFCelemsZoomedTo = ifcGuids; }
-        private string TruncateTextToWidth(string text, Font font, int width) { while (text.Length > 1 && TextRenderer.MeasureText(text, font).Width > width) text = text.Substring(0, text.Length - 2) + "\u2026"; return text; }
+        private string TruncateTextToWidth(string text, Font font, int width) => EllipsizeTitle(text, font, width);
         private object GetTileText(object row) => GetTileTitle((DataRow)row);
         private void PassCommandCallerInfo(Execution.IRunnable command) => command.Run();
 

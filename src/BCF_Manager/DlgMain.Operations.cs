@@ -304,7 +304,7 @@ namespace BCF_Manager
 
                 // The quick-edit panel, details panel and toolbar are refreshed after the list so
                 // they read the already updated rows.
-                mDlgMain.ucQuickEditIssues.RefreshIssues(mIssues);
+                mDlgMain.ucQuickEditIssues.SetIssues(mIssues);
                 RefreshIssueDetails(mDlgMain.ucIssueDetails);
                 RefreshUiState(mDlgMain);
             }

@@ -93,12 +93,7 @@ namespace IssueEditor
         void luifLZoJ2e(ref List<Issue> c) => ApplyVisibilityChange(ref c);
         string NormalizeMilestone(string c) => (c ?? "").Trim();
 
-        // favourites: bit 0 red, 1 yellow, 2 green
-        System.Drawing.Image GetStarImage(Issue c, bool e)
-        {
-            uint m = c.GetMarkState();
-            return (m & 1) != 0 ? BcfManagerResources.Resources.Favorites_R_16 : (m & 2) != 0 ? BcfManagerResources.Resources.Favorites_Y_16 : (m & 4) != 0 ? BcfManagerResources.Resources.Favorites_G_16 : null;
-        }
+        System.Drawing.Image GetStarImage(Issue c, bool e) => BcfManagerResources.Resources.FavoritesIcon(c.GetMarkState());
 
         // form life cycle; the two handlers the designer part does not wire
         void GJsKiUnT6L() { btnOk.Click += OnEditModeChanged; cmbApprovers.DropDownClosed += CloseForm; }

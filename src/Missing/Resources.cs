@@ -30,6 +30,8 @@ namespace BcfManagerResources
         internal static Bitmap Favorites_G_16 => Blank();
         internal static Bitmap Favorites_R_16 => Blank();
         internal static Bitmap Favorites_Y_16 => Blank();
+        // a mark state's icon: its first set colour (bit 0 red, 1 yellow, 2 green), none when no bit is set
+        internal static Bitmap FavoritesIcon(uint mark) => (mark & 1) != 0 ? Favorites_R_16 : (mark & 2) != 0 ? Favorites_Y_16 : (mark & 4) != 0 ? Favorites_G_16 : null;
         internal static Bitmap IDS_ModelSelection_Button_20 => Blank(20);
         internal static Bitmap IDS_ModelSelection_Button_Gray_20 => Blank(20);
         internal static Bitmap IDS_Palette_Button_16 => Blank();

@@ -12,13 +12,10 @@ namespace BCF_Manager.Tests
         // Opens an offline project (me as its user) and gives its index.
         static uint OpenProject()
         {
-            var model = DataModels.DataModel.Create("", "", "");
+            var model = LocalStore.Offline();
             DlgMain.RegisterDataModel(model);
-            DlgMain.SetSettingValue(AppConfiguration.mDataModel, "me@example.org", "me@example.org");
-            uint index = DlgMain.GetSettingCount(AppConfiguration.mDataModel);
-            DlgMain.RemoveSettingAt(AppConfiguration.mDataModel, index);
             AppConfiguration.ResetFilters(false);
-            return index;
+            return DlgMain.GetSettingCount(model);
         }
 
         // The filter dialog on the project at index, as ShowFilterDialog shows it, answered by answer.

@@ -84,10 +84,7 @@ namespace BCF_Manager.Tests
 
         static int PictureWidth(CommentModel.Comment2 comment)
         {
-            if (!comment.HasSnapshot()) return 0;
-            var buffer = comment.Viewpoint.GetSnapshot();
-            var bytes = new byte[buffer.GetSize()];
-            buffer.GetBytes(bytes, buffer.GetSize());
+            if (!ImageTools.ImageConverter.TryGetImageData(comment, out byte[] bytes)) return 0;
             using (var image = Image.FromStream(new MemoryStream(bytes))) return image.Width;
         }
 

@@ -19,7 +19,8 @@ namespace BCF_Manager.Tests
     // App_Interface.ApplyComponentsView with the full-zoom flag of either zoom mode.
     public class ZoomToViewpointTests : IDisposable
     {
-        readonly string temp = Path.Combine(Path.GetTempPath(), "bcf-" + Guid.NewGuid().ToString("N"));
+        readonly LocalStore store = new LocalStore();
+        string temp => store.Temp;
         readonly Document doc;
         readonly List<string> shown = new List<string>();
 
@@ -34,10 +35,9 @@ namespace BCF_Manager.Tests
             ColoredItemFinder.isModelCollectionChanged = true; // the document's models were loaded
             DlgMain.SetShowZoomMessageHandler(new App_Interface.ShowZoomMessageDelegate(() => shown.AddRange(AppConfiguration.lZoomMessages.Select(m => m.sMessage))));
             AppConfiguration.lZoomMessages.Clear(); // as UpdateZoomMessageButton does before each zoom
-            Directory.CreateDirectory(temp);
         }
 
-        public void Dispose() { AppConfiguration.zoomToMode = ZoomToMode.FullZoom; Directory.Delete(temp, true); }
+        public void Dispose() { AppConfiguration.zoomToMode = ZoomToMode.FullZoom; store.Dispose(); }
 
         // An issue with one viewpoint (with the given camera, named by a comment or by none) in a
         // BCF 2.1 file, opened as DlgMain.OpenProject does into the panel's data model; passes ZoomTo's
