@@ -255,9 +255,12 @@ namespace BCF_Manager {
             BoundingBox3D boundingBox = items.BoundingBox(true);
             bbMin = boundingBox.Min;
             bbMax = boundingBox.Max;
+            InwOpState10 state = null;
+            bool editBegun = false;
             try {
-                InwOpState10 state = ((InwOpState10)(Autodesk.Navisworks.Api.ComApi.ComApiBridge.State));
+                state = ((InwOpState10)(Autodesk.Navisworks.Api.ComApi.ComApiBridge.State));
                 state.BeginEdit(PRIVIVEX.Localization.GetText(AppConfiguration.NW_TEXT_CLIPPINGPLANES_AS_BOX));
+                editBegun = true;
                 ((InwClippingPlaneColl2)(state.CurrentView.ClippingPlanes())).CreatePlane(6);
                 // Planes are numbered from 1, so the loop runs 1 to 6. CreatePlane(6) above must
                 // run first so that indices 1 through 6 exist when they are read here.
@@ -306,13 +309,22 @@ namespace BCF_Manager {
                     clip.Plane = plane;
                     clip.Enabled = true;
                 }
-                // EndEdit is reached only when nothing throws. On failure, ResetState receives the
-                // exception in place of a normal EndEdit.
-                state.EndEdit();
                 success = true;
             }
             catch (Exception ex) {
                 AppConfiguration.ResetState(ex);
+            }
+            finally {
+                // Once begun, the edit is closed on every path; a failing close fails the call.
+                if (editBegun) {
+                    try {
+                        state.EndEdit();
+                    }
+                    catch (Exception ex) {
+                        AppConfiguration.ResetState(ex);
+                        success = false;
+                    }
+                }
             }
             return success;
         }

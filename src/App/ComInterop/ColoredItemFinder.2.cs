@@ -40,8 +40,14 @@ namespace App.ComInterop
                 var oState10 = (InwOpState10)GetComApiState();
                 var oClippingPlaneCollection2 = (InwClippingPlaneColl2)oState10.CurrentView.ClippingPlanes();
                 oState10.BeginEdit((string)GetLocalizedStringById(89672));
-                CreateClippingPlane(oClippingPlaneCollection2, 6);
-                EndStateEdit(oState10);
+                try
+                {
+                    CreateClippingPlane(oClippingPlaneCollection2, 6);
+                }
+                finally
+                {
+                    EndStateEdit(oState10);
+                }
 
                 int maxPlanes = (int)GetHandleId(AppConfiguration.mDataModel);
                 for (uint planeIndex = 1; planeIndex <= GetPlaneCount(oClippingPlaneCollection2) && planeIndex <= maxPlanes; planeIndex++)

@@ -154,9 +154,12 @@ namespace App.ComInterop {
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool ApplyClippingPlanes(object c) {
 			bool result = false;
+			InwOpState10 oS = null;
+			bool editBegun = false;
 			try {
-				InwOpState10 oS = (InwOpState10)GetComApiState();
+				oS = (InwOpState10)GetComApiState();
 				oS.BeginEdit((string)GetLocalizedText(AppConfiguration.NW_TEXT_SET_CLIPPINGPLANES));
+				editBegun = true;
 
 				uint clippingPlaneCount = GetNativeIndex(c);
 				// At most six planes are applied, matching the six planes ensured on the
@@ -208,11 +211,20 @@ namespace App.ComInterop {
 					cp_i.Alignment = nwEClipPlaneAlignment.eAlignment_NONE;
 					cp_i.Enabled = true;
 				}
-
-				EndStateEdit(oS);
 			}
 			catch (Exception exception) {
 				ReleaseHandle(exception);
+			}
+			finally {
+				// Once begun, the edit is closed on every path; a failing close is handled as before.
+				if (editBegun) {
+					try {
+						EndStateEdit(oS);
+					}
+					catch (Exception exception) {
+						ReleaseHandle(exception);
+					}
+				}
 			}
 			return result;
 		}
