@@ -39,7 +39,10 @@ namespace App.ComInterop
             // is deleted below.
             using (var strm = new FileStream(Path.Combine((string)folder, AppConfiguration.FILE_SNAPSHOT), FileMode.Open, FileAccess.Read))
             {
-                instance = Image.FromStream(strm);
+                var copy = new MemoryStream();
+                strm.CopyTo(copy);
+                copy.Position = 0;
+                instance = Image.FromStream(copy);
             }
 
             try
