@@ -78,9 +78,9 @@ namespace App.ComInterop
 							{
 								return false;
 							}
-							// A false return here comes from cancellation, yet it is counted like
-							// a hidden child.
-							if (!CollectColoredItems(ref coloredItems, ref progress, ref child, ref progressValue, childStep, ref ifcGuidLookupsLeft, ref isVisible, includeDisplayName))
+							// A hidden child counts as hidden, and so does a false return, which
+							// comes from cancellation.
+							if (!CollectColoredItems(ref coloredItems, ref progress, ref child, ref progressValue, childStep, ref ifcGuidLookupsLeft, ref isVisible, includeDisplayName) || !isVisible)
 							{
 								hiddenChildCount++;
 							}
