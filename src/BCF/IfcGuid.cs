@@ -9,7 +9,7 @@ namespace BCF
     public static class IfcGuid
     {
         private static readonly char[] base64Chars =
-            "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZ_abcdefghijklmnopqrstuvwxyz$".ToCharArray();
+            "0123456789ABCDEFGHIJKLMNOPQRSTUVWXYZabcdefghijklmnopqrstuvwxyz_$".ToCharArray();
 
         private static void Encode(uint v, ref char[] arr, int index, int count)
         {
