@@ -281,6 +281,12 @@ namespace BCF_Manager.ControlExtension
                 // handler is called.
                 menuItem.Checked = false;
                 menuItem.ImageIndex = check ? CHECK_ON_INDEX : MARK_OFF_INDEX;
+                ToolStripMenuItem linkedItem = menuItem.Tag as ToolStripMenuItem;
+                if (linkedItem != null)
+                {
+                    linkedItem.Checked = false;
+                    linkedItem.ImageIndex = menuItem.ImageIndex;
+                }
             }
 
             // Reset to normal event handling
