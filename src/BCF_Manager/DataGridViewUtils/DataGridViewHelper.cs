@@ -103,9 +103,8 @@ namespace BCF_Manager.DataGridViewUtils
                 return;
             try
             {
-                // The checkbox is read from the first column, not from ColumnIndex, so this
-                // assumes the checkbox column is column 0.
-                DataGridViewCell currentCell = (DataGridViewCell)dgv.Rows[RowIndex].Cells[0];
+                // The checkbox is read from the clicked column.
+                DataGridViewCell currentCell = (DataGridViewCell)dgv.Rows[RowIndex].Cells[ColumnIndex];
                 if (currentCell.GetType() == typeof(DataGridViewCheckBoxCell))
                 {
                     // Throws if the cell value is null, e.g. a DBNull is fine but an unset value
