@@ -139,13 +139,14 @@ namespace BCF_Manager
 
             uint selectedElement = field.SelectedElement;
             // An optional field with no selection (uint.MaxValue) falls back to element 0, so the
-            // combo opens on the first entry instead of failing the cast to int below.
+            // combo opens on the entry of element 0 instead of on no entry.
             if (field.IsMandatory == false && selectedElement == uint.MaxValue)
             {
                 selectedElement = 0U;
             }
 
             string actualItem;
+            IssueLists.LabeledEntry selectedEntry = null;
 
             uint i;
             for (i = 0; i < objectsCount; ++i)
@@ -159,14 +160,20 @@ namespace BCF_Manager
                 {
                     // The element index i is stored with the entry, so the stored value still
                     // points at the field's element after filtering and sorting.
-                    comboBoxEntries.Add(new IssueLists.LabeledEntry(actualItem, i, ""));
+                    var entry = new IssueLists.LabeledEntry(actualItem, i, "");
+                    comboBoxEntries.Add(entry);
+                    if (i == selectedElement)
+                    {
+                        selectedEntry = entry;
+                    }
                 }
             }
 
             // The first entry keeps its place and only the rest are sorted with LabelComparer, so
             // entries "None", "Beta", "Alpha" become "None", "Alpha", "Beta".
-            comboBox.DataSource = comboBoxEntries.Take(1).Concat(comboBoxEntries.Skip(1).OrderBy(
+            var sortedEntries = comboBoxEntries.Take(1).Concat(comboBoxEntries.Skip(1).OrderBy(
                 x => x, new Comparers.LabelComparer())).ToList();
+            comboBox.DataSource = sortedEntries;
             // These strings must match the property names of LabeledEntry. Renaming either side
             // breaks binding without a compile error.
             comboBox.ValueMember = "Value";
@@ -174,7 +181,7 @@ namespace BCF_Manager
 
             // A mandatory field starts with nothing selected (-1), so the user has to pick a
             // value.
-            comboBox.SelectedIndex = field.IsMandatory ? -1 : (int)selectedElement;
+            comboBox.SelectedIndex = field.IsMandatory ? -1 : sortedEntries.IndexOf(selectedEntry);
         }
 
         /// <summary>

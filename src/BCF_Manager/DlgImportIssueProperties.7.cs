@@ -189,27 +189,27 @@ namespace BCF_Manager
             SaveSettings();
 
             // Each index is copied only when an item is selected. Otherwise the incoming value is
-            // kept.
+            // kept. Types are the form's own fixed list; the other lists hold each entry's element index.
             if (cmbType.SelectedItem != null)
                 _issueProperties.type = (uint)cmbType.SelectedIndex;
             if (cmbPriority.SelectedItem != null)
-                _issueProperties.priority = (uint)cmbPriority.SelectedIndex;
+                _issueProperties.priority = (uint)(IssueLists.LabeledEntry)cmbPriority.SelectedItem;
             // Area and milestone are read only when the web service is enabled. Otherwise the
             // caller's values stay unchanged.
             if (myc.mWS_Params.IsEnabled)
             {
                 if (cmbArea.SelectedItem != null)
-                    _issueProperties.area = (uint)cmbArea.SelectedIndex;
+                    _issueProperties.area = (uint)(IssueLists.LabeledEntry)cmbArea.SelectedItem;
                 if (cmbMilestone.SelectedItem != null)
-                    _issueProperties.milestone = (uint)cmbMilestone.SelectedIndex;
+                    _issueProperties.milestone = (uint)(IssueLists.LabeledEntry)cmbMilestone.SelectedItem;
             }
             _issueProperties.deadline = GetDeadlineUnixSeconds();
             if (cmbVisibility.SelectedItem != null)
-                _issueProperties.visibility = (uint)cmbVisibility.SelectedIndex;
+                _issueProperties.visibility = (uint)(IssueLists.LabeledEntry)cmbVisibility.SelectedItem;
             if (customField1ComboBox.SelectedItem != null)
-                _issueProperties.customselect1 = (uint)customField1ComboBox.SelectedIndex;
+                _issueProperties.customselect1 = (uint)(IssueLists.LabeledEntry)customField1ComboBox.SelectedItem;
             if (customField2ComboBox.SelectedItem != null)
-                _issueProperties.customselect2 = (uint)customField2ComboBox.SelectedIndex;
+                _issueProperties.customselect2 = (uint)(IssueLists.LabeledEntry)customField2ComboBox.SelectedItem;
             _issueProperties.customtext1 = (string)customField3TextBox.Text;
             _issueProperties.customtext2 = (string)customField4TextBox.Text;
             _issueProperties.selectedLabels = currentSelectedLabels;
