@@ -285,9 +285,8 @@ namespace BCF_Manager
 
         private void UpdateIssuesState()
         {
-            // Issue updates stay on while either the status update or the reopen option is
-            // checked. This overrides the value set from chckUpdateIssues just before.
-            _updateIssues = chckUpdateIssueStatus.Checked || chckAllowReopen.Checked;
+            // Issue updates follow the main chckUpdateIssues checkbox.
+            _updateIssues = chckUpdateIssues.Checked;
 
             UpdateOkButtonState();
         }
