@@ -330,26 +330,20 @@ namespace BCF_Manager
         }
 
         /// <summary>
-        /// Checks whether the deadline has been changed.
+        /// Checks whether the deadline is left to the milestone.
         /// </summary>
-        /// <returns>True, if the deadline differs from the deadline of the selected milestone</returns>
+        /// <returns>True, if no deadline of its own is set or it equals the deadline of the selected milestone</returns>
         private bool IsDeadlineChanged()
         {
             string sSessionDeadline = this.getExistingSessionDeadline();
 
-            // Any difference from the milestone deadline counts as a change; when the two are
-            // equal, a set deadline still counts as a change.
-            if (this.sCurrentDeadline != sSessionDeadline)
+            // A deadline equal to the milestone's is not the issue's own.
+            if (this.sCurrentDeadline == sSessionDeadline)
             {
                 return true;
             } // End of if()
 
-            if (WS_UserInterface_Utils.IsDeadlineSet(this.sCurrentDeadline))
-            {
-                return true;
-            } // End of if 
-
-            return this.sCurrentDeadline != AppConfiguration.NO_DEADLINE;
+            return !WS_UserInterface_Utils.IsDeadlineSet(this.sCurrentDeadline);
         }
 
         /// <summary>
