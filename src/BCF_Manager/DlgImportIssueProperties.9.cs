@@ -59,8 +59,8 @@ namespace BCF_Manager
                     // no need for action
                 }
             }
-            else
-                UpdateOkButtonState();
+
+            UpdateOkButtonState();
         }
 
 
