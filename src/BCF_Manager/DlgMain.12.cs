@@ -222,8 +222,8 @@ namespace BCF_Manager
                         // Msg
                         //////
                         ShowMessageBox(GetLocalizedText(AppConfiguration.TEXT_NO_DEFAULT_VIEWPOINT), "Zoom to...", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        // Returning here skips the cursor reset at the end, so the wait cursor
-                        // stays set and the zoom message button is not updated.
+                        SetCurrentCursor(GetDefaultCursor());
+                        SetToolStripItemVisible(tsButton_VPZoomMessage, bZoomMessageVisible);
                         return;
                     }
                 }
@@ -242,7 +242,9 @@ namespace BCF_Manager
                     // Msg
                     ////////////
                     ShowMessageBox(GetLocalizedText(AppConfiguration.TEXT_NO_VIEWPOINT), "Zoom to...", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                    // As above, this early return leaves the wait cursor in place.
+                    // The early returns restore the cursor and button state as the end does.
+                    SetCurrentCursor(GetDefaultCursor());
+                    SetToolStripItemVisible(tsButton_VPZoomMessage, bZoomMessageVisible);
                     return;
                 }
 
