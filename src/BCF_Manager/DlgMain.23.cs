@@ -24,9 +24,9 @@ public partial class DlgMain : System.Windows.Forms.UserControl
 private void HandleIssuesMouseDown(object c, System.Windows.Forms.MouseEventArgs e)
 {
 			var hitTest = dgvIssues.HitTest(e.X, e.Y);
-			// A hit only counts when the row also exists in lvIssueTiles, so a grid row past the
-			// tile count is ignored.
-			if (hitTest.RowIndex > -1 && hitTest.RowIndex < lvIssueTiles.Items.Count)
+			// A hit only counts when it lands on an existing row of dgvIssues, so a point
+			// outside the grid rows is ignored.
+			if (hitTest.RowIndex > -1 && hitTest.RowIndex < dgvIssues.Rows.Count)
 			{
 				_listCellClicked = true;
 			}
