@@ -314,10 +314,10 @@ namespace BCF_Manager
 				EnsureItemVisible(0);
 				SelectItemAt(0);
 			}
-			else
+			else if (selectedIndices.Count > 0)
 			{
-				// This assumes at least one issue was selected before the refresh. An empty
-				// selection with an unchanged count would throw here.
+				// The previous selection is restored only when at least one issue was selected
+				// before the refresh.
 				EnsureIssueVisible(selectedIndices[0], false);
 				SelectIssues(selectedIndices);
 			}

@@ -68,7 +68,7 @@ namespace BCF_Manager
         EnsureItemVisible(0);
         SelectItemAt(0);
       }
-      else
+      else if (selected.Count > 0)
       {
         EnsureIssueVisible(selected[0], false);
         SelectIssues(selected);
@@ -130,7 +130,7 @@ namespace BCF_Manager
         EnsureItemVisible(0);
         SelectItemAt(0);
       }
-      else
+      else if (selected.Count > 0)
       {
         EnsureIssueVisible(selected[0], false);
         SelectIssues(selected);
