@@ -266,10 +266,10 @@ namespace BCF_Manager
                                 // The mapped item index selects the data row, so the mapping must
                                 // stay in step with the row order of dataTable.
                                 DataRow dataRow = (DataRow)GetRowAt(GetDataRows(mDlgMain.dataTable), mDlgMain._dictIssueIndexToItemIndex[mIssueIndices[item]]);
-                                // The virtual-item handler is called directly with the issue index
-                                // to obtain the ListViewItem, whose text is then overwritten with
-                                // freshly built tile text.
-                                RetrieveVirtualItemEventArgs retrieveVirtualItemEventArgs = new RetrieveVirtualItemEventArgs((int)mIssueIndices[item]);
+                                // The virtual-item handler is called directly with the mapped item
+                                // index to obtain the ListViewItem, whose text is then overwritten
+                                // with freshly built tile text.
+                                RetrieveVirtualItemEventArgs retrieveVirtualItemEventArgs = new RetrieveVirtualItemEventArgs(mDlgMain._dictIssueIndexToItemIndex[mIssueIndices[item]]);
                                 HandleVirtualItem(mDlgMain, mDlgMain.lvIssueTiles, retrieveVirtualItemEventArgs);
                                 SetItemText(GetEventItem(retrieveVirtualItemEventArgs), BuildItemText(mDlgMain, dataRow));
                             }
