@@ -30,7 +30,7 @@ public static class ApplicationSettingsHelper
                         if (num > -1)
                         {
                             int num6;
-                            if (!int.TryParse(value.Substring(num + separator.Length, 2), out num6))
+                            if (!int.TryParse(value.Substring(num + separator.Length, Math.Min(2, value.Length - num - separator.Length)), out num6))
                                 int.TryParse(value.Substring(num + separator.Length, 1), out num6);
 
                             // Codes not listed here, or text that fails to parse and leaves 0,
