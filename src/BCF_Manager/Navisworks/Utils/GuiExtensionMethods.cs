@@ -11,7 +11,7 @@ namespace BCF_Manager.Navisworks.Utils
         {
             if (con != null)
             {
-                con.Enabled = true;
+                con.Enabled = enable;
                 EnableWithParents(con.Parent, enable);
             }
         }
