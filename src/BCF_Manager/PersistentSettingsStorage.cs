@@ -218,10 +218,19 @@ namespace BCF_Manager
 				{
 					throw new Exception(ReaderErrors.ExceptionMessages.EX_WRONG_ELEMENT_NAME);
 				}
+				bool rootIsEmpty = reader.IsEmptyElement;
 				// Consumes the root start tag so the loop sees the group elements.
 				reader.ReadStartElement(XML_ROOT_ELEMENT_NAME);
+				if (rootIsEmpty)
+				{
+					if (reader.NodeType != XmlNodeType.None)
+					{
+						throw new Exception(ReaderErrors.ExceptionMessages.EX_WRONG_NODE_TYPE);
+					}
+					return;
+				}
 				ReaderErrors.ExceptionMessages.SkipWhitespaceNodes(reader);
-				if (reader.NodeType != XmlNodeType.Element)
+				if (reader.NodeType != XmlNodeType.Element && reader.NodeType != XmlNodeType.EndElement)
 				{
 					throw new Exception(ReaderErrors.ExceptionMessages.EX_WRONG_NODE_TYPE);
 				}
@@ -246,6 +255,11 @@ namespace BCF_Manager
 						settingsGroup.ReadXml(reader);
 						// A later group with an already-seen name replaces the earlier one.
 						mSettingGroups[settingsGroup.Name] = settingsGroup;
+					}
+					else
+					{
+						reader.Skip();
+						ReaderErrors.ExceptionMessages.SkipWhitespaceNodes(reader);
 					}
 				}
 				if (reader.NodeType != XmlNodeType.EndElement)
