@@ -66,11 +66,18 @@ namespace BCF_Manager
                 // here too.
                 if (Name == null) throw new Exception(ExceptionMessages.EX_HAS_NO_ATTRIBUTES);
 
+                if (reader.IsEmptyElement)
+                {
+                    if (!reader.Read()) throw new Exception(ExceptionMessages.EX_READ_ERROR);
+                    ExceptionMessages.SkipWhitespaceNodes(reader);
+                    return;
+                }
+
                 reader.ReadStartElement();
                 ExceptionMessages.SkipWhitespaceNodes(reader);
 
-                // The group must hold at least one Setting element. An empty group is rejected
-                // rather than loaded as empty.
+                // A group written with no settings is an empty element and is loaded as empty above.
+                // Otherwise the group must hold at least one Setting element.
                 if (reader.NodeType != XmlNodeType.Element)
                     throw new Exception(ExceptionMessages.EX_WRONG_NODE_TYPE);
 
@@ -86,12 +93,12 @@ namespace BCF_Manager
                             if (key == null) throw new Exception(ExceptionMessages.EX_HAS_NO_ATTRIBUTES);
                             if (type == null) throw new Exception(ExceptionMessages.EX_HAS_NO_ATTRIBUTES);
 
-                            if (type.Equals(typeof(DataGridColumnState).FullName))
+                            if (type.Equals(typeof(DataGridColumnState).Name))
                             {
                                 reader.ReadStartElement();
                                 ExceptionMessages.SkipWhitespaceNodes(reader);
 
-                                if (!reader.Name.Equals(typeof(DataGridColumnState).FullName))
+                                if (!reader.Name.Equals(typeof(DataGridColumnState).Name))
                                     throw new Exception(ExceptionMessages.EX_WRONG_ELEMENT_NAME);
 
                                 DataGridColumnState value = new DataGridColumnState();
@@ -99,10 +106,22 @@ namespace BCF_Manager
 
                                 storage[key] = value;
                             }
+                            else if (reader.GetAttribute(XML_ATTR_VALUE) != null)
+                            {
+                                storage[key] = Convert.ChangeType(reader.GetAttribute(XML_ATTR_VALUE), Type.GetType("System." + type));
+                                if (reader.IsEmptyElement)
+                                {
+                                    if (!reader.Read()) throw new Exception(ExceptionMessages.EX_READ_ERROR);
+                                    ExceptionMessages.SkipWhitespaceNodes(reader);
+                                    continue;
+                                }
+                                reader.ReadStartElement();
+                                ExceptionMessages.SkipWhitespaceNodes(reader);
+                            }
 
-                            // Only DataGridColumnState settings pass this check. For any other
-                            // type the reader is still on the Setting start element, so the read
-                            // fails here.
+                            // DataGridColumnState and primitive settings pass this check. For any
+                            // other type the reader is still on the Setting start element, so the
+                            // read fails here.
                             if (reader.NodeType != XmlNodeType.EndElement)
                                 throw new Exception(ExceptionMessages.EX_WRONG_NODE_TYPE);
                             if (!reader.Name.Equals(XML_ELEMENT_SETTING))
