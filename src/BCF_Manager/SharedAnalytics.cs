@@ -50,7 +50,7 @@ namespace BCF_Manager
                 Analytics.OptOut();
             }
 
-            if (Analytics.IsEnabled())
+            if (!Analytics.IsEnabled())
                 return;
 
             Analytics.SetProductData(AppConfiguration.sLanguage, managerName,
