@@ -468,7 +468,7 @@ namespace BCF_Manager
 
 				text = mComment.GetBodyText();
 
-				if( mComment.IsEditAllowed() ) {
+				{
 
 					AttachmentLibrary.Viewpoint2 viewpoint = mComment.GetViewpoint();
 
