@@ -184,6 +184,13 @@ namespace BCF_Manager
                     }
                     SavedViewpoint sv = svRecord.sv;
                     string folderName = string.Empty;
+                    // The owner comes from the clash result that the row matched: the top folder
+                    // names the test and the viewpoint's display name the result.
+                    string clashGuid = string.Empty;
+                    if (_linkClash && svRecord.sFolderName != null && _testAndResultNamesWithGuids.TryGetValue(svRecord.sFolderName, out var foundGuids) && foundGuids.TryGetValue(sv.DisplayName, out var guid))
+                    {
+                        clashGuid = guid.ToString();
+                    }
                     Issue id = (Issue)GetSelectionSnapshot(dataModel);
                     ApplyTitle(ref id, svRecord);
                     ApplyDescription(ref id, folderName, _importIssueProperties);
@@ -231,7 +238,7 @@ namespace BCF_Manager
                             HideItem(id, _importIssueProperties.cip.deadline);
                         }
                     }
-                    ApplyOwner(ref id, folderName, _importIssueProperties);
+                    ApplyOwner(ref id, clashGuid, _importIssueProperties);
                     Set_Issue_AssignLabels(ref id, _importIssueProperties);
                     // The approver data is applied only when both the create and the remove
                     // approver operations are allowed.
@@ -326,15 +333,15 @@ namespace BCF_Manager
 
         #region Assign assignee
         /// <summary>
-        /// With user mapping on, the owner looked up from the folder name is used. If no member
+        /// With user mapping on, the owner assigned to the clash result is used. If no member
         /// matches, the default owner index from the settings is used instead.
         /// </summary>
-        private void ApplyOwner(ref Issue id, string folderName, ImportIssueProperties cip)
+        private void ApplyOwner(ref Issue id, string clashGuid, ImportIssueProperties cip)
         {
             uint userIndex = 0;
             if (cip.mapUsersCreate == true)
             {
-                bool foundUserIndex = _teamMembers.TryGetMemberId((string)FindItemByName(_clashOwner, folderName), ref userIndex);
+                bool foundUserIndex = _teamMembers.TryGetMemberId((string)FindItemByName(_clashOwner, clashGuid), ref userIndex);
                 SelectIssue(id, foundUserIndex ? userIndex : cip.cip.ownerByIndex);
             }
             else
