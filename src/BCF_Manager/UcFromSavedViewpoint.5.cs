@@ -54,14 +54,13 @@ namespace BCF_Manager
     }
 
     /// <summary>
-    /// Sort uses Tuple's default comparer: the string component orders first, and SavedItem is
-    /// compared only when two strings match, which throws unless SavedItem is comparable, so
-    /// duplicate names in the list are the risky case.
+    /// Sort orders by the string component only; SavedItem is never compared, so pairs with
+    /// duplicate names keep no defined relative order.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     internal static void SortSavedItemPairs(object list)
     {
-      ((List<Tuple<string, SavedItem>>)list).Sort();
+      ((List<Tuple<string, SavedItem>>)list).Sort((a, b) => string.Compare(a.Item1, b.Item1));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
