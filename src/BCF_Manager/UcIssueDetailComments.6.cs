@@ -202,8 +202,8 @@ namespace BCF_Manager
           {
             MemoryStream stream = new MemoryStream(
                 data);
-            // The stream is disposed even when decoding fails; the type becomes PNG only after the
-            // image loads.
+            // The stream is disposed only when decoding fails, since a loaded image needs it open for
+            // its lifetime; the type becomes PNG only after the image loads.
             try
             {
               mAvatarImage = ((Image)(LoadImageFromStream(
@@ -212,7 +212,8 @@ namespace BCF_Manager
             }
             finally
             {
-              if (stream != null)
+              if (stream != null
+                  && this.AvatarType != global::AvatarType.PNG)
               {
                 DisposeObject(
                     stream);
