@@ -258,6 +258,8 @@ namespace BCF_Manager
         /// </summary>
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
+
             // auto refresh
             Invalidate();
         }
