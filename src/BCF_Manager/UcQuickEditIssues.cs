@@ -333,6 +333,9 @@ namespace BCF_Manager
 
             // Index 0 is valid because the empty case returned above.
             var firstStatus = issues[0].GetStatus();
+            var canChangeToActive = issues.All(c => c.CanPerformAction(IssueOperation.operationIssueChangeStatus, (uint)IssueStatus.Active));
+            var canChangeToResolved = issues.All(c => c.CanPerformAction(IssueOperation.operationIssueChangeStatus, (uint)IssueStatus.Resolved));
+            var canChangeToClosed = issues.All(c => c.CanPerformAction(IssueOperation.operationIssueChangeStatus, (uint)IssueStatus.Closed));
             if (issues.All(c => c.GetStatus() == firstStatus))
             {
                 // This is true only when every selected issue allows approve or disapprove. In
@@ -346,9 +349,6 @@ namespace BCF_Manager
                         : Localization.GetText(AppConfiguration.STATUS_CLOSED));
 
                 lblIssueStatus.Text = string.Format("{0}: {1}", Localization.GetText(AppConfiguration.GUI_COLUMN_STATUS), firstStatusString);
-                var canChangeToActive = issues.All(c => c.CanPerformAction(IssueOperation.operationIssueChangeStatus, (uint)IssueStatus.Active));
-                var canChangeToResolved = issues.All(c => c.CanPerformAction(IssueOperation.operationIssueChangeStatus, (uint)IssueStatus.Resolved));
-                var canChangeToClosed = issues.All(c => c.CanPerformAction(IssueOperation.operationIssueChangeStatus, (uint)IssueStatus.Closed));
 
                 switch (firstStatus)
                 {
@@ -411,6 +411,9 @@ namespace BCF_Manager
                     btnActionClose.Visible = true;
                     btnActionResolve.Visible = true;
                     btnActionReactivate.Visible = true;
+                    btnActionClose.Enabled = canChangeToClosed;
+                    btnActionResolve.Enabled = canChangeToResolved;
+                    btnActionReactivate.Enabled = canChangeToActive;
                 }
                 else if (fcaseResolveAndActive)
                 {
@@ -421,6 +424,8 @@ namespace BCF_Manager
                     btnActionClose.Left = btnActionReopen.Right + iButtonDist;
                     btnActionReopen.Visible = true;
                     btnActionClose.Visible = true;
+                    btnActionReopen.Enabled = canChangeToActive;
+                    btnActionClose.Enabled = canChangeToClosed;
                 }
             }
 
