@@ -265,9 +265,9 @@ namespace BCF_Manager
 			// Display description tooltip when the text does not fit
 			using (Graphics graphics = lblDescriptionText.CreateGraphics())
 			{
-				// Measured with the label's own size and LineLimit so that only whole visible
-				// lines count; any taller result means the ellipsis has cut text off.
-				var measure = graphics.MeasureString(lblDescriptionText.Text, lblDescriptionText.Font, lblDescriptionText.Size, smTooltipMesureStringFormat);
+				// Measured with the label's own width and no height limit; any taller result
+				// means the ellipsis has cut text off.
+				var measure = graphics.MeasureString(lblDescriptionText.Text, lblDescriptionText.Font, lblDescriptionText.Width, smTooltipMesureStringFormat);
 				if (measure.Height > lblDescriptionText.Height)
 				{
 					toolTipController.SetToolTip(lblDescriptionText, lblDescriptionText.Text);
