@@ -224,7 +224,7 @@ namespace BCF_Manager
                 // hides everything except the clashing elements. With no clash items, the inverted
                 // set is the whole model and everything gets hidden.
                 itemsToHide.Invert(document);
-                document.Models.SetHidden(itemsToHide, false);
+                document.Models.SetHidden(itemsToHide, true);
 
                 if (camera != null )
                 {
