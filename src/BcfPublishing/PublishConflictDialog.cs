@@ -43,6 +43,7 @@ namespace BcfPublishing
                 // OK stays disabled until a radio button is checked, since with neither checked
                 // btnOK_Click would do nothing yet still report OK.
                 btnOK.Enabled = false;
+                bCanceled = true;
                 ShowDialog();
 
                 if (bCanceled)
