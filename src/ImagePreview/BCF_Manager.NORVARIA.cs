@@ -61,9 +61,12 @@ namespace ImagePreview
                 // missing or unreadable file is reported and the empty dialog still opens.
                 using (System.IO.FileStream fs = new System.IO.FileStream(string.Concat(c, (string)ViewerSettings.FILE_SNAPSHOT), System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 {
-                    // Image.FromStream needs its stream for the image's lifetime, yet the stream
-                    // is disposed when the using block ends.
-                    pictPreview.Image = Image.FromStream(fs);
+                    // Image.FromStream needs its stream for the image's lifetime, so a detached
+                    // copy is kept because the stream is disposed when the using block ends.
+                    using (Image loaded = Image.FromStream(fs))
+                    {
+                        pictPreview.Image = new Bitmap(loaded);
+                    }
                     pictPreview.Invalidate();
                 }
             }
