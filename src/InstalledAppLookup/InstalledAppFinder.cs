@@ -55,6 +55,7 @@ namespace InstalledAppLookup
                     {
                         displayName = nameValue.ToString();
                     }
+                    ((RegistryKey)appKey).Dispose();
                 }
 
                 // Entries with no display name are skipped; the prefix match is case-sensitive and
