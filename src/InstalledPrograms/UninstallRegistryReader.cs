@@ -52,6 +52,7 @@ namespace InstalledPrograms
                     continue;
 
                 var displayName = installedProgramRegistryKey.GetValue(DISPLAY_NAME)?.ToString();
+                installedProgramRegistryKey.Dispose();
 
                 // The prefix match is case-sensitive and culture-aware; entries without a
                 // DisplayName are skipped.
