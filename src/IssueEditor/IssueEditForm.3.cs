@@ -84,7 +84,7 @@ namespace IssueEditor
             cmbVisibility.DisplayMember = StringTable.Get(19614);
             // Selection is set after DataSource and the member names, so it points into the bound
             // list; -1 leaves nothing selected.
-            cmbVisibility.SelectedIndex = selectedIndex;
+            cmbVisibility.SelectedIndex = list.Count > 0 ? selectedIndex : -1;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
