@@ -32,6 +32,7 @@ namespace IssueEditor
             var entries = new List<LabeledEntry>();
             // Items are cleared before the early return below, so a field with no values leaves an
             // empty dropdown.
+            comboBox.DataSource = null;
             comboBox.Items.Clear();
             bool singleIssue = issues.Count == 1;
             bool isRequired = bcfModel.GetCustomField(fieldId).IsRequired;
