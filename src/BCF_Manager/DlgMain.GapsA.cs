@@ -104,7 +104,7 @@ namespace BCF_Manager
         internal static object GetRootException(object e) => ((Exception)e).GetBaseException();
         internal static long GetHelperIndex(object e) => ((Exception)e).HResult;
         internal static object FormatErrorMessage(object e, object service) => ComputeHostResult(e, service);
-        internal static object LoadImage(object s) => Image.FromStream((Stream)s);
+        internal static object LoadImage(object s) { using (Image i = Image.FromStream((Stream)s)) return new Bitmap(i); }
         internal static object GetHelperValue(object bytes) => Image.FromStream(new MemoryStream((byte[])bytes));
         internal static void RaiseChangeHandler(SelectionChangedHandler h, object sender, EventArgs e) => h?.Invoke(sender, e);
         internal static object GetUserKey(object email) => PersistentSettingsStorage.GeneratePersistUserId((string)email);

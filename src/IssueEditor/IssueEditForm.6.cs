@@ -365,7 +365,11 @@ namespace IssueEditor
                         using (System.IO.FileStream fs = new System.IO.FileStream(Path.Combine(mPicturePath, AppConfiguration.FILE_SNAPSHOT),
                             System.IO.FileMode.Open, System.IO.FileAccess.Read))
                         {
-                            System.Drawing.Image shot = System.Drawing.Image.FromStream(fs);
+                            System.Drawing.Image shot;
+                            using (System.Drawing.Image src = System.Drawing.Image.FromStream(fs))
+                            {
+                                shot = new System.Drawing.Bitmap(src);
+                            }
                             currentImage = shot;
                             pictPreview.Image = shot;
                             AppConfiguration.AdjustPicture(ref pictPreview);
