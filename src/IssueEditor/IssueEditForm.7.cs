@@ -46,7 +46,8 @@ namespace IssueEditor
                         // FromStream throws ArgumentException when the file is not a readable
                         // image. It is caught here so the user sees the reading-specific message
                         // rather than the general loading one.
-                        image = System.Drawing.Image.FromStream(fileStream);
+                        using (System.Drawing.Image decoded = System.Drawing.Image.FromStream(fileStream))
+                            image = new System.Drawing.Bitmap(decoded);
                         bSnapshotImage = true;
                     }
                     catch (System.ArgumentException e)
@@ -181,7 +182,9 @@ namespace IssueEditor
                                 System.IO.FileMode.Open,
                                 System.IO.FileAccess.Read))
                             {
-                                System.Drawing.Image newImage = System.Drawing.Image.FromStream(fileStream);
+                                System.Drawing.Image newImage;
+                                using (System.Drawing.Image decoded = System.Drawing.Image.FromStream(fileStream))
+                                    newImage = new System.Drawing.Bitmap(decoded);
                                 // The same image object is shared by currentImage and the preview.
                                 this.currentImage = newImage;
                                 pictPreview.Image = newImage;
