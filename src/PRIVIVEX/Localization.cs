@@ -356,6 +356,9 @@ namespace PRIVIVEX
                 try {
                     loadedTextLines = File.ReadAllLines(filePath);
                 } catch {
+                    if (filePath == defaultFilePath) {
+                        throw;
+                    }
                 }
 
                 string[] defaultTextLines = new string[0];
