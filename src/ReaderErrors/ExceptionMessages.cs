@@ -17,7 +17,7 @@ static class ExceptionMessages
     public static readonly string EX_VALUE_CONVERSION_ERROR = (string)Resources2.StringTable.vA9XjEQSm35(85842);
 
     /// <summary>
-    /// Skips white-space nodes, then skips once more if no node is current.
+    /// Skips white-space nodes, then reads once more if no node is current.
     /// </summary>
     /// <param name="reader">XmlReader instance.</param>
     public static void SkipWhitespaceNodes(this XmlReader reader)
@@ -29,10 +29,10 @@ static class ExceptionMessages
             reader.Skip();
         }
         // NodeType is None when nothing is current, for example before the first read; one more
-        // Skip moves the reader forward.
+        // Read moves the reader forward.
         if (reader.NodeType == XmlNodeType.None)
         {
-            reader.Skip();
+            reader.Read();
         }
     }
 }
