@@ -279,9 +279,9 @@ class ValuesById : IDisposable, IDictionary<uint, string>, ICollection<System.Co
 	public 
 	bool Contains(System.Collections.Generic.KeyValuePair<uint, System.String> item)
 		{
-		// The indexer is used without checking ContainsKey, so a missing key goes through GetItem
-		// and any pending native error is raised as an exception rather than returning false.
-		if (this[item.Key] == item.Value)
+		// ContainsKey is checked before the indexer, so a missing key returns false instead of
+		// going through GetItem and raising a pending native error as an exception.
+		if (ContainsKey(item.Key) && this[item.Key] == item.Value)
 			{
 			return true;
 			}
