@@ -65,6 +65,30 @@ namespace BCF_Manager.Tests
             Assert.Equal(((int)project.IndexOfUser("anna@example.org"), true), (dialog.UpdateOwnerIndex, dialog.EnableUpdateOwner));
         }
 
+        // The user turns updating issues off, picks an area that the list shows after its sorting
+        // (an entry keeps its element index) and a deadline in the picker's drop-down: the import
+        // updates nothing and gets that area and day.
+        [Fact]
+        public void UpdatesOffAreaAndDeadlineChosenForClashesReachTheImport()
+        {
+            foreach (string area in new[] { "Level 1", "Level 3", "Level 2" }) project.Field(6).Add(area);
+            project.Milestones.Add("Design");
+            var props = new ImportIssueProperties(UcValidation.GetSourceTotal(UcValidation.GetResultItem(AppConfiguration.mDataModel)));
+            var day = new DateTime(2027, 3, 1);
+            Modal.Run(() => new DlgImportIssueProperties().ShowForm(true, true, ref props), f =>
+            {
+                if (!(f is DlgImportIssueProperties)) return;
+                Field<ComboBox>(f, "cmbType").SelectedIndex = 0;
+                Field<CheckBox>(f, "chckUpdateIssues").Checked = false;
+                Field<ComboBox>(f, "cmbArea").SelectedIndex = 1; // Level 1, Level 2, Level 3
+                var picker = Field<DateTimePicker>(f, "dtpDeadline");
+                picker.Value = day;
+                typeof(DateTimePicker).GetMethod("OnCloseUp", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(picker, new object[] { EventArgs.Empty });
+                Field<Button>(f, "btnOk").PerformClick();
+            });
+            Assert.Equal((false, 2u, (uint)(day - new DateTime(1970, 1, 1)).TotalSeconds), (props.updateIssues, props.cip.area, props.cip.deadline));
+        }
+
         // The clash comment of an issue (AddClashComment, UcValidation.5.cs, with the test name):
         // the writer finds a result inside a group or directly under the test by its GUID, in the
         // named test only; a group's own GUID gives no text.

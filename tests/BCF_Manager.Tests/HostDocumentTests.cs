@@ -28,9 +28,12 @@ namespace BCF_Manager.Tests
             Doc.CurrentSelection.Clear();
         }
 
+        // Two top folders may share a name; the list is still sorted by name.
         [Fact]
         public void SavedViewpointsTabListsTheTopFoldersOfTheDocument()
         {
+            Application.ActiveDocument = LocalStore.ExampleModel();
+            Application.ActiveDocument.SavedViewpoints.AddCopy(new FolderItem { DisplayName = "Coordination" });
             var tab = new UcFromSavedViewpoint();
             ClashAssignments.ClashAssigneeIndex owner = null;
             ClashReport.ClashReportWriter description = null;
@@ -38,7 +41,7 @@ namespace BCF_Manager.Tests
             TeamMembers.TeamMemberRegistry members = null;
             Modal.Run(() => tab.Initialize(() => 0, ref owner, ref description, ref comment, ref members));
             var folders = ((ComboBox)tab.Controls.Find("cmbTopFoldersSVP", true)[0]).Items.Cast<object>().Skip(1);
-            Assert.Equal(new[] { "Coordination", "Review" }, folders.Select(f => ((KeyValuePair<string, SavedItem>)f).Key));
+            Assert.Equal(new[] { "Coordination", "Coordination", "Review" }, folders.Select(f => ((KeyValuePair<string, SavedItem>)f).Key));
         }
 
         [Fact]
@@ -46,6 +49,7 @@ namespace BCF_Manager.Tests
         {
             ModelItem column = Item("Column C1");
             string ifcGuid = IfcGuid.ToIfcGuid(column.InstanceGuid);
+            Assert.Equal("05TFJMFVfKwPVgQXOYR$LJ", ifcGuid); // the model's own IFC GlobalId of the column
             App_Interface.pbVisibleComponents = new ProgressBar(); // as the panel sets them (DlgMain.4.cs:332)
             App_Interface.lblProgress = new Label();
             ColoredItemFinder.isModelCollectionChanged = true; // other tests may have cached another document

@@ -117,6 +117,8 @@ namespace BCF_Manager.Tests
             buttons.ForEach(b => b.PerformClick());
             foreach (int pick in new[] { 1, 0 }) Field<ComboBox>(quick, "cbbAssignableUsers").SelectedIndex = pick;
             Assert.Equal(new[] { "status " + (uint)IssueStatus.Resolved, "owner " + anna, "no owner" }, raised);
+            quick.Issues = issues; // active and resolved: Close is offered, but not to him
+            Assert.Equal((true, false), (Field<Button>(quick, "btnActionClose").Visible, Field<Button>(quick, "btnActionClose").Enabled));
         }
 
         // The project's users who may be notified are listed, the issue's notified user marked; each

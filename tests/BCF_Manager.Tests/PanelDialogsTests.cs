@@ -102,5 +102,31 @@ namespace BCF_Manager.Tests
             }
             Assert.Equal(new[] { "Column Slab Wall", "Wall Slab Column" }, order);
         }
+
+        // The panel keeps its grids' column layout and its other settings in groups of its settings
+        // file; the file's reader (PersistentSettingsStorage, whose type initializer stops at a hidden
+        // string) reads each group after the root's start as below. A column state, a plain value and
+        // a group with nothing in it come back as they were written.
+        [Fact]
+        public void SettingsGroupsAreReadBackAsWritten()
+        {
+            var columns = new DataGridColumnStateGroup("dgvIssues");
+            columns["Title"].Width = 120;
+            var text = new StringWriter();
+            using (var writer = System.Xml.XmlWriter.Create(text))
+            {
+                writer.WriteStartElement("Root");
+                foreach (var group in new SettingsGroup[] { columns, new SettingsGroup("Panel") { ["Tiles"] = true }, new SettingsGroup("Empty") }) group.WriteXml(writer);
+                writer.WriteEndElement();
+            }
+            var read = new SettingsGroup[] { new DataGridColumnStateGroup(""), new SettingsGroup(""), new SettingsGroup("") };
+            using (var reader = System.Xml.XmlReader.Create(new StringReader(text.ToString())))
+            {
+                reader.MoveToContent();
+                reader.ReadStartElement("Root");
+                foreach (var group in read) group.ReadXml(reader);
+            }
+            Assert.Equal((120, (object)true, "Empty"), (((DataGridColumnStateGroup)read[0])["Title"].Width, read[1]["Tiles"], read[2].Name));
+        }
     }
 }
