@@ -289,7 +289,7 @@ namespace BCF_Manager
         /// <summary>
         /// Deletes the currently selected saved filter.
         /// </summary>
-        private void OnSavedFilterSelected(object sender, EventArgs e)
+        private void OnDeleteFilterClick(object sender, EventArgs e)
         {
             // This uses the presenter's current selection, not the combo's selected item.
             string selectedItem = _presenter.SelectedFilterStringValue();
@@ -309,7 +309,7 @@ namespace BCF_Manager
         /// Selects the saved filter chosen in the drop-down, or clears the
         /// selection when the empty item is chosen.
         /// </summary>
-        private void OnDeleteFilterClick(object sender, EventArgs e)
+        private void OnSavedFilterSelected(object sender, EventArgs e)
         {
             DropdownItemPair item = cmbSavedFilters.SelectedItem as DropdownItemPair;
 

@@ -668,7 +668,7 @@ namespace BCF_Manager
             SetTabOrder(cmbSavedFilters, 197);
             // Changing the saved-filter selection raises this handler, and the handler runs
             // whenever the selected index changes, including changes made in code.
-            AttachComboSelectedIndexChanged(cmbSavedFilters, new System.EventHandler(OnDeleteFilterClick));
+            AttachComboSelectedIndexChanged(cmbSavedFilters, new System.EventHandler(OnSavedFilterSelected));
 
             SetAccessibleName(btnDelete, FetchConfigValue(32354));
             SetAnchorStyle(btnDelete, System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
@@ -682,7 +682,7 @@ namespace BCF_Manager
             SetControlText(btnDelete, FetchConfigValue(32376));
             SetUseVisualStyleBackColor(btnDelete, true);
             // The delete button's click is bound to this handler.
-            AttachControlClick(btnDelete, new System.EventHandler(OnSavedFilterSelected));
+            AttachControlClick(btnDelete, new System.EventHandler(OnDeleteFilterClick));
 
             SetAccessibleName(lblSavedFilters, FetchConfigValue(32392));
             SetAutoSizeEnabled(lblSavedFilters, true);
