@@ -241,7 +241,7 @@ namespace BCF_Manager
             if (!dtpDeadline.Enabled)
                 return returnvalue;
 
-            else if (IsDeadlineChanged())
+            else if (IsMilestoneDeadline())
                 return returnvalue;
 
             try

@@ -333,7 +333,7 @@ namespace BCF_Manager
         /// Checks whether the deadline is left to the milestone.
         /// </summary>
         /// <returns>True, if no deadline of its own is set or it equals the deadline of the selected milestone</returns>
-        private bool IsDeadlineChanged()
+        private bool IsMilestoneDeadline()
         {
             string sSessionDeadline = this.getExistingSessionDeadline();
 

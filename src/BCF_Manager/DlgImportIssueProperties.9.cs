@@ -22,7 +22,7 @@ namespace BCF_Manager
 
             // While the deadline is locked, the picker shows the disabled text and clearing is
             // blocked, so the stored deadline cannot be removed from the dialog.
-            if (IsDeadlineChanged())
+            if (IsMilestoneDeadline())
             {
                 sDeadline = GetDisabledDateText();
                 AnimateDeadlinePicker(true);

@@ -29,7 +29,7 @@ namespace IssueEditor
             }
 
             // Set a deadline
-            if (IsDeadlineChanged())
+            if (IsMilestoneDeadline())
             {
                 // The milestone deadline is displayed in place of the issue's own, so clearing is
                 // disabled because there is nothing of the issue's to clear.

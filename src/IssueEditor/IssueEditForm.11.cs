@@ -56,12 +56,12 @@ namespace IssueEditor
         /// <summary>
         /// The deadline is returned as seconds since 1970-01-01 at midnight, because .Date drops
         /// the time of day. For example, 1970-01-02 15:00 gives 86400. The result is 0 when the box
-        /// is unchecked, when IsDeadlineChanged() is true, or when computing the value throws.
+        /// is unchecked, when IsMilestoneDeadline() is true, or when computing the value throws.
         /// </summary>
         uint GetDeadlineTimestamp()
         {
             uint result = 0u;
-            if (dtpDeadline.Checked && !IsDeadlineChanged())
+            if (dtpDeadline.Checked && !IsMilestoneDeadline())
             {
                 try
                 {

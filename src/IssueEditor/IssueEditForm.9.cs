@@ -215,7 +215,7 @@ namespace IssueEditor
       this.OnValueChanged((EventArgs) null);
     }
 
-    private bool IsDeadlineChanged()
+    private bool IsMilestoneDeadline()
     {
       string deadlineString = this.GetMilestoneDeadline();
       // An empty current deadline counts the same as one that matches the milestone, so this
