@@ -704,9 +704,9 @@ namespace BCF_Manager
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static bool IsReleasable(object c)
+        internal static bool IsBlankText(object c)
         {
-            return App.Configuration.AppConfiguration.IsAvailable(c);
+            return App.Configuration.AppConfiguration.IsBlankText(c);
         }
        
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

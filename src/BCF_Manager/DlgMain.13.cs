@@ -202,7 +202,7 @@ namespace BCF_Manager {
                     String filename = String.Empty;
 
                     // Select file from folder
-                    if (IsObjectValid(filePath)) {
+                    if (IsBlankString(filePath)) {
                         openFileDialog.FileName = string.Empty;
                         openFileDialog.InitialDirectory = AppConfiguration.sLastDirectoryUsed;
                         bRes = (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK);

@@ -219,10 +219,10 @@ namespace BCF_Manager
             string strTileTitle = System.Data.DataRowExtensions.Field<string>(row, AppConfiguration.ISSUE_COLUMNNAME_NR);
 
             // append the separator
-            if (!IsObjectValid(strTileTitle))
+            if (!IsBlankString(strTileTitle))
             {
-                // The separator is added only depending on the IsObjectValid result for the
-                // number, so the title text follows without it in the other case.
+                // The separator is added only after a number, so a blank number leaves the
+                // title text without it.
                 strTileTitle = strTileTitle + (string)GetRowValue(22266);
             }
             strTileTitle = strTileTitle + System.Data.DataRowExtensions.Field<string>(row, AppConfiguration.ISSUE_COLUMNNAME_TITLE);

@@ -707,9 +707,9 @@ namespace BCF_Manager
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static bool IsObjectValid(object c)
+        internal static bool IsBlankString(object c)
         {
-            return AppConfiguration.IsAvailable(c);
+            return AppConfiguration.IsBlankText(c);
         }
 
         /// <summary>

@@ -92,7 +92,6 @@ namespace BCF_Manager
         internal static bool AreStringsDifferent(object a, object b) => StringNotEquals(a, b);
         internal static bool StringsDiffer(object a, object b) => StringNotEquals(a, b);
         internal static bool AreNativeHandlesDifferent(object a, object b) => a != b;
-        internal static bool IsBlankString(object t) => string.IsNullOrWhiteSpace((string)t);
         internal static bool IsEmptyText(object t) => string.IsNullOrEmpty((string)t);
         internal static object ConcatText(object a, object b) => (string)a + (string)b;
         internal static bool ContainsText(object a, object b) => ((string)a).Contains((string)b);

@@ -210,7 +210,7 @@ namespace App.Configuration
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsAvailable(object c)
+        public static bool IsBlankText(object c)
         {
             return IsBlank(c);
         }

@@ -63,9 +63,9 @@ namespace App.Configuration
             return System.String.Format((System.String)c,e,g);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        internal static System.Boolean ValidateObject(object c)
+        internal static System.Boolean IsBlankValue(object c)
         {
-            return IsAvailable(c);
+            return IsBlankText(c);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetTypeByIndex(object c,System.UInt32 e)

@@ -189,7 +189,7 @@ namespace App.Configuration
 					HandleException(exception);
 				}
 			}
-			if (!ValidateObject(assignedToEmail))
+			if (!IsBlankValue(assignedToEmail))
 			{
 				string assignedTo = string.Empty;
 				try
@@ -217,7 +217,7 @@ namespace App.Configuration
 				}
 				// If the lookup threw or found nothing, assignedTo stays empty and no assignee
 				// part is added; the creator and approver parts follow the same rule.
-				if (!ValidateObject(assignedTo))
+				if (!IsBlankValue(assignedTo))
 				{
 					AppendFilterLabel(ref text, Translate(GUI_LBL_ISSUE_ASSIGNED), assignedTo, quote);
 				}
@@ -244,7 +244,7 @@ namespace App.Configuration
 					HandleException(exception);
 				}
 			}
-			if (!ValidateObject(createdByEmail))
+			if (!IsBlankValue(createdByEmail))
 			{
 				string createdBy = string.Empty;
 				try
@@ -255,12 +255,12 @@ namespace App.Configuration
 				{
 					HandleException(exception);
 				}
-				if (!ValidateObject(createdBy))
+				if (!IsBlankValue(createdBy))
 				{
 					AppendFilterLabel(ref text, Translate(GUI_LBL_ISSUE_CREATOR), createdBy, quote);
 				}
 			}
-			if (!ValidateObject(approvalEmail))
+			if (!IsBlankValue(approvalEmail))
 			{
 				string approver = string.Empty;
 				try
@@ -271,7 +271,7 @@ namespace App.Configuration
 				{
 					HandleException(exception);
 				}
-				if (!ValidateObject(approver))
+				if (!IsBlankValue(approver))
 				{
 					AppendFilterLabel(ref text, Translate(GUI_LBL_ISSUE_APPROVAL), approver, quote);
 				}
