@@ -10,7 +10,7 @@ using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
-    // Job 34, issues from clash tests. The panel's OnClashCheckClick (DlgMain.27.cs:220) opens
+    // Issues from clash tests. The panel's OnClashCheckClick (DlgMain.27.cs:220) opens
     // DlgClashViewpointIssues, whose constructor cannot finish: the clash tab's
     // UcValidation.Initialize ends in TranslateCaptions, which finds its grid columns by hidden
     // strings (UcValidation.cs:76, id 18032: no such column). So the tests make the calls the tab

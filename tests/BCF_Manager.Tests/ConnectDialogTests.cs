@@ -9,7 +9,7 @@ using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
-    // Job 9, connect to a project: the panel's ConnectToProject (DlgMain.20:18) cannot run (no
+    // Connect to a project: the panel's ConnectToProject (DlgMain.20:18) cannot run (no
     // panel, licence gate before it), so the tests make its call to the connect dialog with the
     // session the panel makes, the server address naming a local project store, and then open the
     // chosen project as OpenOnlineProject (DlgMain.20:147) does.

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace BCF_Manager.Tests
 {
-    // Job 36, the IDS palette: its form and view are WPF (they do not load under Mono), so the test
+    // The IDS palette: its form and view are WPF (they do not load under Mono), so the test
     // makes the view's calls on the palette model and controller it builds (IDSPaletteView.xaml.cs:163-178),
     // with the project's documents that the form hands them (IdsPaletteForm.cs), and checks the page
     // against the plug-in's HTML generator proxy.

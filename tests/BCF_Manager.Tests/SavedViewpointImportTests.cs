@@ -10,7 +10,7 @@ using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
-    // Job 35, issues from saved viewpoints: the "Saved Viewpoints" tab of the import dialog, set up
+    // Issues from saved viewpoints: the "Saved Viewpoints" tab of the import dialog, set up
     // as DlgClashViewpointIssues does (the dialog cannot be built: the clash tab's Initialize looks
     // its grid columns up by hidden strings, UcValidation.cs:79), on an online project of the store.
     // Choosing a folder fills no rows: the table's cells are named by hidden strings

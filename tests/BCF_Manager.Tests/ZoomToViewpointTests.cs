@@ -14,7 +14,7 @@ using Application = Autodesk.Navisworks.Api.Application;
 
 namespace BCF_Manager.Tests
 {
-    // Job 18, zoom to an issue's viewpoint: the panel (DlgMain.ZoomTo, DlgMain.12.cs:163) cannot be
+    // Zoom to an issue's viewpoint: the panel (DlgMain.ZoomTo, DlgMain.12.cs:163) cannot be
     // built, so the tests make its calls: the issue of an opened BCF file, its viewpoint's kind, then
     // App_Interface.ApplyComponentsView with the full-zoom flag of either zoom mode.
     public class ZoomToViewpointTests : IDisposable
