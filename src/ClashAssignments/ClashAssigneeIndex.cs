@@ -3,7 +3,7 @@ using System.Linq;
 
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
-using JdBHASKHEJavlo7Mypm;
+using ClashTesting;
 
 namespace ClashAssignments {
     /// <summary>

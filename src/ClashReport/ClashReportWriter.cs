@@ -7,7 +7,7 @@ using App.ComInterop;
 using App.Configuration;
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
-using JdBHASKHEJavlo7Mypm;
+using ClashTesting;
 
 namespace ClashReport
 {

@@ -13,7 +13,7 @@ namespace ClashReport2
 {
     internal class ClashReportWriter
     {
-        private readonly JdBHASKHEJavlo7Mypm.ClashTestLocator _clashTestDocument;
+        private readonly ClashTesting.ClashTestLocator _clashTestDocument;
         private readonly Units _originalUnit;
         private readonly Units _newUnit;
         private string _metaDescriptionClashStatus;
@@ -42,7 +42,7 @@ namespace ClashReport2
 
             _originalUnit = originalUnit;
             _newUnit = newUnit;
-            _clashTestDocument = new JdBHASKHEJavlo7Mypm.ClashTestLocator();
+            _clashTestDocument = new ClashTesting.ClashTestLocator();
         }
 
         public string GetClashReport(string clashGuid, string testName = "")

@@ -4,7 +4,7 @@ using System;
 using System.Runtime.InteropServices;
 using Interop2;
 
-// Report_.cs names this namespace in a using directive; the module uses none of its types.
+// IssueFilterProxies.cs names this namespace in a using directive; the module uses none of its types.
 namespace Autodesk.Navisworks.Api.Interop.ComApi { }
 
 public partial class IssueIndexVector
@@ -67,7 +67,7 @@ public class RefreshIssueFilterPanelEventArgs : IDisposable
     }
 }
 
-/// <summary>SWIG opaque pointer types of the rule API (Report_.cs).</summary>
+/// <summary>SWIG opaque pointer types of the rule API (IssueFilterProxies.cs).</summary>
 public class SwigOpaque
 {
     private HandleRef swigCPtr;

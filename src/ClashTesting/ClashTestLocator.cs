@@ -2,7 +2,7 @@ using System;
 using Autodesk.Navisworks.Api;
 using Autodesk.Navisworks.Api.Clash;
 
-namespace JdBHASKHEJavlo7Mypm
+namespace ClashTesting
 {
     internal class ClashTestLocator
     {

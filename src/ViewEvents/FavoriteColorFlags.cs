@@ -2,7 +2,7 @@ using BCF_Manager;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace Awt7omNk5WBAp5JBLdN
+namespace ViewEvents
 {
     partial class FavoriteColorFlags
     {

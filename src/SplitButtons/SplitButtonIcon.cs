@@ -1,7 +1,7 @@
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 
-namespace RY4YogvbMRq9y17TX7t
+namespace SplitButtons
 {
     /// <summary>
     /// Pairs a toolbar split button with the name of the icon it should show, so both travel

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Threading;
 
-namespace exe19wc26rWZR23ODa {
+namespace NativeElements {
 
 internal partial class NativeElement : IDisposable {
   /// <summary>
