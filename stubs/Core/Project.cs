@@ -134,7 +134,7 @@ namespace BcfModel
         public string GetVisibility(uint i) => PH6e88ryU4(i);
         public uint VisibilityCount => Field(8).ValueCount;
         public string GetStatus(uint i) => GetAreaName(i);
-        // a viewpoint's kind by its camera, named as the zoom reads it (DlgMain.12.cs:252): one name for each camera, "error" for none
+        // a viewpoint's kind by its camera, named as the zoom reads it (DlgMain.ZoomToViewpoint.cs:252): one name for each camera, "error" for none
         public string fwOev83FNn(uint cameraType) => cameraType == 1 ? "Clash" : cameraType == 2 ? "JobTitle" : "error";
 
         // users
@@ -196,7 +196,7 @@ namespace BcfModel
         public void DeleteIssue(uint i) { var issue = GetIssue(i); if (issue == null) return; issue.Deleted = true; Issues.RemoveAt((int)i); }
         public uint IndexOfGuid(string guid) { int i = Issues.FindIndex(x => x.Guid == guid); return i < 0 ? uint.MaxValue : (uint)i; }
 
-        // clash issues: an issue made from a clash keeps the clash GUID in its client parameters (UcValidation.5.cs SetTextValue)
+        // clash issues: an issue made from a clash keeps the clash GUID in its client parameters (UcValidation.IssueFields.cs SetTextValue)
         uint FindClash(string clashGuid) { int i = Issues.FindIndex(x => x.IsClashIssue() && x.ClientParameters == clashGuid); return i < 0 ? uint.MaxValue : (uint)i; }
         public FindResult FindIssue(string clashGuid, ref uint index)
         {

@@ -10,12 +10,12 @@ using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
-    // Issues from clash tests. The panel's OnClashCheckClick (DlgMain.27.cs:220) opens
+    // Issues from clash tests. The panel's OnClashCheckClick (DlgMain.ImageCapture.cs:220) opens
     // DlgClashViewpointIssues, whose constructor cannot finish: the clash tab's
     // UcValidation.Initialize ends in TranslateCaptions, which finds its grid columns by hidden
     // strings (UcValidation.cs:76, id 18032: no such column). So the tests make the calls the tab
     // makes after that point, on an online project of the local store: the import options dialog
-    // as ShowImportIssueDialog (UcValidation.8.cs:149) opens it, and the clash comment writer and
+    // as ShowImportIssueDialog (UcValidation.ClashTestGrid.cs:149) opens it, and the clash comment writer and
     // the user mapping that the dialog's constructor sets up for the import.
     public class ClashImportTests : IDisposable
     {
@@ -89,7 +89,7 @@ namespace BCF_Manager.Tests
             Assert.Equal((false, 2u, (uint)(day - new DateTime(1970, 1, 1)).TotalSeconds), (props.updateIssues, props.cip.area, props.cip.deadline));
         }
 
-        // The clash comment of an issue (AddClashComment, UcValidation.5.cs, with the test name):
+        // The clash comment of an issue (AddClashComment, UcValidation.IssueFields.cs, with the test name):
         // the writer finds a result inside a group or directly under the test by its GUID, in the
         // named test only; a group's own GUID gives no text.
         [Fact]
@@ -106,7 +106,7 @@ namespace BCF_Manager.Tests
             Assert.Equal(("", ""), (writer.GetClashReport(Clash1, "Other test"), writer.GetClashReport(Group, test)));
         }
 
-        // User mapping (AssignOwner, UcValidation.5.cs:180, and ApplyIssueUpdate): the clash's
+        // User mapping (AssignOwner, UcValidation.IssueFields.cs:180, and ApplyIssueUpdate): the clash's
         // assignee is found by its name among the project members; a group takes the assignee that
         // its assigned results share; no assignee, or a name no member has, finds no one.
         [Fact]

@@ -9,10 +9,10 @@ using static BCF_Manager.Tests.Modal;
 
 namespace BCF_Manager.Tests
 {
-    // Connect to a project: the panel's ConnectToProject (DlgMain.20:18) cannot run (no
+    // Connect to a project: the panel's ConnectToProject (DlgMain.ProjectConnect:18) cannot run (no
     // panel, licence gate before it), so the tests make its call to the connect dialog with the
     // session the panel makes, the server address naming a local project store, and then open the
-    // chosen project as OpenOnlineProject (DlgMain.20:147) does.
+    // chosen project as OpenOnlineProject (DlgMain.ProjectConnect:147) does.
     public class ConnectDialogTests : IDisposable
     {
         readonly LocalStore store = new LocalStore("Bridge", "Tower");

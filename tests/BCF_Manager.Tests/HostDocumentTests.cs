@@ -50,7 +50,7 @@ namespace BCF_Manager.Tests
             ModelItem column = Item("Column C1");
             string ifcGuid = IfcGuid.ToIfcGuid(column.InstanceGuid);
             Assert.Equal("05TFJMFVfKwPVgQXOYR$LJ", ifcGuid); // the model's own IFC GlobalId of the column
-            App_Interface.pbVisibleComponents = new ProgressBar(); // as the panel sets them (DlgMain.4.cs:332)
+            App_Interface.pbVisibleComponents = new ProgressBar(); // as the panel sets them (DlgMain.MainLayout.cs:332)
             App_Interface.lblProgress = new Label();
             ColoredItemFinder.isModelCollectionChanged = true; // other tests may have cached another document
             ColoredItemFinder.RefreshModelCollection();

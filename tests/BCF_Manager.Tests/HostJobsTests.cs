@@ -40,7 +40,7 @@ namespace BCF_Manager.Tests
             }
         }
 
-        // The panel's update check (GetPendingUpdateCount, DlgMain.5.cs:160; 3 shows the new-version
+        // The panel's update check (GetPendingUpdateCount, DlgMain.SplitterServerSync.cs:160; 3 shows the new-version
         // button) and the notice that button opens: the running version published is no update and
         // leaves Install off; a newer one is an update whose download address Install opens.
         [Fact]
@@ -48,7 +48,7 @@ namespace BCF_Manager.Tests
         {
             using (var appData = new LocalStore.AppData())
             {
-                AppConfiguration.mDataModel = (DataModels.DataModel)DlgMain.CreateDataModel(DlgMain.GetDataModelSource(), DlgMain.GetDataModelSettings(), DlgMain.GetDataModelOptions()); // as the panel builds it (DlgMain.4.cs:292)
+                AppConfiguration.mDataModel = (DataModels.DataModel)DlgMain.CreateDataModel(DlgMain.GetDataModelSource(), DlgMain.GetDataModelSettings(), DlgMain.GetDataModelOptions()); // as the panel builds it (DlgMain.MainLayout.cs:292)
                 var running = new Version(AppConfiguration.ReadSelectedText());
                 Assert.Equal((false, false), Check(appData, running));
                 Assert.Equal((true, true), Check(appData, new Version(running.Major, running.Minor + 1, 0, 0)));

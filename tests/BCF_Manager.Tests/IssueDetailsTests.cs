@@ -16,7 +16,7 @@ using static BCF_Manager.Tests.Modal;
 namespace BCF_Manager.Tests
 {
     // The detail controls on the issues selected in the panel, which RefreshIssueView4
-    // (DlgMain.13.cs:19) gives them, on an online project of the local store: anna (project leader)
+    // (DlgMain.OpenProject.cs:19) gives them, on an online project of the local store: anna (project leader)
     // wrote the issues, ben (editor) browses them. The panel cannot be built (hidden string in its
     // settings' type initializer), so its handlers of the controls' events (DlgMain.Designer.cs:315-330)
     // cannot run: the tests stop at the event a control raises.

@@ -28,9 +28,9 @@ namespace BCF_Manager.Tests
             Autodesk.Navisworks.Api.Application.ActiveDocument = LocalStore.ExampleModel();
             Directory.CreateDirectory(Path.GetDirectoryName(AppConfiguration.FILE_SNAPSHOT)); // the plug-in's data folder, as installed
             Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.Desktop)); // where Mono's file dialog opens (a bare machine has none)
-            App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.4.cs:332)
+            App_Interface.pbVisibleComponents = new ProgressBar(); // handed over by the panel (DlgMain.MainLayout.cs:332)
             App_Interface.lblProgress = new Label();
-            AppConfiguration.mWS_Params.IsEnabled = false; // offline, as the panel goes before it makes an offline project (DlgMain.25.cs:306)
+            AppConfiguration.mWS_Params.IsEnabled = false; // offline, as the panel goes before it makes an offline project (DlgMain.RightClickUpdates.cs:306)
             var session = LocalStore.Offline();
             DlgMain.RegisterDataModel(session);
             model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
@@ -44,7 +44,7 @@ namespace BCF_Manager.Tests
         }
 
         // An online project of the local store instead, signed in as anna (its project leader), as the
-        // connect dialog leaves it (ProjectConnectForm.2.cs:153), with issues of the given descriptions.
+        // connect dialog leaves it (ProjectConnectForm.ConnectProcess.cs:153), with issues of the given descriptions.
         List<Issue> Online(params string[] descriptions)
         {
             store = new LocalStore("Tower");
@@ -104,7 +104,7 @@ namespace BCF_Manager.Tests
 
         // Fills the title and the description, gives whether OK could be pressed and presses it. (The
         // type and priority cannot be set: their boxes' value member is a hidden string, so the chosen
-        // entry is read as value 0, IssueEditForm.4.cs:128 / IssueEditForm.10.cs:316.)
+        // entry is read as value 0, IssueEditForm.CustomFields.cs:128 / IssueEditForm.DeadlineLayoutValues.cs:316.)
         static Action<Form> Answer(string title, string description, Action<bool> okEnabled = null) => Answer(form =>
         {
             Field<TextBox>(form, "txtSubjectTopic").Text = title;
@@ -120,7 +120,7 @@ namespace BCF_Manager.Tests
             ok.PerformClick();
         };
 
-        // The panel's call on the selected issues (DlgMain.15.cs:191 edit, :266 add comment, :330
+        // The panel's call on the selected issues (DlgMain.IssueEditPublish.cs:191 edit, :266 add comment, :330
         // edit comment), then its SaveIssues on OK.
         DialogResult Show(List<Issue> issues, AppConfiguration.ActionNames action, Action<Form> answer, uint comment = uint.MaxValue)
         {
@@ -132,7 +132,7 @@ namespace BCF_Manager.Tests
             return result;
         }
 
-        // AddIssue (DlgMain.14.cs:13): snapshot of the view into the captured-images folder, the
+        // AddIssue (DlgMain.AddIssue.cs:13): snapshot of the view into the captured-images folder, the
         // dialog with it, then the temporary picture removed.
         DialogResult Add(Action<Form> answer)
         {
@@ -149,7 +149,7 @@ namespace BCF_Manager.Tests
             return result;
         }
 
-        // TryOpenViewpoint (DlgMain.12.cs:370) without the panel's enable/cursor handling.
+        // TryOpenViewpoint (DlgMain.ZoomToViewpoint.cs:370) without the panel's enable/cursor handling.
         static bool View(bool show, AttachmentLibrary.Viewpoint2 vp, bool colors) => vp != null && (!show || App_Interface.ZoomToViewpoint(vp, colors, false, null));
 
         [Fact]
@@ -161,7 +161,7 @@ namespace BCF_Manager.Tests
             Assert.True(issue.Comments.Single().Viewpoint.HasSnapshot());
         }
 
-        // CreateIssue (DlgMain.15.cs:150): the selected issue in the dialog, then saved.
+        // CreateIssue (DlgMain.IssueEditPublish.cs:150): the selected issue in the dialog, then saved.
         [Fact]
         public void EditedIssueTakesTheDialogsNewTexts()
         {
@@ -183,7 +183,7 @@ namespace BCF_Manager.Tests
             Assert.False(enabled);
         }
 
-        // CreateIssue on several issues (online: the panel refuses several offline, DlgMain.15.cs:172).
+        // CreateIssue on several issues (online: the panel refuses several offline, DlgMain.IssueEditPublish.cs:172).
         // Their descriptions and owners differ, so those boxes start blank; the owner chosen and the
         // comment land on both, the description left blank keeps each issue's own.
         [Fact]
@@ -204,7 +204,7 @@ namespace BCF_Manager.Tests
                 issues.Select(i => i.Description + "|" + i.AssignedTo.Email + "|" + string.Join(",", i.Comments.Select(c => c.Text))));
         }
 
-        // AddIssueComment (DlgMain.15.cs:238) on two issues: the text and the picture of each capture
+        // AddIssueComment (DlgMain.IssueEditPublish.cs:238) on two issues: the text and the picture of each capture
         // source land on both, as a new comment with a viewpoint holding the picture. (Mono's clipboard
         // gives no picture back, Clipboard.GetImage() is null: the paste is tested for its error.)
         [Theory]
@@ -251,10 +251,10 @@ namespace BCF_Manager.Tests
             Assert.False(enabled);
         }
 
-        // EditIssueComment (DlgMain.15.cs:306) on the issue's comment with a picture: the new text
+        // EditIssueComment (DlgMain.IssueEditPublish.cs:306) on the issue's comment with a picture: the new text
         // replaces the comment's, and a picture from a file replaces its picture, or the delete
         // button removes it (the dialog's edit button starts the shell's "edit" verb on a temp
-        // file, IssueEditForm.7.cs:147, and waits for the editor: not run here).
+        // file, IssueEditForm.SnapshotStatusButtons.cs:147, and waits for the editor: not run here).
         [Theory]
         [InlineData("btnChangeSnapshot", 8)]
         [InlineData("btnDeleteSnapshot", 0)]

@@ -32,7 +32,7 @@ namespace BCF_Manager.Tests
             return session;
         }
 
-        // An offline project, made as the panel makes one (DlgMain.13.cs CreateOfflineProject).
+        // An offline project, made as the panel makes one (DlgMain.OpenProject.cs CreateOfflineProject).
         internal static DataModels.DataModel Offline()
         {
             var session = DataModels.DataModel.Create("", "", "");

@@ -16,8 +16,8 @@ using Xunit;
 
 namespace BCF_Manager.Tests
 {
-    // Dialogs and controls the panel opens on an issue: the large snapshot (DlgMain.16.cs
-    // LoadIssueAttachment), the comment editor and the viewpoint info's component grid (DlgMain.14.cs
+    // Dialogs and controls the panel opens on an issue: the large snapshot (DlgMain.WindowLayoutMru.cs
+    // LoadIssueAttachment), the comment editor and the viewpoint info's component grid (DlgMain.AddIssue.cs
     // DownloadIssueComponents). The panel cannot be built (hidden string in its settings' type
     // initializer), so the tests make its calls around each of them.
     public class PanelDialogsTests : IDisposable
@@ -48,9 +48,9 @@ namespace BCF_Manager.Tests
             }
         }
 
-        // A comment goes into the inline editor (UpdateEditComment, DlgMain.13.cs:165, hands it to
+        // A comment goes into the inline editor (UpdateEditComment, DlgMain.OpenProject.cs:165, hands it to
         // SetEditCommentValue), which lets only its author type; Return then raises the save event
-        // that the panel's OnEditCommentRequested (DlgMain.14.cs:412) handles.
+        // that the panel's OnEditCommentRequested (DlgMain.AddIssue.cs:412) handles.
         [Fact]
         public void OnlyTheAuthorEditsAComment()
         {

@@ -14,8 +14,8 @@ namespace BCF_Manager.Tests
     // as DlgClashViewpointIssues does (the dialog cannot be built: the clash tab's Initialize looks
     // its grid columns up by hidden strings, UcValidation.cs:79), on an online project of the store.
     // Choosing a folder fills no rows: the table's cells are named by hidden strings
-    // (UcFromSavedViewpoint.3.cs:234, id 88844; the ticks are read through id 18174,
-    // UcFromSavedViewpoint.2.cs:153), so no issue is made; the tests start as the dialog's Start
+    // (UcFromSavedViewpoint.IssueUpdate.cs:234, id 88844; the ticks are read through id 18174,
+    // UcFromSavedViewpoint.IssueCreation.cs:153), so no issue is made; the tests start as the dialog's Start
     // button does (DlgClashViewpointIssues.cs:248) and follow the run up to and after them.
     public class SavedViewpointImportTests : IDisposable
     {
@@ -30,7 +30,7 @@ namespace BCF_Manager.Tests
             Autodesk.Navisworks.Api.Application.ActiveDocument = LocalStore.ExampleModel();
             var session = store.Open("anna@example.org");
             AppConfiguration.mDataModel = session;
-            AppConfiguration.mWS_Params.IsEnabled = true; // connected, as the connect dialog leaves it (ProjectConnectForm.2.cs:153)
+            AppConfiguration.mWS_Params.IsEnabled = true; // connected, as the connect dialog leaves it (ProjectConnectForm.ConnectProcess.cs:153)
             project = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
             project.GetField(FieldIds.FieldId.fieldIdArea).Add("Level 1");
             project.GetField(FieldIds.FieldId.fieldIdMilestone).Add("Design");
@@ -62,13 +62,13 @@ namespace BCF_Manager.Tests
             var shown = Start();
             Assert.Equal("Review", AppConfiguration.lastSelectedTopFolder);
             // (before the properties window: the error message of its settings, whose registry key is
-            // a hidden string, AppConfiguration.4.cs:42, id 82662)
+            // a hidden string, AppConfiguration.LoadSettings.cs:42, id 82662)
             Assert.Equal(new[] { "DlgImportIssueProperties", "MessageBoxForm" }, shown.Select(s => s.Split(':')[0]).SkipWhile(n => n != "DlgImportIssueProperties"));
             Assert.Equal(new[] { "start", "end" }, steps);
             Assert.Equal(1, reloads);
         }
 
-        // Online, a project where nobody can be assigned stops at a message (UcFromSavedViewpoint.2.cs:109).
+        // Online, a project where nobody can be assigned stops at a message (UcFromSavedViewpoint.IssueCreation.cs:109).
         [Fact]
         public void ProjectWithoutAssignableUserStopsBeforeTheIssueProperties()
         {

@@ -14,7 +14,7 @@ using Application = Autodesk.Navisworks.Api.Application;
 
 namespace BCF_Manager.Tests
 {
-    // Zoom to an issue's viewpoint: the panel (DlgMain.ZoomTo, DlgMain.12.cs:163) cannot be
+    // Zoom to an issue's viewpoint: the panel (DlgMain.ZoomTo, DlgMain.ZoomToViewpoint.cs:163) cannot be
     // built, so the tests make its calls: the issue of an opened BCF file, its viewpoint's kind, then
     // App_Interface.ApplyComponentsView with the full-zoom flag of either zoom mode.
     public class ZoomToViewpointTests : IDisposable
@@ -30,7 +30,7 @@ namespace BCF_Manager.Tests
         public ZoomToViewpointTests()
         {
             Application.ActiveDocument = doc = LocalStore.ExampleModel();
-            App_Interface.pbVisibleComponents = new ProgressBar(); // as the panel sets them (DlgMain.4.cs:332)
+            App_Interface.pbVisibleComponents = new ProgressBar(); // as the panel sets them (DlgMain.MainLayout.cs:332)
             App_Interface.lblProgress = new Label();
             ColoredItemFinder.isModelCollectionChanged = true; // the document's models were loaded
             DlgMain.SetShowZoomMessageHandler(new App_Interface.ShowZoomMessageDelegate(() => shown.AddRange(AppConfiguration.lZoomMessages.Select(m => m.sMessage))));
@@ -41,7 +41,7 @@ namespace BCF_Manager.Tests
 
         // An issue with one viewpoint (with the given camera, named by a comment or by none) in a
         // BCF 2.1 file, opened as DlgMain.OpenProject does into the panel's data model; passes ZoomTo's
-        // viewpoint count (DlgMain.12.cs:195) and gives the issue's first viewpoint.
+        // viewpoint count (DlgMain.ZoomToViewpoint.cs:195) and gives the issue's first viewpoint.
         AttachmentLibrary.Viewpoint2 Open(string components, string planes, string camera = Perspective, bool commented = true)
         {
             string dir = Path.Combine(temp, Guid.NewGuid().ToString("N")), topic = Path.Combine(dir, "bcf", "t"), file = Path.Combine(dir, "zoom.bcfzip");
@@ -60,7 +60,7 @@ namespace BCF_Manager.Tests
         const string Perspective = "<PerspectiveCamera><CameraViewPoint><X>2</X><Y>3</Y><Z>4</Z></CameraViewPoint><CameraDirection><X>1</X><Y>0</Y><Z>0</Z></CameraDirection>" +
             "<CameraUpVector><X>0</X><Y>0</Y><Z>1</Z></CameraUpVector><FieldOfView>45</FieldOfView></PerspectiveCamera>";
 
-        // ZoomTo's check of the viewpoint's kind (DlgMain.12.cs:252): the names it zooms or drops.
+        // ZoomTo's check of the viewpoint's kind (DlgMain.ZoomToViewpoint.cs:252): the names it zooms or drops.
         static string Kind(AttachmentLibrary.Viewpoint2 vp) => (string)DlgMain.GetEntryByIndex(DlgMain.GetIssueValue(AppConfiguration.mDataModel), DlgMain.GetStateValue(vp));
 
         string Comp(string name) => "<Component IfcGuid='" + (name == null ? IfcGuid.ToIfcGuid(Guid.NewGuid()) : Ifc(name)) + "'/>";
@@ -104,7 +104,7 @@ namespace BCF_Manager.Tests
             Assert.Empty(shown);
         }
 
-        // Quick zoom (DlgMain.27.cs:135; ZoomTo passes false as the full-zoom flag): the components are not looked up, so hiding, colours and
+        // Quick zoom (DlgMain.ImageCapture.cs:135; ZoomTo passes false as the full-zoom flag): the components are not looked up, so hiding, colours and
         // selection stay as they are and no component is reported missing; camera and planes change.
         [Fact]
         public void QuickZoomMovesOnlyTheCameraAndPlanes()
@@ -131,7 +131,7 @@ namespace BCF_Manager.Tests
         }
 
         // The topic's own viewpoint, which no comment names, counts as the issue's viewpoint
-        // (ZoomTo's "no viewpoint" check, DlgMain.12.cs:195) and is the one zoomed to.
+        // (ZoomTo's "no viewpoint" check, DlgMain.ZoomToViewpoint.cs:195) and is the one zoomed to.
         [Fact]
         public void TopicViewpointNamedByNoCommentIsZoomedTo()
         {

@@ -120,7 +120,7 @@ namespace BcfPublishing
         internal static string gui_choose_action => AppConfiguration.GUI_CHOOSE_ACTION;
         internal static string issue_changed => AppConfiguration.GUI_ISSUE_CHANGED;
         // Joins the issue's address and the language code in the view-online link
-        // (PublishConflictDialog.cs:76, and the panel's view online, DlgMain.GapsB.cs GetIssueWebAddress);
+        // (PublishConflictDialog.cs:76, and the panel's view online, DlgMain.ShimAliases.cs GetIssueWebAddress);
         // no code forms the part between them, so it is unknown.
         internal const string issue_url = "";
     }

@@ -10,7 +10,7 @@ namespace App.Configuration
 
     /// <summary>
     /// Members the other pieces of AppConfiguration call and no piece holds. Many are second
-    /// names of helpers that AppConfiguration.11.cs holds under other names; they call those.
+    /// names of helpers that AppConfiguration.FrameworkWrappers.cs holds under other names; they call those.
     /// </summary>
     internal partial class AppConfiguration
     {

@@ -11,17 +11,17 @@ using FieldIds;
 
 namespace BCF_Manager
 {
-    // Missing members of DlgMain used by DlgMain.cs, DlgMain.2-20 and DlgMain+*.cs.
+    // Members of DlgMain that its other parts call: data model, project fields and issues.
     public partial class DlgMain : UserControl
     {
         internal static class KUBS_IssueTileList
         {
-            // The row flag column that DataTable setup (DlgMain.9) creates with a "False" default.
+            // The row flag column that DataTable setup (DlgMain.IssueListLoad.cs) creates with a "False" default.
             internal static string strIndexIsClash => (string)GetRowValue(21514);
         }
 
         // ApplyMainLayout's start-up steps: attaching the data model subscribes to the document's
-        // model collection (DlgMain.38's StartBootstrap, which nothing else calls); the toolbar step
+        // model collection (DlgMain.HostLayoutWrappers.cs's StartBootstrap, which nothing else calls); the toolbar step
         // fills the tool strip image list, which BuildIssueColumnContextMenu needs first. The body of
         // the filter-menu step was lost and nothing in the tree says what it set.
         private static void AttachDataModel(object dataModel) => StartBootstrap();
@@ -314,7 +314,7 @@ namespace BCF_Manager
         private void ShowSection(IssueSection section, bool force) => SetActiveSection(section, force);
         private void SetSectionExpanded(IssueSection section, bool force) => SetActiveSection(section, force);
         private void OnColumnAdded(object sender, DataGridViewColumnEventArgs e) => SaveColumnState();
-        // Auto-sync around edits, selection and project switches (DlgMain.3).
+        // Auto-sync around edits, selection and project switches (DlgMain.ConstructorAutoSync.cs).
         private void PrepareProjectSwitch(bool clearIssueViews) => FlushAutoSync(clearIssueViews);
         private void FinishProjectSwitch() => ResumeAutoSyncPull();
         private void BeginFilterUpdate(bool clearIssueViews) => FlushAutoSync(clearIssueViews);
