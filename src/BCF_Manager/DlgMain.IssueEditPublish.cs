@@ -47,7 +47,7 @@ namespace BCF_Manager
                         {
                             // Each failing index is logged and skipped, so one bad index does not
                             // stop the remaining ones.
-                            RemoveItemAt(issue, userIndex);
+                            AddNotifiedUser(issue, userIndex);
                             hasModifications = true;
                         }
                         catch (Exception exc)

@@ -254,7 +254,7 @@ namespace BCF_Manager
         internal static object GetIssueGuid(object i) => ((IssueModel.Issue)i).GetGuid();
         internal static bool ContainsItemFilter(object i, IssueOperationCatalog.IssueOperation op) => ((IssueModel.Issue)i).IsOperationAllowed(op);
         internal static uint GetItemCountValue(object i) => ((IssueModel.Issue)i).GetNotifiedUserCount();
-        internal static void RemoveItemAt(object i, uint user) => IssueEditor.IssueEditForm.AppendNotifiedUser(i, user); // adds a user to notify (ApplyNotifiedUserChanges)
+        internal static void AddNotifiedUser(object i, uint user) => IssueEditor.IssueEditForm.AppendNotifiedUser(i, user);
         internal static bool HasLocalChanges(object i) => ((IssueModel.Issue)i).HasLocalChanges();
         internal static bool IsHelperAvailable(object i) => AppConfiguration.TryReloadSingleIssue(i); // true: reloaded as stored
         internal static bool IsEntryFlagged(object i) => ((IssueModel.Issue)i).GetFlag();

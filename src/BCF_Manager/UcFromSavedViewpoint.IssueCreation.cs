@@ -197,15 +197,15 @@ namespace BCF_Manager
                     SetBusy(id, true);
                     if (TryAddItem(id, IssueOperation.operationIssueChangeType))
                     {
-                        RemoveItemAt(id, _importIssueProperties.cip.type);
+                        SetIssueType(id, _importIssueProperties.cip.type);
                     }
                     if (TryAddItem(id, IssueOperation.operationIssueChangePriority))
                     {
-                        SelectItemAt(id, _importIssueProperties.cip.priority);
+                        SetIssuePriority(id, _importIssueProperties.cip.priority);
                     }
                     if (TryAddItem(id, IssueOperation.operationIssueChangeVisibility))
                     {
-                        ExpandItemAt(id, _importIssueProperties.cip.visibility);
+                        SetIssueVisibility(id, _importIssueProperties.cip.visibility);
                     }
                     if (TryAddItem(id, IssueOperation.operationIssueChangeCustomSelectField1))
                     {
@@ -227,15 +227,15 @@ namespace BCF_Manager
                     {
                         if (TryAddItem(id, IssueOperation.operationIssueChangeArea))
                         {
-                            ActivateItem(id, _importIssueProperties.cip.area);
+                            SetIssueArea(id, _importIssueProperties.cip.area);
                         }
                         if (TryAddItem(id, IssueOperation.operationIssueChangeMilestone))
                         {
-                            ShowItem(id, _importIssueProperties.cip.milestone);
+                            SetIssueMilestone(id, _importIssueProperties.cip.milestone);
                         }
                         if (TryAddItem(id, IssueOperation.operationIssueChangeDeadline))
                         {
-                            HideItem(id, _importIssueProperties.cip.deadline);
+                            SetIssueDeadline(id, _importIssueProperties.cip.deadline);
                         }
                     }
                     ApplyOwner(ref id, clashGuid, _importIssueProperties);
@@ -342,11 +342,11 @@ namespace BCF_Manager
             if (cip.mapUsersCreate == true)
             {
                 bool foundUserIndex = _teamMembers.TryGetMemberId((string)FindItemByName(_clashOwner, clashGuid), ref userIndex);
-                SelectIssue(id, foundUserIndex ? userIndex : cip.cip.ownerByIndex);
+                SetIssueOwner(id, foundUserIndex ? userIndex : cip.cip.ownerByIndex);
             }
             else
             {
-                SelectIssue(id, cip.cip.ownerByIndex);
+                SetIssueOwner(id, cip.cip.ownerByIndex);
             }
 
         }

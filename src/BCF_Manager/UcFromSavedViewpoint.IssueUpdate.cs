@@ -30,17 +30,17 @@ namespace BCF_Manager
             string status = mostRecentComment.Status.ToString().ToLower();
             if (status == AppConfiguration.ST_APPROVED.ToLower())
             {
-                SetPriority(issue, issueProperties.uiApprovedIssueState);
+                SetIssueStatus(issue, issueProperties.uiApprovedIssueState);
                 return;
             }
             if (status == AppConfiguration.ST_RESOLVED.ToLower())
             {
-                SetPriority(issue, issueProperties.uiResolvedIssueState);
+                SetIssueStatus(issue, issueProperties.uiResolvedIssueState);
                 return;
             }
             // Any status other than approved or resolved sets priority 0, overwriting a value set
             // earlier.
-            SetPriority(issue, 0u);
+            SetIssueStatus(issue, 0u);
         }
         private void LogWhenEnabled(ref IssueModel.Issue issue, string guidString)
         {

@@ -389,19 +389,19 @@ namespace BCF_Manager
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void RemoveItemAt(object issue, uint id)
+    internal static void SetIssueType(object issue, uint id)
     {
       ((IssueModel.Issue)issue).RemoveItemAt(id);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SelectItemAt(object issue, uint id)
+    internal static void SetIssuePriority(object issue, uint id)
     {
       ((IssueModel.Issue)issue).SelectItemAt(id);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void ExpandItemAt(object issue, uint id)
+    internal static void SetIssueVisibility(object issue, uint id)
     {
       ((IssueModel.Issue)issue).ExpandItemAt(id);
     }
@@ -419,19 +419,19 @@ namespace BCF_Manager
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void ActivateItem(object issue, uint id)
+    internal static void SetIssueArea(object issue, uint id)
     {
       ((IssueModel.Issue)issue).ActivateItem(id);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void ShowItem(object issue, uint id)
+    internal static void SetIssueMilestone(object issue, uint id)
     {
       ((IssueModel.Issue)issue).ShowItem(id);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void HideItem(object issue, uint id)
+    internal static void SetIssueDeadline(object issue, uint id)
     {
       ((IssueModel.Issue)issue).HideItem(id);
     }
@@ -486,7 +486,7 @@ namespace BCF_Manager
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SelectIssue(object issue, uint id)
+    internal static void SetIssueOwner(object issue, uint id)
     {
       ((IssueModel.Issue)issue).SelectIssue(id);
     }
@@ -574,9 +574,9 @@ namespace BCF_Manager
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    internal static void SetPriority(object issue, uint priority)
+    internal static void SetIssueStatus(object issue, uint status)
     {
-      ((IssueModel.Issue)issue).SetPriority(priority);
+      ((IssueModel.Issue)issue).SetPriority(status);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -29,60 +29,60 @@ namespace BCF_Manager
             // Status is lowered once here so SetStatus can compare it against lowered constants.
             status = (string)ToLowerText(status);
             IssueModel.Issue issue = (IssueModel.Issue)ReadSourceItem(issueData);
-            SelectRecordAt(issue, _importIssueProperties.cip.type);
+            SetIssueType(issue, _importIssueProperties.cip.type);
 
             // Priority
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangePriority))
             {
-                RemoveRecordAt(issue, _importIssueProperties.cip.priority);
+                SetIssuePriority(issue, _importIssueProperties.cip.priority);
             }
 
             // Visibility
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeVisibility))
             {
-                ExpandRecordAt(issue, _importIssueProperties.cip.visibility);
+                SetIssueVisibility(issue, _importIssueProperties.cip.visibility);
             }
 
             // Add custom select field 1
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeCustomSelectField1))
             {
-                SetFieldWidth(issue, FieldIds.FieldId.fieldIdCustomSelect1, _importIssueProperties.cip.customselect1);
+                SetIssueSelectField(issue, FieldIds.FieldId.fieldIdCustomSelect1, _importIssueProperties.cip.customselect1);
             }
 
             // Add custom select field 2
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeCustomSelectField2))
             {
-                SetFieldWidth(issue, FieldIds.FieldId.fieldIdCustomSelect2, _importIssueProperties.cip.customselect2);
+                SetIssueSelectField(issue, FieldIds.FieldId.fieldIdCustomSelect2, _importIssueProperties.cip.customselect2);
             }
 
             // Add custom text field 1 
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeCustomTextField1))
             {
-                SetFieldText(issue, FieldIds.FieldId.fieldIdCustomText1, _importIssueProperties.cip.customtext1);
+                SetIssueTextField(issue, FieldIds.FieldId.fieldIdCustomText1, _importIssueProperties.cip.customtext1);
             }
 
             // Add custom text field 2
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeCustomTextField2))
             {
-                SetFieldText(issue, FieldIds.FieldId.fieldIdCustomText2, _importIssueProperties.cip.customtext2);
+                SetIssueTextField(issue, FieldIds.FieldId.fieldIdCustomText2, _importIssueProperties.cip.customtext2);
             }
 
             // Area
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeArea))
             {
-                HideRecordAt(issue, _importIssueProperties.cip.area);
+                SetIssueArea(issue, _importIssueProperties.cip.area);
             }
 
             // Issue milestone
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeMilestone))
             {
-                ShowRecordAt(issue, _importIssueProperties.cip.milestone);
+                SetIssueMilestone(issue, _importIssueProperties.cip.milestone);
             }
 
             // Issue deadline
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeDeadline))
             {
-                MoveRecordTo(issue, _importIssueProperties.cip.deadline);
+                SetIssueDeadline(issue, _importIssueProperties.cip.deadline);
             }
 
             // Issue owner
@@ -181,14 +181,14 @@ namespace BCF_Manager
         {
             if (!g.mapUsersCreate)
             {
-                SelectEntryAt(c, g.cip.ownerByIndex);
+                SetIssueOwner(c, g.cip.ownerByIndex);
                 return;
             }
 
             uint foundUserIndex = 0u;
             // A mapped owner is used only when the clash owner's name resolves to a team member
             // id; any miss falls back to the default owner index.
-            SelectEntryAt(c, _teamMembers.TryGetMemberId((string)FindEntryByName(_clashOwner, e), ref foundUserIndex) ? foundUserIndex : g.cip.ownerByIndex);
+            SetIssueOwner(c, _teamMembers.TryGetMemberId((string)FindEntryByName(_clashOwner, e), ref foundUserIndex) ? foundUserIndex : g.cip.ownerByIndex);
         }
 
         private void AddSelectedLabels(ref IssueModel.Issue c, ImportIssueProperties importIssueProperties)

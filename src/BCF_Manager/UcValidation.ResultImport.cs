@@ -244,7 +244,7 @@ namespace BCF_Manager
                     if (newOwner != currentOwner)
                     {
                         ownerChanged = true;
-                        SelectEntryAt(issue, newOwner);
+                        SetIssueOwner(issue, newOwner);
                     }
                 }
 

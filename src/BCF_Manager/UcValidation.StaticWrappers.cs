@@ -257,7 +257,7 @@ namespace BCF_Manager
 
     internal static object FindEntryByName(object c, object e) => ((ClashAssigneeIndex)c).GetOwner((string)e);
 
-    internal static void SelectEntryAt(object c, uint e) => ((IssueModel.Issue)c).SelectEntry(e);
+    internal static void SetIssueOwner(object c, uint e) => ((IssueModel.Issue)c).SelectEntry(e);
 
     internal static void SetEntryFlag(object c, bool e) => ((IssueModel.Issue)c).SetFlag(e);
 
