@@ -134,7 +134,7 @@ internal class EnumerationNative {
     // The earlier exception is therefore kept only by adding its message to this message.
     System.Exception inner = PendingExceptionState.TakePendingException();
     if (inner != null) {
-      message = string.Concat((string)message, (string)ResourceStrings.ResourceProvider.rAVIxSFP1Nc(89954), inner.Message);
+      message = string.Concat((string)message, (string)ResourceStrings.ResourceProvider.GetString(89954), inner.Message);
     }
 
     // The parameter name comes first here, unlike ArgumentException above, because that is the
@@ -148,7 +148,7 @@ internal class EnumerationNative {
     // message.
     System.Exception inner = PendingExceptionState.TakePendingException();
     if (inner != null) {
-      message = string.Concat((string)message, (string)ResourceStrings.ResourceProvider.rAVIxSFP1Nc(89954), inner.Message);
+      message = string.Concat((string)message, (string)ResourceStrings.ResourceProvider.GetString(89954), inner.Message);
     }
 
     PendingExceptionState.SetPendingException(new System.ArgumentOutOfRangeException((string)paramName, (string)message));
@@ -192,7 +192,7 @@ internal class EnumerationNative {
       // taken throws at once, with the new exception as inner. This happens in the callback, so
       // the caller sees it, not the native code.
       if (pendingException != null) {
-        throw new global::System.ApplicationException((string)ResourceStrings.ResourceProvider.rAVIxSFP1Nc(89994) + pendingException.ToString() + (string)ResourceStrings.ResourceProvider.rAVIxSFP1Nc(90174), (System.Exception)exception);
+        throw new global::System.ApplicationException((string)ResourceStrings.ResourceProvider.GetString(89994) + pendingException.ToString() + (string)ResourceStrings.ResourceProvider.GetString(90174), (System.Exception)exception);
       }
 
       pendingException = (System.Exception)exception;

@@ -419,7 +419,7 @@ public partial class IssueIndexVector : IDisposable, IEnumerable, IList<uint>, I
     /// </summary>
     private static string GetResourceString(int id)
     {
-        return StringTable.vA9XjEQSm35(id);
+        return StringTable.GetString(id);
     }
     #endregion
 

@@ -45,7 +45,7 @@ class ValuesById : IDisposable, IDictionary<uint, string>, ICollection<System.Co
 			// releasing it is refused.
 			if (!values.swigCMemOwn)
 				{
-				throw new ApplicationException(Resources2.StringTable.vA9XjEQSm35(74));
+				throw new ApplicationException(Resources2.StringTable.GetString(74));
 				}
 			HandleRef ptr = values.swigCPtr;
 			// Ownership is dropped before Dispose so the native data is not freed; the caller
@@ -299,21 +299,21 @@ class ValuesById : IDisposable, IDictionary<uint, string>, ICollection<System.Co
 		{
 		if (array == null)
 			{
-			throw new ArgumentNullException(Resources2.StringTable.vA9XjEQSm35(198));
+			throw new ArgumentNullException(Resources2.StringTable.GetString(198));
 			}
 		if (arrayIndex < 0)
 			{
-			throw new ArgumentOutOfRangeException(Resources2.StringTable.vA9XjEQSm35(276), Resources2.StringTable.vA9XjEQSm35(226));
+			throw new ArgumentOutOfRangeException(Resources2.StringTable.GetString(276), Resources2.StringTable.GetString(226));
 			}
 		if (array.Rank > 1)
 			{
-			throw new ArgumentException(Resources2.StringTable.vA9XjEQSm35(314), Resources2.StringTable.vA9XjEQSm35(198));
+			throw new ArgumentException(Resources2.StringTable.GetString(314), Resources2.StringTable.GetString(198));
 			}
 		// The whole dictionary must fit from arrayIndex on; for example Count 3 into an array of
 		// length 5 allows an index of at most 2.
 		if (arrayIndex + Count > array.Length)
 			{
-			throw new ArgumentException(Resources2.StringTable.vA9XjEQSm35(366));
+			throw new ArgumentException(Resources2.StringTable.GetString(366));
 			}
 		// Keys are copied out first and each value is looked up separately, so every entry costs
 		// one native lookup.
@@ -396,15 +396,15 @@ class ValuesById : IDisposable, IDictionary<uint, string>, ICollection<System.Co
 				// and a null object means enumeration has ended.
 				if (currentIndex == -1)
 					{
-					throw new InvalidOperationException(Resources2.StringTable.vA9XjEQSm35(90180));
+					throw new InvalidOperationException(Resources2.StringTable.GetString(90180));
 					}
 				if (currentIndex > currentSize - 1)
 					{
-					throw new InvalidOperationException(Resources2.StringTable.vA9XjEQSm35(90232));
+					throw new InvalidOperationException(Resources2.StringTable.GetString(90232));
 					}
 				if (currentObject == null)
 					{
-					throw new InvalidOperationException(Resources2.StringTable.vA9XjEQSm35(90278));
+					throw new InvalidOperationException(Resources2.StringTable.GetString(90278));
 					}
 				return (System.Collections.Generic.KeyValuePair<uint, System.String>)currentObject;
 				}
@@ -449,7 +449,7 @@ class ValuesById : IDisposable, IDictionary<uint, string>, ICollection<System.Co
 			// enumerator is already back before the first element.
 			if (collectionRef.Count != currentSize)
 				{
-				throw new InvalidOperationException(Resources2.StringTable.vA9XjEQSm35(90278));
+				throw new InvalidOperationException(Resources2.StringTable.GetString(90278));
 				}
 			}
 		

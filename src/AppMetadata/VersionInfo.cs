@@ -9,11 +9,11 @@ namespace AppMetadata {
     /// <summary>
     /// Gets version string.
     /// </summary>
-    public static String sDisplayVersion = (String)Resources2.StringTable.vA9XjEQSm35(85914);
+    public static String sDisplayVersion = (String)Resources2.StringTable.GetString(85914);
 
     /// <summary>
     /// Gets copyrights string.
     /// </summary>
-    public static String sDisplayCopyRight = (String)Resources2.StringTable.vA9XjEQSm35(85924);
+    public static String sDisplayCopyRight = (String)Resources2.StringTable.GetString(85924);
   }
 }

@@ -39,7 +39,7 @@ namespace BCF_Manager {
             return cameraAndSectionPlaneOnly || ColoredItemFinder.CollectComponentsForViewpoint(ref viewpoint, AppConfiguration.optimizeViewpoint, false);
         }
         
-        public static bool qPNvKDh2N6(AttachmentLibrary.Viewpoint2 viewpoint, bool overwrite, bool cameraAndSectionPlaneOnly, Viewpoint source) => CaptureViewpoint(viewpoint, overwrite, cameraAndSectionPlaneOnly, source);
+        public static bool CaptureViewpointForImport(AttachmentLibrary.Viewpoint2 viewpoint, bool overwrite, bool cameraAndSectionPlaneOnly, Viewpoint source) => CaptureViewpoint(viewpoint, overwrite, cameraAndSectionPlaneOnly, source);
 
     }
 }

@@ -10,7 +10,7 @@ namespace FlatButtonControls
     }
 }
 
-namespace rkqasn6DwOUBffEXYcM
+namespace SelectionItems
 {
     /// <summary>
     /// How far a label is applied over the chosen issues.
@@ -59,7 +59,7 @@ namespace BCF_Manager
             if (e.Index >= 0)
             {
                 object item = Items[e.Index];
-                Image image = (item as rkqasn6DwOUBffEXYcM.ComboBoxItem)?.Image;
+                Image image = (item as SelectionItems.ComboBoxItem)?.Image;
                 int x = e.Bounds.Left;
                 if (image != null)
                 {

@@ -187,7 +187,7 @@ namespace BCF_Manager
       /// </summary>
       internal bool SaveModifiedImage(Comment2 comment)
       {
-        return ImageTools.ImageConverter.mlLOpw3HCP(comment, modifiedImageData, true);
+        return ImageTools.ImageConverter.StoreSnapshotBytes(comment, modifiedImageData, true);
       }
     }
 
@@ -203,7 +203,7 @@ namespace BCF_Manager
         {
           comment.iY6RYaTyDB();
         }
-        return ImageTools.ImageConverter.Xb9On2iikM(comment, imageFileName, true);
+        return ImageTools.ImageConverter.StoreSnapshotFromFile(comment, imageFileName, true);
       }
     }
 
@@ -217,7 +217,7 @@ namespace BCF_Manager
         {
           comment.iY6RYaTyDB();
         }
-        return ImageTools.ImageConverter.io8ONp4ht3(comment, clipboardImage, true);
+        return ImageTools.ImageConverter.StoreSnapshotFromImage(comment, clipboardImage, true);
       }
     }
 
@@ -235,7 +235,7 @@ namespace BCF_Manager
         {
           comment.iY6RYaTyDB();
         }
-        bool saved = ImageTools.ImageConverter.mlLOpw3HCP(comment, imageArray, true);
+        bool saved = ImageTools.ImageConverter.StoreSnapshotBytes(comment, imageArray, true);
         // The viewpoint is opened only when the image bytes were stored on the comment.
         if (saved)
         {

@@ -443,7 +443,7 @@ namespace BCF_Manager
 
 			internal static object ToKeyObject(int c)
 			{
-				return global::Resources2.StringTable.vA9XjEQSm35(c);
+				return global::Resources2.StringTable.GetString(c);
 			}
 
 			/// <summary>

@@ -91,7 +91,7 @@ namespace BCF_Manager
             // The instance is stored before InitializeComponent so that handlers raised during
             // setup can already reach it.
             _instance = this;
-            e29VnhFZ0d();
+            RunObfuscatorStartupHook();
             InitializeComponent();
             // The flag stays set only while ApplyMainLayout runs, so handlers can tell setup-time
             // changes apart from user changes.

@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 
 using App.Configuration;
 using Execution;
-using HEKwqmAw04IxsrlVKn;
+using IssueIndexing;
 
 namespace BCF_Manager
 {
@@ -16,7 +16,7 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override void Run()
             {
-                if (!mDlgMain.q5UVph3GMp())
+                if (!mDlgMain.IsAutoSyncAllowed())
                 {
                     return;
                 }

@@ -83,7 +83,7 @@ namespace BCF_Manager
         private Dictionary<string, ColumnLayoutInfo> IssueGridColumnLayoutInfo;
 
         // Obfuscator start-up hook called by the constructor; nothing is left to run.
-        private void e29VnhFZ0d() { }
+        private void RunObfuscatorStartupHook() { }
 
         // Plain comparisons and text helpers.
         internal static bool AreEqual(object a, object b) => (string)a == (string)b;

@@ -68,7 +68,7 @@ namespace BCF_Manager
         internal void FilterFavoriteIssues(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) => RefreshFilteredIssues(issues, issueIndices, option);
         internal bool IsIssueFilterActive() => _dictIssueIndexToItemIndex.Count < AppConfiguration.mDataModel.GetData().GetIssueCount();
         internal bool CanEditIssues() => IsIssueFilterActive();
-        internal bool q5UVph3GMp() => CanAutoSync();
+        internal bool IsAutoSyncAllowed() => CanAutoSync();
         internal void RefreshFilteredIssues(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) { LoadFilteredIssues(); RefreshIssueView3(); RefreshIssueView(true); }
         private void MarkIssuesModified(IList<IssueModel.Issue> issues) => SaveIssues(issues);
         internal void UpdateIssueList(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) => RefreshFilteredIssues(issues, issueIndices, option);
@@ -258,7 +258,7 @@ namespace BCF_Manager
         internal static void DisposeBase(DlgMain dlg, bool disposing) => dlg.DisposeUserControl(disposing);
         private void DisposeUserControl(bool disposing) => base.Dispose(disposing);
         internal static void ClearState() => AppConfiguration.ResetState(null);
-        internal static DialogResult SA4V8X9Apk(bool first, bool second, object text) => MessageBox.Show((string)text, sMessageBoxCaption, first ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, second ? MessageBoxIcon.Question : MessageBoxIcon.Asterisk);
+        internal static DialogResult ShowYesNoMessageBox(bool first, bool second, object text) => MessageBox.Show((string)text, sMessageBoxCaption, first ? MessageBoxButtons.YesNoCancel : MessageBoxButtons.YesNo, second ? MessageBoxIcon.Question : MessageBoxIcon.Asterisk);
         internal void panel_main_Scroll() => UpdateTileGridLayout();
 
         // Loads the captured view image from the temporary snapshot file into memory, so the file can close.

@@ -109,7 +109,7 @@ namespace BCF_Manager
 
         internal static string GetRowValue(int index)
         {
-            return (string)Resources2.StringTable.vA9XjEQSm35(index);
+            return (string)Resources2.StringTable.GetString(index);
         }
 
         internal static void ReleaseObject(object value)
@@ -166,11 +166,11 @@ namespace BCF_Manager
         }
 
         /// <summary>
-        /// first and second are passed through to SA4V8X9Apk unchanged and in the same order.
+        /// first and second are passed through to ShowYesNoMessageBox unchanged and in the same order.
         /// </summary>
         internal static DialogResult ShowConfirmDialog(bool first, bool second, object text)
         {
-            return SA4V8X9Apk(first, second, text);
+            return ShowYesNoMessageBox(first, second, text);
         }
 
         internal static bool DirectoryExists(object path)
@@ -557,7 +557,7 @@ namespace BCF_Manager
 
         internal static bool IsProjectLoaded()
         {
-            return AppConfiguration.sotiq8Y52A();
+            return AppConfiguration.GetProjectLoaded();
         }
 
         internal static void SetControlFont(object control, object font)

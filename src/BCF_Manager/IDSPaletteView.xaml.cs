@@ -185,7 +185,7 @@ namespace BCF_Manager
             }
         }
 
-        private static string GetResourceText(int id) => (string)Resources2.StringTable.vA9XjEQSm35(id);
+        private static string GetResourceText(int id) => (string)Resources2.StringTable.GetString(id);
 
         /// <summary>
         /// Builds the map from the two parallel arrays. A text id of 0 falls back to the localized

@@ -1,5 +1,5 @@
 // An issue paired with its index in the project's issue list.
-namespace HEKwqmAw04IxsrlVKn
+namespace IssueIndexing
 {
     internal sealed class IndexedIssue<TIssue, TIndex>
     {

@@ -43,9 +43,9 @@ namespace BCF_Manager
 		static PersistentSettingsStorage()
 		{
 			// Offline work uses the empty Guid as its project id.
-			OFFLINE_PROJECT_UUID = Guid.Empty.ToString((string)ResourceHost.ResourceLookup.vA9XjEQSm35(41924));
-			XML_ROOT_ELEMENT_NAME = (string)ResourceHost.ResourceLookup.vA9XjEQSm35(23276);
-		    ISSUE_COLUMNS_STATE_GROUP = (string)ResourceHost.ResourceLookup.vA9XjEQSm35(85428);
+			OFFLINE_PROJECT_UUID = Guid.Empty.ToString((string)ResourceHost.ResourceLookup.GetString(41924));
+			XML_ROOT_ELEMENT_NAME = (string)ResourceHost.ResourceLookup.GetString(23276);
+		    ISSUE_COLUMNS_STATE_GROUP = (string)ResourceHost.ResourceLookup.GetString(85428);
 		}
 
 		private PersistentSettingsStorage()
@@ -67,14 +67,14 @@ namespace BCF_Manager
 				array = sHA1CryptoServiceProvider.ComputeHash(bytes);
 			}
 			// SHA-1 yields 20 bytes, each formatted to text and joined with no separator.
-			return string.Join("", Enumerable.Select((IEnumerable<byte>)array, (Func<byte, string>)((byte c) => c.ToString((string)ResourceHost.ResourceLookup.vA9XjEQSm35(89908)))));
+			return string.Join("", Enumerable.Select((IEnumerable<byte>)array, (Func<byte, string>)((byte c) => c.ToString((string)ResourceHost.ResourceLookup.GetString(89908)))));
 		}
 
 		public static PersistentSettingsStorage Get(string settingsRoot, string userGuid, string projectGuid)
 		{
 			// The file sits under settingsRoot/userGuid, named after projectGuid with its
 			// extension replaced.
-			string path = Path.Combine(Path.Combine(settingsRoot, userGuid), Path.ChangeExtension(projectGuid, (string)ResourceHost.ResourceLookup.vA9XjEQSm35(85300)));
+			string path = Path.Combine(Path.Combine(settingsRoot, userGuid), Path.ChangeExtension(projectGuid, (string)ResourceHost.ResourceLookup.GetString(85300)));
 			PersistentSettingsStorage persistentSettingsStorage = new PersistentSettingsStorage();
 			persistentSettingsStorage.StorageFilename = path;
 			return persistentSettingsStorage;
@@ -236,7 +236,7 @@ namespace BCF_Manager
 				}
 				while (reader.NodeType == XmlNodeType.Element)
 				{
-					if (reader.Name.Equals((string)ResourceHost.ResourceLookup.vA9XjEQSm35(85312)) || reader.Name.Equals((string)ResourceHost.ResourceLookup.vA9XjEQSm35(85342)))
+					if (reader.Name.Equals((string)ResourceHost.ResourceLookup.GetString(85312)) || reader.Name.Equals((string)ResourceHost.ResourceLookup.GetString(85342)))
 					{
 						// Groups are read from their attributes, so an element without any is
 						// rejected.
@@ -244,7 +244,7 @@ namespace BCF_Manager
 						{
 							throw new Exception(ReaderErrors.ExceptionMessages.EX_HAS_NO_ATTRIBUTES);
 						}
-						if (reader.Name.Equals((string)ResourceHost.ResourceLookup.vA9XjEQSm35(85312)))
+						if (reader.Name.Equals((string)ResourceHost.ResourceLookup.GetString(85312)))
 						{
 							settingsGroup = new SettingsGroup("");
 						}
@@ -301,7 +301,7 @@ namespace BCF_Manager
 				{
 					Directory.CreateDirectory(directoryName);
 					XmlDocument xmlDocument = new XmlDocument();
-					xmlDocument.AppendChild((XmlNode)xmlDocument.CreateXmlDeclaration((string)ResourceHost.ResourceLookup.vA9XjEQSm35(85394), (string)ResourceHost.ResourceLookup.vA9XjEQSm35(85404), (string)ResourceHost.ResourceLookup.vA9XjEQSm35(85418)));
+					xmlDocument.AppendChild((XmlNode)xmlDocument.CreateXmlDeclaration((string)ResourceHost.ResourceLookup.GetString(85394), (string)ResourceHost.ResourceLookup.GetString(85404), (string)ResourceHost.ResourceLookup.GetString(85418)));
 					// A new file gets just the root element, with no groups.
 					xmlDocument.AppendChild((XmlNode)xmlDocument.CreateElement(XML_ROOT_ELEMENT_NAME));
 					xmlDocument.Save(StorageFilename);

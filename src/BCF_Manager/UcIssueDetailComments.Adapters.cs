@@ -33,8 +33,8 @@ namespace BCF_Manager
 
     private void LayoutCards() { Reflow(); }
     private void ReflowCommentCards() { Reflow(); }
-    internal static uint XD410bBURR(IntPtr handle) { return GetDpiForWindow(handle); }
-    internal static object xY41qlRW2j(object source, int index) { return ((IList)source)[index]; }
+    internal static uint GetWindowDpi(IntPtr handle) { return GetDpiForWindow(handle); }
+    internal static object GetListItemAt(object source, int index) { return ((IList)source)[index]; }
 
     private sealed partial class CommentCard
     {

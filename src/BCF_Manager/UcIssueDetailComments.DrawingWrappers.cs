@@ -37,7 +37,7 @@ namespace BCF_Manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetHandleValue(IntPtr handle)
 		{
-			return XD410bBURR(handle);
+			return GetWindowDpi(handle);
 		}
 
 		/// <summary>
@@ -53,7 +53,7 @@ namespace BCF_Manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetResource(int id)
 		{
-			return Resources2.StringTable.vA9XjEQSm35(id);
+			return Resources2.StringTable.GetString(id);
 		}
 
 		/// <summary>
@@ -462,7 +462,7 @@ namespace BCF_Manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static object GetChildItem(object source, int index)
 		{
-			return xY41qlRW2j(source, index);
+			return GetListItemAt(source, index);
 		}
 
 		/// <summary>

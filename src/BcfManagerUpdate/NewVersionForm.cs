@@ -47,7 +47,7 @@ namespace BcfManagerUpdate
         {
             StartupHelper.WarmUp();
 
-            yQYFyxNjSpiM1GfKihb(this);
+            InitializeNewVersionFormInstance(this);
 
             // Controls exist only after InitializeComponent, so localized text must be applied
             // after it.
@@ -150,7 +150,7 @@ namespace BcfManagerUpdate
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static string GetLocalizedText(int id)
         {
-            return (string)Resources2.StringTable.vA9XjEQSm35(id);
+            return (string)Resources2.StringTable.GetString(id);
         }
 
         #region UI

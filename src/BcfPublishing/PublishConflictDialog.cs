@@ -151,7 +151,7 @@ namespace BcfPublishing
 
         static string GetStringById(int id)
         {
-            return (string)StringTable.vA9XjEQSm35(id);
+            return (string)StringTable.GetString(id);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace BimCollabInterop
 
         public NativeModule() {
             InitializeNativeLibrary();
-            gmppXguUO80Fb1OGIPv(this);
+            InitializeNativeModuleInstance(this);
         }
 
         internal static void InitializeNativeLibrary() {
@@ -128,7 +128,7 @@ namespace BimCollabInterop
         }
         public ExceptionHelper() {
           InitializeHelperStatics();
-          WcwAbrbBf4vD4YOonI8c(this);
+          InitializeExceptionHelperInstance(this);
         }
 
         internal static object GetPendingException() {
@@ -140,7 +140,7 @@ namespace BimCollabInterop
         }
 
         internal static object GetMessageResource(int c) {
-          return Resources2.StringTable.vA9XjEQSm35(c);
+          return Resources2.StringTable.GetString(c);
         }
 
         internal static object GetExceptionMessage(object c) {
@@ -210,10 +210,10 @@ namespace BimCollabInterop
                 }
                 public PendingExceptionState() {
                     InitializeStateStatics();
-                    Q3XYGrbBTgfMhEAkUbNZ(this);
+                    InitializePendingExceptionStateInstance(this);
                 }
                 internal static object GetStateMessageResource(int i0) {
-                    return Resources2.StringTable.vA9XjEQSm35(i0);
+                    return Resources2.StringTable.GetString(i0);
                 }
                 internal static object ConcatStrings(object S_0, object S_1, object S_2) {
                     return String.Concat((string)S_0, (string)S_1, (string)S_2);
@@ -247,7 +247,7 @@ namespace BimCollabInterop
 
           public StringHelper() {
             InitializeStringStatics();
-                vBK9b9bBtmcxksvPOLoE(this);
+                InitializeStringHelperInstance(this);
           }
           internal static void InitializeStringStatics() { App.Startup.StartupHelper.WarmUp(); } }
     }

@@ -160,7 +160,7 @@ internal class SnapShotModule {
 		}
 
 		internal static object GetMessage(int id) {
-			return StringTable.vA9XjEQSm35(id);
+			return StringTable.GetString(id);
 		}
 
 		internal static object GetExceptionMessage(object exception) {
@@ -218,7 +218,7 @@ internal class SnapShotModule {
 		}
 
 		internal static object GetMessage(int id) {
-			return StringTable.vA9XjEQSm35(id);
+			return StringTable.GetString(id);
 		}
 
 		internal static object ConcatMessages(object first, object second, object third) {

@@ -144,7 +144,7 @@ namespace ClashReport
 
         private static string GetResourceString(int id)
         {
-            return (string)Resources2.StringTable.vA9XjEQSm35(id);
+            return (string)Resources2.StringTable.GetString(id);
         }
     }
 }

@@ -354,7 +354,7 @@ namespace ClashReport2
 
         private static string GetStringResource(int id)
         {
-            return (string)Resources2.StringTable.vA9XjEQSm35(id);
+            return (string)Resources2.StringTable.GetString(id);
         }
     }
 }

@@ -377,7 +377,7 @@ namespace ClashSnapshots
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static object GetResourceString(int id)
         {
-            return Resources2.StringTable.vA9XjEQSm35(id);
+            return Resources2.StringTable.GetString(id);
         }
 
         private static class CallSiteCache

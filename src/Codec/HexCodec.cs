@@ -13,7 +13,7 @@ namespace Codec
         public HexCodec()
         {
             InitializeRuntime();
-            RHPMpHblmnQGdEGaflx7(this);
+            InitializeHexCodecInstance(this);
         }
 
         public static string SealPayload(object value)
@@ -224,7 +224,7 @@ namespace Codec
 
         internal static string GetResourceString(int id)
         {
-            return (string)Resources2.StringTable.vA9XjEQSm35(id);
+            return (string)Resources2.StringTable.GetString(id);
         }
 
         internal static void InitializeRuntime()

@@ -26,7 +26,7 @@ internal partial class ComponentBindings {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static void Initialize()
   {
-    ErrorHandling.ErrorHandler.hjRXa47zuPN36();
+    ErrorHandling.ErrorHandler.RunStartupHook();
 
   }
 
@@ -188,7 +188,7 @@ public static extern void CSharp_delete_BC_Component(HandleRef jarg1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static object GetResourceString(int id)
     {
-      return ResourceLookup.ResourceStrings.lr2XjxmIMJ6(id);
+      return ResourceLookup.ResourceStrings.GetString(id);
 
     }
 
@@ -211,7 +211,7 @@ public static extern void CSharp_delete_BC_Component(HandleRef jarg1);
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static void Initialize()
     {
-      ErrorHandling.ErrorHandler.hjRXa47zuPN36();
+      ErrorHandling.ErrorHandler.RunStartupHook();
 
     }
 
@@ -246,7 +246,7 @@ public static extern void CSharp_delete_BC_Component(HandleRef jarg1);
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static void Initialize()
   {
-    ErrorHandling.ErrorHandler.hjRXa47zuPN36();
+    ErrorHandling.ErrorHandler.RunStartupHook();
 
   }
 
@@ -288,7 +288,7 @@ public static extern void CSharp_delete_BC_Component(HandleRef jarg1);
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static void Initialize()
   {
-    ErrorHandling.ErrorHandler.hjRXa47zuPN36();
+    ErrorHandling.ErrorHandler.RunStartupHook();
 
   }
 
@@ -362,7 +362,7 @@ public partial class PendingExceptionState {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static object GetResourceString(int id)
   {
-    return ResourceLookup.ResourceStrings.lr2XjxmIMJ6(id);
+    return ResourceLookup.ResourceStrings.GetString(id);
 
   }
 
@@ -398,7 +398,7 @@ public partial class PendingExceptionState {
   [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static void Initialize()
   {
-    ErrorHandling.ErrorHandler.hjRXa47zuPN36();
+    ErrorHandling.ErrorHandler.RunStartupHook();
 
   }
 

@@ -214,7 +214,7 @@ namespace ComponentInterop
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static string GetResourceString(int id)
             {
-                return StringTable.vA9XjEQSm35(id);
+                return StringTable.GetString(id);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -301,7 +301,7 @@ namespace ComponentInterop
             [MethodImpl(MethodImplOptions.NoInlining)]
             internal static string GetResourceString(int id)
             {
-                return StringTable.vA9XjEQSm35(id);
+                return StringTable.GetString(id);
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]

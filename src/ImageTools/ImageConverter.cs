@@ -13,7 +13,7 @@ namespace ImageTools
         /// Stores the bytes as the snapshot of the comment's viewpoint; without a viewpoint a new
         /// one is made when create is set. False when there are no bytes or no viewpoint.
         /// </summary>
-        internal static bool mlLOpw3HCP(Comment2 comment, byte[] data, bool create)
+        internal static bool StoreSnapshotBytes(Comment2 comment, byte[] data, bool create)
         {
             if (data == null || data.Length == 0)
                 return false;
@@ -24,9 +24,9 @@ namespace ImageTools
             return true;
         }
 
-        internal static bool Xb9On2iikM(Comment2 comment, string fileName, bool create) => mlLOpw3HCP(comment, ImageFile2ByteArray(fileName, true), create);
+        internal static bool StoreSnapshotFromFile(Comment2 comment, string fileName, bool create) => StoreSnapshotBytes(comment, ImageFile2ByteArray(fileName, true), create);
 
-        internal static bool io8ONp4ht3(Comment2 comment, Image image, bool create) => image != null && mlLOpw3HCP(comment, ToBytes(image, ImageFormat.Png), create);
+        internal static bool StoreSnapshotFromImage(Comment2 comment, Image image, bool create) => image != null && StoreSnapshotBytes(comment, ToBytes(image, ImageFormat.Png), create);
 
         /// <summary>
         /// The snapshot bytes of the comment's viewpoint; false when it has none.

@@ -88,13 +88,13 @@ namespace InstalledAppLookup
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InstalledAppFinder()
         {
-            FIBTT5ZgNBcJCDdw5mbd(this);
+            InitializeInstalledAppFinderInstance(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static object GetString(int id)
         {
-            return global::ResourceLookup.ResourceLookup.xTFgZdxhcD(id);
+            return global::ResourceLookup.ResourceLookup.Lookup(id);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         internal static bool IsNullOrEmptyString(object value)

@@ -30,7 +30,7 @@ namespace IssueEditor {
 			borderColor = Color.FromArgb(220, 220, 220);
 
 			InitializeComponent();
-			GJsKiUnT6L();
+			WireOkAndApproverHandlers();
 			// Runs after InitializeComponent so the localized captions replace the designer's text
 			// instead of being overwritten by it.
 			ApplyLocalizedCaptions();

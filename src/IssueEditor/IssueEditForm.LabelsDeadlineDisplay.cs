@@ -10,7 +10,7 @@ using BcfModel;
 using IssueLists;
 using IssueModel;
 using LabelSelection;
-using rkqasn6DwOUBffEXYcM;
+using SelectionItems;
 
 namespace IssueEditor
 {

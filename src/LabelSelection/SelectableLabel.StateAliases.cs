@@ -1,5 +1,5 @@
 using System.Drawing;
-using rkqasn6DwOUBffEXYcM;
+using SelectionItems;
 
 namespace LabelSelection
 {

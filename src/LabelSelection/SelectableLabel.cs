@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Drawing;
-using rkqasn6DwOUBffEXYcM;
+using SelectionItems;
 
 namespace LabelSelection
 {

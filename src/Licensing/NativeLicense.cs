@@ -76,7 +76,7 @@ namespace Licensing
 		{
 			// Runs the startup warm-up before the remaining construction call.
 			LicenseGuard.InitializeRuntime();
-			CEA179SFQxM8AsQsOEU(this);
+			InitializeLicenseGuardInstance(this);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -35,7 +35,7 @@ internal partial class PointNativeMethods {
   }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static void InitializeModule() {
-      InitializerHost.Bootstrapper.VGRB5dLzYksX0();
+      InitializerHost.Bootstrapper.RunStartupWarmUp();
 }
   
   protected partial class ExceptionCallbacks {
@@ -166,7 +166,7 @@ internal partial class PointNativeMethods {
 }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static object GetResourceString(int id) {
-      return ResourceLookup.ResourceLookup.xTFgZdxhcD(id);
+      return ResourceLookup.ResourceLookup.Lookup(id);
 }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static object GetExceptionMessage(global::System.Object exception) {
@@ -178,7 +178,7 @@ internal partial class PointNativeMethods {
 }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static void EnsureLoaded() {
-      InitializerHost.Bootstrapper.VGRB5dLzYksX0();
+      InitializerHost.Bootstrapper.RunStartupWarmUp();
 }
   }
   public partial class PendingExceptionManager {
@@ -247,7 +247,7 @@ internal partial class PointNativeMethods {
     }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static object GetResourceString(int id) {
-      return ResourceLookup.ResourceLookup.xTFgZdxhcD(id);
+      return ResourceLookup.ResourceLookup.Lookup(id);
 }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static object ConcatStrings(global::System.Object first, global::System.Object second, global::System.Object third) {
@@ -255,7 +255,7 @@ internal partial class PointNativeMethods {
 }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static global::System.RuntimeTypeHandle GetTypeHandleFromToken(int token) {
-      return TokenHost.TokenResolver.LUaB5dQNbvNZJ(token);
+      return TokenHost.TokenResolver.ResolveTypeHandleByToken(token);
 }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static global::System.Type ResolveType(global::System.RuntimeTypeHandle handle) {
@@ -267,7 +267,7 @@ internal partial class PointNativeMethods {
 }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static void EnsureLoaded() {
-      InitializerHost.Bootstrapper.VGRB5dLzYksX0();
+      InitializerHost.Bootstrapper.RunStartupWarmUp();
 }
   }
   
@@ -297,7 +297,7 @@ internal partial class PointNativeMethods {
     }
     [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
   internal static void EnsureLoaded() {
-      InitializerHost.Bootstrapper.VGRB5dLzYksX0();
+      InitializerHost.Bootstrapper.RunStartupWarmUp();
 }
   }
 }

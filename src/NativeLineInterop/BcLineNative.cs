@@ -31,7 +31,7 @@ namespace NativeLineInterop {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public BcLineNative() {
             InitializeRuntime();
-            gxuWtDdwg40yAR4IjHM(this);
+            InitializeBcLineNativeInstance(this);
         }
         
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -163,7 +163,7 @@ namespace NativeLineInterop {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public ExceptionCallbacks() {
                 InitializeRuntime();
-                MrFJvUbKgNYXqrN7fm6v(this);
+                InitializeExceptionCallbacksInstance(this);
             }
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -178,7 +178,7 @@ namespace NativeLineInterop {
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static object ResolveStringToken(int token) {
-                return Resources2.StringTable.vA9XjEQSm35(token);
+                return Resources2.StringTable.GetString(token);
             }
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -266,12 +266,12 @@ namespace NativeLineInterop {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public PendingException() {
                 InitializeRuntime();
-                AlUVURbKGNohLLQAR3Wc(this);
+                InitializePendingExceptionInstance(this);
             }
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             internal static object ResolveMessageToken(int token) {
-                return Resources2.StringTable.vA9XjEQSm35(token);
+                return Resources2.StringTable.GetString(token);
             }
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -323,7 +323,7 @@ namespace NativeLineInterop {
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public StringCallbackHelper() {
                 InitializeRuntime();
-                AIRf0ybKeMxpi6fZ6G5U(this);
+                InitializeStringCallbackHelperInstance(this);
             }
             
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

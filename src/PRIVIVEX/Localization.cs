@@ -475,7 +475,7 @@ namespace PRIVIVEX
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static string LookupString(int id)
         {
-            return Resources2.StringTable.vA9XjEQSm35(id);
+            return Resources2.StringTable.GetString(id);
         }
     }
 }

@@ -10,11 +10,11 @@ static class ExceptionMessages
     /// <summary>
     /// Strings
     /// </summary>
-    public static readonly string EX_WRONG_NODE_TYPE = (string)Resources2.StringTable.vA9XjEQSm35(85578);
-    public static readonly string EX_WRONG_ELEMENT_NAME = (string)Resources2.StringTable.vA9XjEQSm35(85642);
-    public static readonly string EX_HAS_NO_ATTRIBUTES = (string)Resources2.StringTable.vA9XjEQSm35(85706);
-    public static readonly string EX_READ_ERROR = (string)Resources2.StringTable.vA9XjEQSm35(85786);
-    public static readonly string EX_VALUE_CONVERSION_ERROR = (string)Resources2.StringTable.vA9XjEQSm35(85842);
+    public static readonly string EX_WRONG_NODE_TYPE = (string)Resources2.StringTable.GetString(85578);
+    public static readonly string EX_WRONG_ELEMENT_NAME = (string)Resources2.StringTable.GetString(85642);
+    public static readonly string EX_HAS_NO_ATTRIBUTES = (string)Resources2.StringTable.GetString(85706);
+    public static readonly string EX_READ_ERROR = (string)Resources2.StringTable.GetString(85786);
+    public static readonly string EX_VALUE_CONVERSION_ERROR = (string)Resources2.StringTable.GetString(85842);
 
     /// <summary>
     /// Skips white-space nodes, then reads once more if no node is current.

@@ -9,7 +9,6 @@ namespace Resources2
     internal static class StringTable
     {
         internal static string GetString(int id) => id.ToString(CultureInfo.InvariantCulture);
-        internal static string vA9XjEQSm35(int id) => GetString(id);
         internal static string Get(int id) => GetString(id);
         internal static object GetValueByIndex(int id) => GetString(id);
     }
@@ -20,7 +19,6 @@ namespace ResourceHost
     internal static class ResourceLookup
     {
         internal static string GetString(int id) => Resources2.StringTable.GetString(id);
-        internal static string vA9XjEQSm35(int id) => Resources2.StringTable.GetString(id);
     }
 }
 
@@ -28,13 +26,12 @@ namespace ResourceLookup
 {
     internal static class ResourceLookup
     {
-        internal static string xTFgZdxhcD(int id) => Resources2.StringTable.GetString(id);
         internal static string Lookup(int id) => Resources2.StringTable.GetString(id);
     }
 
     internal static class ResourceStrings
     {
-        internal static string lr2XjxmIMJ6(int id) => Resources2.StringTable.GetString(id);
+        internal static string GetString(int id) => Resources2.StringTable.GetString(id);
     }
 }
 
@@ -43,7 +40,6 @@ internal static class ResourceStrings
     internal static class ResourceProvider
     {
         internal static string GetString(int id) => Resources2.StringTable.GetString(id);
-        internal static string rAVIxSFP1Nc(int id) => Resources2.StringTable.GetString(id);
     }
 }
 
@@ -61,7 +57,7 @@ namespace InitializerHost
     internal static class Bootstrapper
     {
         internal static void Initialize() => App.Startup.StartupHelper.WarmUp();
-        internal static void VGRB5dLzYksX0() => App.Startup.StartupHelper.WarmUp();
+        internal static void RunStartupWarmUp() => App.Startup.StartupHelper.WarmUp();
     }
 }
 
@@ -77,7 +73,7 @@ namespace ErrorHandling
 {
     internal static class ErrorHandler
     {
-        internal static void hjRXa47zuPN36() => App.Startup.StartupHelper.WarmUp();
+        internal static void RunStartupHook() => App.Startup.StartupHelper.WarmUp();
     }
 }
 
@@ -103,6 +99,6 @@ namespace TokenHost
 {
     internal static class TokenResolver
     {
-        internal static RuntimeTypeHandle LUaB5dQNbvNZJ(int token) => App.Metadata.MetadataTokenResolver.GetTypeHandle(token);
+        internal static RuntimeTypeHandle ResolveTypeHandleByToken(int token) => App.Metadata.MetadataTokenResolver.GetTypeHandle(token);
     }
 }

@@ -27,13 +27,13 @@ namespace SelectionCollectors
                 // it count as selected only when fully selected.
                 if (icgItem.ContainsUser(iTag))
                 {
-                    if(icgItem.CurrentState == default(rkqasn6DwOUBffEXYcM.SelectionState))
+                    if(icgItem.CurrentState == default(SelectionItems.SelectionState))
                         affectedItems.Add((uint)icgItem.LabelIndex);
                 }
                 else
                 {
                     if(icgItem.CurrentState == 
-                           rkqasn6DwOUBffEXYcM.SelectionState.SelectedAll)
+                           SelectionItems.SelectionState.SelectedAll)
                         selectedItems.Add((uint)icgItem.LabelIndex);
                 }
             }

@@ -274,7 +274,7 @@ namespace StringCollections {
 		}
 
 		internal static void ThrowNativeError() {
-			ErrorHandling.ErrorHandler.hjRXa47zuPN36();
+			ErrorHandling.ErrorHandler.RunStartupHook();
 		}
 
 		internal static void SuppressFinalize(object c) {
@@ -282,7 +282,7 @@ namespace StringCollections {
 		}
 
 		internal static object GetResourceString(int c) {
-			return ResourceLookup.ResourceStrings.lr2XjxmIMJ6(c);
+			return ResourceLookup.ResourceStrings.GetString(c);
 		}
 
 		internal static int GetArrayRank(object c) {
@@ -383,7 +383,7 @@ namespace StringCollections {
 	    }
 
 		internal static void ThrowNativeError() {
-			ErrorHandling.ErrorHandler.hjRXa47zuPN36();
+			ErrorHandling.ErrorHandler.RunStartupHook();
 		}
 
 		internal static int GetCollectionCount(object c) {
@@ -391,7 +391,7 @@ namespace StringCollections {
 		}
 
 		internal static object GetResourceString(int c) {
-			return ResourceLookup.ResourceStrings.lr2XjxmIMJ6(c);
+			return ResourceLookup.ResourceStrings.GetString(c);
 		}
 
 		internal static object GetCollectionItem(object c, int e) {

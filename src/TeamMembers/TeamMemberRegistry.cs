@@ -24,7 +24,7 @@ namespace TeamMembers
                 // compared as given. The display name is wrapped in the same delimiter on both
                 // sides so Contains matches a whole wrapped entry.
                 if (member.Item1 != name
-                    && !member.Item2.Contains(StringTable.vA9XjEQSm35(17854) + name + StringTable.vA9XjEQSm35(17854))
+                    && !member.Item2.Contains(StringTable.GetString(17854) + name + StringTable.GetString(17854))
                     && member.Item3 != name) continue;
                 // The first matching member wins, so duplicates resolve to the lowest index.
                 id = member.Item4;
@@ -44,7 +44,7 @@ namespace TeamMembers
                 if (data.nly57oZouF(index).emRPqb6XmX())
                 {
                     var login = user.q4aPjR1c8q().ToLower();
-                    var displayName = StringTable.vA9XjEQSm35(17854) + user.ePyP4c7LkB().Trim().ToLower() + StringTable.vA9XjEQSm35(17854);
+                    var displayName = StringTable.GetString(17854) + user.ePyP4c7LkB().Trim().ToLower() + StringTable.GetString(17854);
                     var itemText = AppConfiguration.GetItemText(data, index, true).ToLower();
                     var memberId = data.C4U5i5UrfS(user.JvbP0akbGy());
                     members.Add(new Tuple<string, string, string, uint>(login, displayName, itemText, memberId));

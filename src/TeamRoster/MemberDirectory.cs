@@ -39,7 +39,7 @@ namespace TeamRoster
                 // The secondary name is stored wrapped in the same delimiter string, so the query
                 // is wrapped too to match whole entries. The query itself is not lowercased, so
                 // callers must pass lowercase text.
-                if (((o.Item2.Contains((ResourceStrings.lr2XjxmIMJ6(17854) + (c + ResourceStrings.lr2XjxmIMJ6(17854))))) || (o.Item1 == c)) 
+                if (((o.Item2.Contains((ResourceStrings.GetString(17854) + (c + ResourceStrings.GetString(17854))))) || (o.Item1 == c)) 
                             || (o.Item3 == c))
                 {
                     // The first matching member wins; later duplicates are never reached.
@@ -67,7 +67,7 @@ namespace TeamRoster
                 if ((c.N63Q22B2PF(i).LQIoq70eG6()))
                 {
                     string teamMemberName = teamMember.bDcoj7RMNO().ToLower();
-                    string teamMemberSecondaryName = (ResourceStrings.lr2XjxmIMJ6(17854) + (teamMember.Pbvo4k6tiJ().Trim().ToLower() + ResourceStrings.lr2XjxmIMJ6(17854)));
+                    string teamMemberSecondaryName = (ResourceStrings.GetString(17854) + (teamMember.Pbvo4k6tiJ().Trim().ToLower() + ResourceStrings.GetString(17854)));
                     string teamMemberEmail = ValueReader.GjFSebOuJE(c, i, true).ToLower();
                     uint teamMemberRestrictionCount = c.SmdQ0ypumE(teamMember.AgNoBB37rE());
 

@@ -51,7 +51,7 @@ namespace App.Configuration
 
         public static void SetProjectLoaded(bool loaded) => bProjectLoaded = loaded;
 
-        public static bool sotiq8Y52A() => bProjectLoaded;
+        public static bool GetProjectLoaded() => bProjectLoaded;
 
         // false: the open project counts as unchanged (saved, dropped at the save prompt or just
         // loaded), so IsDirty asks again only after the next edit
@@ -70,7 +70,7 @@ namespace App.Configuration
         /// </summary>
         public static void AdjustPicture(ref PictureBox box) => box.SizeMode = PictureBoxSizeMode.Zoom;
         public static void FitPictureBox(ref PictureBox box) => AdjustPicture(ref box);
-        public static void oQY3zoteOt(ref PictureBox box) => AdjustPicture(ref box);
+        public static void ZoomPictureToFit(ref PictureBox box) => AdjustPicture(ref box);
 
         internal static object CreateRegistryKey(object key, object name) => CreateRegistrySubKey(key, name);
         internal static object CreateSubKey(object key, object name) => CreateRegistrySubKey(key, name);
@@ -109,7 +109,7 @@ namespace App.Configuration
         internal static object OpenRegistryKey(object key, object name, bool writable) => OpenRegistrySubKey(key, name, writable);
         internal static RegistryKey PrepareSettingsKey(object pluginKey) => OpenRegistryKey(pluginKey);
         internal static void LoadAdditionalSettings(object key) => LoadFilterState(key);
-        internal static object DecodeProxyPassword(object text) => GetXv8Value(text);
+        internal static object DecodeProxyPassword(object text) => UnsealHexPayload(text);
         internal static object ProtectPassword(object text) => GetDjwValue(text);
         internal static void SaveLanguageSetting() => WriteRegistryValue(OpenSettingsKey(), REG_VALUE26, sLanguage);
         internal static bool HasText(object text) => !IsNullOrEmptyText(text);

@@ -76,7 +76,7 @@ namespace App.Configuration {
         internal static bool IsSettingsReady() {
             return IsActivated();
         }
-        internal static void ForwardToRf23Handler(object value) {
+        internal static void ShowExportBcfUnavailable(object value) {
             ShowExportUnavailableMessage(value);
         }
         internal static void SetStatusText(object form, object title) {
@@ -192,10 +192,10 @@ namespace App.Configuration {
         internal static bool IsTextNotEqual(object first, object second) {
             return (string)first != (string)second;
         }
-        internal static object ForwardToBZS3Handler(object value) {
+        internal static object OpenProductRegistryKey(object value) {
             return OpenRegistryKey(value);
         }
-        internal static object ForwardToYAP3Handler() {
+        internal static object OpenPluginSettingsKey() {
             return OpenSettingsKey();
         }
         /// <summary>
@@ -217,7 +217,7 @@ namespace App.Configuration {
         internal static void ForwardToDtlHandler(object value) {
             LoadConnectMrus(value);
         }
-        internal static object GetXv8Value(object value) {
+        internal static object UnsealHexPayload(object value) {
             return Codec.HexCodec.UnsealPayload(value);
         }
         internal static void ClearStringList(object list) {
@@ -245,7 +245,7 @@ namespace App.Configuration {
         internal static object GetDjwValue(object value) {
             return Codec.HexCodec.SealPayload(value);
         }
-        internal static void ForwardToKm63Handler(object value) {
+        internal static void WriteRecentProjects(object value) {
             SaveRecentProjects(value);
         }
         internal static void ForwardToPdhHandler(object value) {
@@ -346,7 +346,7 @@ namespace App.Configuration {
         internal static void ForwardToIwlHandler(object issue) {
             ((IssueModel.Issue)issue).Apply();
         }
-        internal static bool ForwardToP38Handler(object issue) {
+        internal static bool IsIssueModified(object issue) {
             return ((IssueModel.Issue)issue).CheckState();
         }
         internal static void ForwardToYcqHandler(object issue, bool value) {

@@ -20,25 +20,25 @@ namespace NativeLineInterop
 {
     partial class BcLineNative
     {
-        internal static void gxuWtDdwg40yAR4IjHM(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void MrFJvUbKgNYXqrN7fm6v(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void AlUVURbKGNohLLQAR3Wc(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void AIRf0ybKeMxpi6fZ6G5U(object instance) => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializeBcLineNativeInstance(object instance) => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializeExceptionCallbacksInstance(object instance) => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializePendingExceptionInstance(object instance) => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializeStringCallbackHelperInstance(object instance) => App.Startup.StartupHelper.WarmUp();
     }
 }
 namespace BimCollabInterop
 {
     partial class NativeModule
     {
-        internal static void gmppXguUO80Fb1OGIPv(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void WcwAbrbBf4vD4YOonI8c(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void Q3XYGrbBTgfMhEAkUbNZ(object instance) => App.Startup.StartupHelper.WarmUp();
-        internal static void vBK9b9bBtmcxksvPOLoE(object instance) => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializeNativeModuleInstance(object instance) => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializeExceptionHelperInstance(object instance) => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializePendingExceptionStateInstance(object instance) => App.Startup.StartupHelper.WarmUp();
+        internal static void InitializeStringHelperInstance(object instance) => App.Startup.StartupHelper.WarmUp();
     }
 }
 namespace AboutDialogs { partial class AboutForm { internal static void AttachForm(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-namespace Licensing { partial class LicenseGuard { internal static void CEA179SFQxM8AsQsOEU(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-namespace InstalledAppLookup { partial class InstalledAppFinder { internal static void FIBTT5ZgNBcJCDdw5mbd(object instance) => App.Startup.StartupHelper.WarmUp(); } }
+namespace Licensing { partial class LicenseGuard { internal static void InitializeLicenseGuardInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
+namespace InstalledAppLookup { partial class InstalledAppFinder { internal static void InitializeInstalledAppFinderInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace BCF_Manager
 {
     partial class RibbonCommandHandler_BCF_Manager { internal static void InitializeAnalytics(object instance) => App.Startup.StartupHelper.WarmUp(); }
@@ -47,6 +47,6 @@ namespace BCF_Manager
 }
 namespace App.ComInterop { partial class ColoredItemFinder { internal static void InitializeObject(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 namespace ImagePreview { partial class PreviewForm { internal static void PrepareForm(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-namespace Codec { partial class HexCodec { internal static void RHPMpHblmnQGdEGaflx7(object instance) => App.Startup.StartupHelper.WarmUp(); } }
-namespace BcfManagerUpdate { partial class NewVersionForm { internal static void yQYFyxNjSpiM1GfKihb(object instance) => App.Startup.StartupHelper.WarmUp(); } }
+namespace Codec { partial class HexCodec { internal static void InitializeHexCodecInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
+namespace BcfManagerUpdate { partial class NewVersionForm { internal static void InitializeNewVersionFormInstance(object instance) => App.Startup.StartupHelper.WarmUp(); } }
 partial class Core_IDS { internal static void AttachInstance(object instance) => App.Startup.StartupHelper.WarmUp(); }

@@ -210,7 +210,7 @@ internal partial class AvatarNativeMethods {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static object BoxInt(int c) {
-      return global::Resources2.StringTable.vA9XjEQSm35(c);
+      return global::Resources2.StringTable.GetString(c);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -321,7 +321,7 @@ internal partial class AvatarNativeMethods {
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
     internal static object BoxInt(int c) {
-      return global::Resources2.StringTable.vA9XjEQSm35(c);
+      return global::Resources2.StringTable.GetString(c);
     }
 
     [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

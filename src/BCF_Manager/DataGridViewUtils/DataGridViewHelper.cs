@@ -171,9 +171,9 @@ namespace BCF_Manager.DataGridViewUtils
             previousSortedColumn = newColumn;
 
             if (direction == ListSortDirection.Ascending)
-                strSortDirection = (string)Resources2.StringTable.vA9XjEQSm35(21806);
+                strSortDirection = (string)Resources2.StringTable.GetString(21806);
             else
-                strSortDirection = (string)Resources2.StringTable.vA9XjEQSm35(21792);
+                strSortDirection = (string)Resources2.StringTable.GetString(21792);
 
             dgv.ClearSelection();
             DataView defaultView = dataTable.DefaultView;

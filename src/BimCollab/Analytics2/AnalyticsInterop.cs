@@ -120,7 +120,7 @@ internal class AnalyticsInterop {
       // so any earlier pending message is appended to the text instead of chained.
       Exception __inner = PendingExceptionState.Retrieve();
       if (__inner != null) {
-        c = (string)c + Resources2.StringTable.vA9XjEQSm35(89954) + __inner.Message;
+        c = (string)c + Resources2.StringTable.GetString(89954) + __inner.Message;
       }
       PendingExceptionState.Set(new ArgumentNullException((string)e, (string)c));
     }
@@ -129,7 +129,7 @@ internal class AnalyticsInterop {
       Exception __inner = PendingExceptionState.Retrieve();
 
       if (__inner != null) {
-        c = (string)c + Resources2.StringTable.vA9XjEQSm35(89954) + __inner.Message;
+        c = (string)c + Resources2.StringTable.GetString(89954) + __inner.Message;
       }
       PendingExceptionState.Set(new ArgumentOutOfRangeException((string)e, (string)c));
     }
@@ -211,7 +211,7 @@ internal class AnalyticsInterop {
       // Setting a second exception on a thread that has not retrieved its first throws, with the
       // new exception as the inner one.
       if (pendingException != null) {
-        throw new ApplicationException(Resources2.StringTable.vA9XjEQSm35(89994) + pendingException.ToString() + Resources2.StringTable.vA9XjEQSm35(90174), (Exception)c);
+        throw new ApplicationException(Resources2.StringTable.GetString(89994) + pendingException.ToString() + Resources2.StringTable.GetString(90174), (Exception)c);
       }
       pendingException = (Exception)c;
       lock (typeof(PendingExceptionState))

@@ -252,7 +252,7 @@ internal class ControllableDataNative {
     }
 
     internal static string LookupMessage(int id) {
-      return (string)global::Resources2.StringTable.vA9XjEQSm35(id);
+      return (string)global::Resources2.StringTable.GetString(id);
     }
 
     private static System.Type GetLockObject() {
