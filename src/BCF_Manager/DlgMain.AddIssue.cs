@@ -155,12 +155,12 @@ namespace BCF_Manager
             try {
 
                 BcfModel.DataModel _mainModel;
-                _mainModel = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+                _mainModel = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
 
                 SelectIssue(aIssue);
 
                 // The row is added at the position of the last project index, counting from zero.
-                AddIssueRow(aIssue, GetProjectIndex(_mainModel) - 1u);
+                AddIssueRow(aIssue, GetProjectIssueCount(_mainModel) - 1u);
 
                 // Add issue to datagridview
                 SetRowCount(dgvIssues, GetInternalCollectionCount(GetRows(dataTable)));
@@ -182,9 +182,9 @@ namespace BCF_Manager
             
             // The project index counts from 1, so 0 means there is no issue to select. Otherwise
             // the last issue sits at index minus one.
-            if (GetProjectIndex(issue) > 0)
+            if (GetProjectIssueCount(issue) > 0)
             {
-                lastIsseIndex = GetProjectIndex(issue) - 1;
+                lastIsseIndex = GetProjectIssueCount(issue) - 1;
 
                 RefreshIssueView3();
                 

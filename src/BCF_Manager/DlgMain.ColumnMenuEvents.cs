@@ -37,12 +37,12 @@ namespace BCF_Manager
 
         private AttachmentLibrary.Viewpoint2 GetRecordAt(uint issueIndex, uint viewpointIndex)
         {
-            BcfModel.DataModel dataModel = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+            BcfModel.DataModel dataModel = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
             IssueModel.Issue issue = null;
             // Both counts are unsigned; the zero check together with the index bound means an
             // empty model or an index out of range gives a null issue, and ResolveRecord then
             // returns null.
-            uint issueCount = GetProjectIndex(dataModel);
+            uint issueCount = GetProjectIssueCount(dataModel);
             if (issueCount > 0U && issueIndex < issueCount)
             {
                 issue = (IssueModel.Issue)GetEntryAt(dataModel, issueIndex);

@@ -237,7 +237,7 @@ namespace BCF_Manager
 
             try
             {
-                author = (string)ToDisplayText(GetModelEntry(GetIssueValue(AppConfiguration.mDataModel), issueIndex));
+                author = (string)ToDisplayText(GetModelEntry(GetOpenProject(AppConfiguration.mDataModel), issueIndex));
             }
             catch (System.Exception ex)
             {
@@ -252,7 +252,7 @@ namespace BCF_Manager
 
             try
             {
-                priority = (string)GetModelValue(GetIssueValue(AppConfiguration.mDataModel), GetIssueNr(issue));
+                priority = (string)GetModelValue(GetOpenProject(AppConfiguration.mDataModel), GetIssueNr(issue));
             }
             catch (System.Exception ex)
             {
@@ -266,7 +266,7 @@ namespace BCF_Manager
             IssueRangeContext context = new IssueRangeContext();
             context.issue = issue;
             string resultStr = string.Empty;
-            context.project = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+            context.project = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
 
             try
             {

@@ -177,10 +177,10 @@ namespace BCF_Manager
         {
           // The first flag is true only when the assigned-to filter equals the combined issue
           // value and user email, which the filter dialog sets for "assigned to me".
-          ApplyHelperFlags(CombineHelperValues(GetIssueValue(AppConfiguration.mDataModel), AppConfiguration.mWS_Params.User_email) == AppConfiguration.sFilterAssignedToEmail,
+          ApplyHelperFlags(CombineHelperValues(GetOpenProject(AppConfiguration.mDataModel), AppConfiguration.mWS_Params.User_email) == AppConfiguration.sFilterAssignedToEmail,
                            AppConfiguration.bShowActive, AppConfiguration.bShowResolved, AppConfiguration.bShowClosed, AppConfiguration.bShowToApprove);
           Cursor.Current = Cursors.WaitCursor;
-          ResetObjectSet(GetIssueValue(AppConfiguration.mDataModel));
+          ResetObjectSet(GetOpenProject(AppConfiguration.mDataModel));
         }
         catch (Exception ex)
         {

@@ -28,7 +28,7 @@ namespace BCF_Manager
             {
                 // The issue being edited, if any. A failed lookup leaves it null and the stored
                 // issue is used.
-                editedIssue = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+                editedIssue = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
             }
             catch (System.Exception)
             {
@@ -276,7 +276,7 @@ namespace BCF_Manager
                         project.sRefreshToken = newToken;
                 }
 
-                uint projectCount = GetIssueIndex(AppConfiguration.mDataModel);
+                uint projectCount = GetProjectCount(AppConfiguration.mDataModel);
                 // Linear search; the first guid match wins.
                 for (uint i = 0u; i < projectCount; i++)
                 {

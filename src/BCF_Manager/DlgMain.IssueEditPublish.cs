@@ -91,7 +91,7 @@ namespace BCF_Manager
             {
                 // If the lookup throws, for example on an index out of range, the error is logged
                 // and null is returned.
-                issue = (IssueModel.Issue)GetEntryAt(GetIssueValue(AppConfiguration.mDataModel), index);
+                issue = (IssueModel.Issue)GetEntryAt(GetOpenProject(AppConfiguration.mDataModel), index);
             }
             catch (Exception exc) { LogMessage(exc); }
 
@@ -158,7 +158,7 @@ namespace BCF_Manager
 
                 // A project index of 0 means there is nothing to edit, so the method returns
                 // before reading the selection.
-                if (GetProjectIndex(GetIssueValue(AppConfiguration.mDataModel)) <= 0u)
+                if (GetProjectIssueCount(GetOpenProject(AppConfiguration.mDataModel)) <= 0u)
                 {
                     return;
                 }
@@ -245,7 +245,7 @@ namespace BCF_Manager
                 IssueEditForm form = new IssueEditForm();
                 string unzipFolderPath = GetUnzipFolderPath();
 
-                if (GetProjectIndex(GetIssueValue(AppConfiguration.mDataModel)) <= 0u)
+                if (GetProjectIssueCount(GetOpenProject(AppConfiguration.mDataModel)) <= 0u)
                 {
                     return;
                 }
@@ -314,8 +314,8 @@ namespace BCF_Manager
                 IssueEditForm form = new IssueEditForm();
                 string unzipFolderPath = GetUnzipFolderPath();
 
-                bcfData = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
-                if (GetProjectIndex(bcfData) <= 0u)
+                bcfData = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
+                if (GetProjectIssueCount(bcfData) <= 0u)
                 {
                     return;
                 }
@@ -362,8 +362,8 @@ namespace BCF_Manager
         {
             try
             {
-                BcfModel.DataModel bcfData = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
-                uint numIssues = GetProjectIndex(bcfData);
+                BcfModel.DataModel bcfData = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
+                uint numIssues = GetProjectIssueCount(bcfData);
 
                 // The visible item count before reloading is kept so it can be compared with the
                 // count afterwards; if it changed, the old selection indices may no longer point
@@ -482,9 +482,9 @@ namespace BCF_Manager
             uint index;
             try
             {
-                BcfModel.DataModel bcfData = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+                BcfModel.DataModel bcfData = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
 
-                numIssues = GetProjectIndex(bcfData);
+                numIssues = GetProjectIssueCount(bcfData);
                 publishableIssueIndices = new List<uint>();
                 for (index = 0;
                      index < numIssues;

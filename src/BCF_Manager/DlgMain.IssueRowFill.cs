@@ -94,7 +94,7 @@ namespace BCF_Manager
             // Returns null when there is no data model, and an empty array when there are no
             // users.
             BcfModel.DataModel dataModel =
-                (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+                (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
 
             if (dataModel == null)
             {

@@ -265,7 +265,7 @@ namespace BCF_Manager {
                                 // entries shift down into the same index, so the index advances
                                 // only when an entry is kept. The loop bound is read again on
                                 // every pass because the count falls as entries are removed.
-                                while (index < GetProjectIndex(dataModel)) {
+                                while (index < GetProjectIssueCount(dataModel)) {
                                     Issue currentIssue = (Issue)GetEntryAt(dataModel, index);
                                     if (IsEntryReady(currentIssue)) {
                                         SetItemId(dataModel, index);
@@ -293,7 +293,7 @@ namespace BCF_Manager {
 
                                 lblProjectTitle.Text = PRIVIVEX.Localization.GetText(AppConfiguration.GUI_OFFLINE);
                                 ToolTip1.SetToolTip(lblProjectTitle, filename);
-                                GetIssueIndex(AppConfiguration.mDataModel);
+                                GetProjectCount(AppConfiguration.mDataModel);
                                 AddToRecentFiles(filename);
                             }
                             catch (Exception e) {
@@ -391,7 +391,7 @@ namespace BCF_Manager {
                     CreateOfflineProject();
                 }
 
-                result = (DataModel)GetIssueValue(AppConfiguration.mDataModel);
+                result = (DataModel)GetOpenProject(AppConfiguration.mDataModel);
             }
             catch (Exception) {
                 result = null;
@@ -402,7 +402,7 @@ namespace BCF_Manager {
         private void CreateOfflineProject(bool saveOnExit = false) {
             // If the data model already has a project, nothing is created, so calling this again
             // does not add more.
-            if (GetIssueIndex(AppConfiguration.mDataModel) > 0) {
+            if (GetProjectCount(AppConfiguration.mDataModel) > 0) {
                 return;
             }
 

@@ -136,7 +136,7 @@ namespace BCF_Manager
                 {
                     SetCurrentCursor(GetWaitCursor());
                     int index = projectIndex;
-                    uint projectCount = GetIssueIndex(AppConfiguration.mDataModel);
+                    uint projectCount = GetProjectCount(AppConfiguration.mDataModel);
                     // An index at or beyond the count skips loading but still raises
                     // ProjectChanged below.
                     if (index < projectCount)
@@ -145,12 +145,12 @@ namespace BCF_Manager
                         // project replaces it.
                         ClearItemCache(publishIssueProblems);
                         RemoveSettingAt(AppConfiguration.mDataModel, (uint)index);
-                        BcfModel.DataModel dataModel = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
-                        SetControlText(lblProjectTitle, GetBcfDocument(dataModel));
+                        BcfModel.DataModel dataModel = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
+                        SetControlText(lblProjectTitle, GetProjectName(dataModel));
                         string userIdentifier = (string)GetUserIdentifier(AppConfiguration.mWS_Params.User_email);
                         string url = AppConfiguration.mWS_Params.WS_URL;
                         StripBimCollabUrl(ref url);
-                        url = (string)ConcatThreeStrings(url, GetRowValue(18412), GetBcfDocument(dataModel));
+                        url = (string)ConcatThreeStrings(url, GetRowValue(18412), GetProjectName(dataModel));
                         url = (string)ConcatThreeStrings(url, GetRowValue(18412), AppConfiguration.mWS_Params.User_email);
                         // The user identifier is appended to the tooltip link only when it is not
                         // empty.
@@ -200,7 +200,7 @@ namespace BCF_Manager
                 {
                     SetCurrentCursor(GetWaitCursor());
                     int index = projectIndex;
-                    uint projectCount = GetIssueIndex(AppConfiguration.mDataModel);
+                    uint projectCount = GetProjectCount(AppConfiguration.mDataModel);
                     if (index < projectCount)
                     {
                         // loaded is set before the work runs, so an exception after this point
@@ -214,16 +214,16 @@ namespace BCF_Manager
                             RemoveSettingAt(AppConfiguration.mDataModel, (uint)index);
                         else if (!forceRefresh)
                             ApplySettingAt(AppConfiguration.mDataModel, (uint)index);
-                        BcfModel.DataModel dataModel = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+                        BcfModel.DataModel dataModel = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
                         // For a plain update the title, link and grid stay as they are. Only a
                         // first load or a forced refresh rebuilds them.
                         if (!isUpdate || forceRefresh)
                         {
                             string url = AppConfiguration.mWS_Params.WS_URL;
                             StripBimCollabUrl(ref url);
-                            url = (string)ConcatThreeStrings(url, GetRowValue(18412), GetBcfDocument(dataModel));
+                            url = (string)ConcatThreeStrings(url, GetRowValue(18412), GetProjectName(dataModel));
                             url = (string)ConcatThreeStrings(url, GetRowValue(18412), AppConfiguration.mWS_Params.User_email);
-                            SetControlText(lblProjectTitle, GetBcfDocument(dataModel));
+                            SetControlText(lblProjectTitle, GetProjectName(dataModel));
                             SetToolTipText(ToolTip1, lblProjectTitle, url);
                             LoadFilteredIssues();
                             RefreshIssueView3();

@@ -17,8 +17,8 @@ namespace BCF_Manager
 			bool updated = false;
 			try
 			{
-				BcfModel.DataModel model = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
-				uint issueCount = GetProjectIndex(model);
+				BcfModel.DataModel model = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
+				uint issueCount = GetProjectIssueCount(model);
 				uint issueIndex = GetIssueIndexForRow(rowIndex);
 				// Both bounds are needed: a row index past the end of the model, or a model with
 				// no issues, skips the method and it returns false.
@@ -55,7 +55,7 @@ namespace BCF_Manager
 										if (HasAssignee(issue))
 										{
 											assigneeId = GetAssigneeId(issue);
-											assigneeName = (string)GetUserName(GetUserById(GetIssueValue(AppConfiguration.mDataModel), assigneeId));
+											assigneeName = (string)GetUserName(GetUserById(GetOpenProject(AppConfiguration.mDataModel), assigneeId));
 										}
 									}
 									catch (Exception)
@@ -107,7 +107,7 @@ namespace BCF_Manager
 									break;
 								case PublishMessages.MessageCode.messageCodePublishFailedValueMadeUnavailableIssueArea:
 								case PublishMessages.MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldArea:
-									message = PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, (string)GetLocalizedText(AppConfiguration.TEXT_AREA), GetAreaName(GetIssueValue(AppConfiguration.mDataModel), GetAreaId(issue)));
+									message = PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, (string)GetLocalizedText(AppConfiguration.TEXT_AREA), GetAreaName(GetOpenProject(AppConfiguration.mDataModel), GetAreaId(issue)));
 									break;
 								case PublishMessages.MessageCode.messageCodePublishFailedValueMadeUnavailableIssueLabel:
 								case PublishMessages.MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldLabels:
@@ -115,14 +115,14 @@ namespace BCF_Manager
 									break;
 								case PublishMessages.MessageCode.messageCodePublishFailedValueMadeUnavailableIssueMilestone:
 								case PublishMessages.MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldMilestone:
-									message = PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, (string)GetLocalizedText(AppConfiguration.TEXT_MILESTONE), GetMilestoneName(GetIssueValue(AppConfiguration.mDataModel), GetMilestoneId(issue)));
+									message = PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, (string)GetLocalizedText(AppConfiguration.TEXT_MILESTONE), GetMilestoneName(GetOpenProject(AppConfiguration.mDataModel), GetMilestoneId(issue)));
 									break;
 								case PublishMessages.MessageCode.messageCodePublishFailedValueMadeUnavailableIssueType:
 								case PublishMessages.MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldType:
-									message = PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, (string)GetLocalizedText(AppConfiguration.TEXT_ISSUE_TYPE), GetIssueTypeName(GetIssueValue(AppConfiguration.mDataModel), GetIssueTypeId(issue)));
+									message = PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, (string)GetLocalizedText(AppConfiguration.TEXT_ISSUE_TYPE), GetIssueTypeName(GetOpenProject(AppConfiguration.mDataModel), GetIssueTypeId(issue)));
 									break;
 								case PublishMessages.MessageCode.messageCodePublishFailedValueMadeUnavailableIssueVisibility:
-									message = PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, (string)GetLocalizedText(AppConfiguration.TEXT_VISIBILITY_TYPE), GetVisibilityName(GetIssueValue(AppConfiguration.mDataModel), GetVisibilityId(issue)));
+									message = PRIVIVEX.Localization.GetText(AppConfiguration.TEXT_PUBLISH_ERROR_NOT_VALID_ANYMORE, (string)GetLocalizedText(AppConfiguration.TEXT_VISIBILITY_TYPE), GetVisibilityName(GetOpenProject(AppConfiguration.mDataModel), GetVisibilityId(issue)));
 									break;
 								case PublishMessages.MessageCode.messageCodePublishFailedValueNullNotAllowedOnMandatoryFieldDeadline:
 									// A missing deadline has no value to name, so an empty string
@@ -201,7 +201,7 @@ namespace BCF_Manager
 			{
 				// Any exception is reported to the user, and false is returned so the caller can
 				// skip its follow-up work.
-				SetItemId(GetIssueValue(AppConfiguration.mDataModel), issueIndex);
+				SetItemId(GetOpenProject(AppConfiguration.mDataModel), issueIndex);
 				deleted = true;
 			}
 			catch (Exception ex)

@@ -455,7 +455,7 @@ namespace BCF_Manager{
       bool issuesFound = false;
       try{
         BcfModel.DataModel dataModel =
-          (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+          (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
         issuesFound = true;
         foreach(uint issueIndex in selectedIssueIndexes){
           if(!ContainsObjectId(dataModel, issueIndex)){

@@ -120,7 +120,7 @@ namespace BCF_Manager
 
       // The object set is reset before the filtered reload so the view is rebuilt from the
       // refreshed data model.
-      ResetObjectSet(GetIssueValue(AppConfiguration.mDataModel));
+      ResetObjectSet(GetOpenProject(AppConfiguration.mDataModel));
       LoadFilteredIssues();
       RefreshIssueView3();
 
@@ -333,7 +333,7 @@ namespace BCF_Manager
       // If the allowed operations cannot be read, the favorites items stay disabled.
       try
       {
-        enabled = ContainsOperation(GetAllowedOperations(GetIssueValue(AppConfiguration.mDataModel)), IssueOperationCatalog.IssueOperation.operationIssueCreateFavoritesSet);
+        enabled = ContainsOperation(GetAllowedOperations(GetOpenProject(AppConfiguration.mDataModel)), IssueOperationCatalog.IssueOperation.operationIssueCreateFavoritesSet);
       }
       catch (Exception)
       {

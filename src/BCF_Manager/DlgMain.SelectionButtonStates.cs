@@ -153,7 +153,7 @@ namespace BCF_Manager
 			bool result = false;
 			try
 			{
-				uint num = GetProjectIndex(c);
+				uint num = GetProjectIssueCount(c);
 				if (!AppConfiguration.mWS_Params.IsEnabled && num > 0u)
 				{
 					result = true;
@@ -184,7 +184,7 @@ namespace BCF_Manager
 			bool result = false;
 			try
 			{
-				uint num = GetProjectIndex(c);
+				uint num = GetProjectIssueCount(c);
 				uint num2 = 0u;
 				while (num2 < num)
 				{
@@ -217,7 +217,7 @@ namespace BCF_Manager
 			ClearCachedData(tsViewpointManagement);
 			try
 			{
-				IssueModel.Issue issue = (IssueModel.Issue)GetEntryAt(GetIssueValue(AppConfiguration.mDataModel), actualIssueIndex);
+				IssueModel.Issue issue = (IssueModel.Issue)GetEntryAt(GetOpenProject(AppConfiguration.mDataModel), actualIssueIndex);
 				uint currentViewpointIndex = GetSelectedCommentIndex(ucIssueDetails);
 				bool flag = false;
 				bool canMakeDefault = false;
@@ -340,7 +340,7 @@ namespace BCF_Manager
 		{
 			try
 			{
-				UpdateIssueButtons((BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel), GetSelectedIssueIndices());
+				UpdateIssueButtons((BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel), GetSelectedIssueIndices());
 			}
 			catch (Exception)
 			{
@@ -353,7 +353,7 @@ namespace BCF_Manager
 		{
 			try
 			{
-				UpdateIssueButtons((BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel), GetSelectedGridIssueIndices());
+				UpdateIssueButtons((BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel), GetSelectedGridIssueIndices());
 			}
 			catch (Exception)
 			{

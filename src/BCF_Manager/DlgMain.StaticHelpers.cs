@@ -117,17 +117,17 @@ namespace BCF_Manager
             AppConfiguration.ShowExportUnavailableMessage(value);
         }
 
-        internal static object GetIssueValue(object model)
+        internal static object GetOpenProject(object model)
         {
             return ((DataModels.DataModel)model).Gvqu5ImHot();
         }
 
-        internal static uint GetIssueIndex(object model)
+        internal static uint GetProjectCount(object model)
         {
             return ((DataModels.DataModel)model).RKUuC8Rxpf();
         }
 
-        internal static uint GetProjectIndex(object model)
+        internal static uint GetProjectIssueCount(object model)
         {
             return ((BcfModel.DataModel)model).BBf5JfYNJZ();
         }
@@ -192,7 +192,7 @@ namespace BCF_Manager
             AppConfiguration.SaveSettingsToRegistry();
         }
 
-        internal static object GetBcfDocument(object model)
+        internal static object GetProjectName(object model)
         {
             return ((BcfModel.DataModel)model).cy45C44IdK();
         }

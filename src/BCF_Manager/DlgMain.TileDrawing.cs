@@ -25,7 +25,7 @@ namespace BCF_Manager
 			{
 				// Any failure reading the issue is swallowed and leaves issue null, so the tile is
 				// skipped instead of breaking the owner-drawn list.
-				issue = (IssueModel.Issue)GetEntryAt(GetIssueValue(AppConfiguration.mDataModel), t.IssueIndex);
+				issue = (IssueModel.Issue)GetEntryAt(GetOpenProject(AppConfiguration.mDataModel), t.IssueIndex);
 			}
 			catch (Exception) { }
 

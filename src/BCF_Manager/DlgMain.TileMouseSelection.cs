@@ -84,7 +84,7 @@ namespace BCF_Manager
             _issueDataIssueIndex = ix;
             IssueModel.Issue issue = GetIssueAt(ix);
             ApplyDataModelItem(issue);
-            BcfModel.IssueDataModel model = (BcfModel.IssueDataModel)GetIssueValue(AppConfiguration.mDataModel);
+            BcfModel.IssueDataModel model = (BcfModel.IssueDataModel)GetOpenProject(AppConfiguration.mDataModel);
             GetAssigneeText(issue);
 
             if (model != null)

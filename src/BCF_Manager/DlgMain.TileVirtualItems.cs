@@ -166,7 +166,7 @@ namespace BCF_Manager
             try
             {
                 // get the BCF issue
-                IssueModel.Issue markup = (IssueModel.Issue)GetEntryAt(GetIssueValue(AppConfiguration.mDataModel), uiIssueIndex);
+                IssueModel.Issue markup = (IssueModel.Issue)GetEntryAt(GetOpenProject(AppConfiguration.mDataModel), uiIssueIndex);
                 AttachmentLibrary.Viewpoint2 viewpoint = null;
                 uint snapshotSize = 0;
 
@@ -273,7 +273,7 @@ namespace BCF_Manager
                         // not yet in tileThumbnailCache.
                         if (!tileThumbnailCache.TryGetValue((int)uIssueIndex, out img))
                         {
-                            if (IsIssueMissing(GetEntryAt(GetIssueValue(AppConfiguration.mDataModel), uIssueIndex)))
+                            if (IsIssueMissing(GetEntryAt(GetOpenProject(AppConfiguration.mDataModel), uIssueIndex)))
                             {
                                 // mark item as deleted
                                 rec.IsDeleted = true;

@@ -18,10 +18,10 @@ namespace BCF_Manager
                 // stays enabled on stale state.
                 try
                 {
-                    BcfModel.DataModel dataModel = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
+                    BcfModel.DataModel dataModel = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
                     // Save needs at least one loaded issue; a count of zero keeps it disabled
                     // whatever the data model allows.
-                    bool mMarkupLoaded = ((GetProjectIndex(dataModel) != 0u) ? true : false);
+                    bool mMarkupLoaded = ((GetProjectIssueCount(dataModel) != 0u) ? true : false);
 
                     /////
                     // Filter
@@ -108,8 +108,8 @@ namespace BCF_Manager
 
             try
             {
-                BcfModel.DataModel dataModel = (BcfModel.DataModel)GetIssueValue(AppConfiguration.mDataModel);
-                uint numIssues = GetProjectIndex(dataModel);
+                BcfModel.DataModel dataModel = (BcfModel.DataModel)GetOpenProject(AppConfiguration.mDataModel);
+                uint numIssues = GetProjectIssueCount(dataModel);
 
                 if (numIssues > 0u)
                 {
@@ -251,7 +251,7 @@ namespace BCF_Manager
                 /////
                 // Check the viewpoint type
                 /////
-                string type = (string)GetEntryByIndex(GetIssueValue(AppConfiguration.mDataModel), GetStateValue(vp));
+                string type = (string)GetEntryByIndex(GetOpenProject(AppConfiguration.mDataModel), GetStateValue(vp));
                 if (AreStringsEqual(type, "error"))
                 {
                     // An "error" viewpoint is disposed and nothing else happens: no message is

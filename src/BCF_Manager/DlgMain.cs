@@ -161,7 +161,7 @@ namespace BCF_Manager
             {
                 // The suggested name is split into directory and file name below, so the dialog
                 // opens in the folder of the current file.
-                this.saveFileDialog.FileName = IsOpenFileEmpty() ? GetOpenFileName() : (string)GetBcfDocument(model);
+                this.saveFileDialog.FileName = IsOpenFileEmpty() ? GetOpenFileName() : (string)GetProjectName(model);
                 PromptForSavePath();
                 this.saveFileDialog.Filter = "BCF files (*.bcfzip, *.zip)|*.bcfzip;*.zip";
                 if (!string.IsNullOrEmpty(this.saveFileDialog.FileName))

@@ -163,7 +163,7 @@ namespace BCF_Manager
 
                 // The favourites permission comes from the global data model, not from the issue,
                 // so this flag has the same value for every selected issue.
-                if (HasOperation(GetAllowedOperations(GetIssueValue(AppConfiguration.mDataModel)), IssueOperationCatalog.IssueOperation.operationIssueCreateFavoritesSet))
+                if (HasOperation(GetAllowedOperations(GetOpenProject(AppConfiguration.mDataModel)), IssueOperationCatalog.IssueOperation.operationIssueCreateFavoritesSet))
                 {
                     flags.Favorites = true;
                 }

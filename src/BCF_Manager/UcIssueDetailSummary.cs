@@ -224,7 +224,7 @@ namespace BCF_Manager
 			// issues at all, removes every row.
 			Issue firstIssue = mIssues != null && mIssues.Count > 0 ? mIssues[0] : null;
 			string issueProject = firstIssue != null
-				? GetProjectName(GetIssueKey(firstIssue))
+				? GetProjectName(GetProject(firstIssue))
 				: string.Empty;
 
 			// The project name is compared case-insensitively under the current culture.
@@ -284,14 +284,14 @@ namespace BCF_Manager
 
 		private string CreateAssignedValue(DataModel project, Issue issue)
 		{
-			// The unassigned text is the result when the issue flag is not set or when the lookup
+			// The unassigned text is the result when the issue is not assigned or when the lookup
 			// throws. The exception is passed to ResetState and the method still returns a value.
 			var value = (string) Localization.GetText(AppConfiguration.GUI_UNASSIGNED);
 			try
 			{
-				if (HasIssueFlag(issue))
+				if (IsAssigned(issue))
 				{
-					UserRecord user = GetProjectField(project, GetIssueNumber(issue));
+					UserRecord user = GetProjectUser(project, GetAssigneeIndex(issue));
 					value = GetUserName(user);
 
 					// A user with a blank name falls back to the user's other value, so the cell
@@ -321,8 +321,8 @@ namespace BCF_Manager
 
 			// Label names are joined with a bare comma. For example, two labels give "A,B", and an
 			// issue without labels gives an empty string.
-			value = string.Join(",", Enumerable.Range(0, (int) GetIssueFieldCount(issue))
-				.Select(iterator => GetProjectFieldValue(project, GetIssueFieldId(issue, (uint) iterator))));
+			value = string.Join(",", Enumerable.Range(0, (int) GetLabelCount(issue))
+				.Select(iterator => GetLabelName(project, GetLabelIndex(issue, (uint) iterator))));
 
 			return value;
 		}
@@ -424,7 +424,7 @@ namespace BCF_Manager
 			{
 				// Every issue is read against the first issue's project. That project decides
 				// which optional fields are shown and how ids become names.
-				DataModel project = GetIssueKey(mIssues[0]);
+				DataModel project = GetProject(mIssues[0]);
 
 				// A property goes into this set the first time any later issue disagrees with the
 				// first issue. Afterwards it is no longer evaluated, so each remaining issue skips
@@ -774,15 +774,15 @@ namespace BCF_Manager
 
 		#region Model access
 
-		private static DataModel GetIssueKey(Issue issue) => (DataModel) issue.sSx6wJJE36();
+		private static DataModel GetProject(Issue issue) => (DataModel) issue.sSx6wJJE36();
 
 		private static string GetProjectName(DataModel project) => (string) project.Od256dVeX9();
 
-		private static bool HasIssueFlag(Issue issue) => issue.BAZ6fwytt1();
+		private static bool IsAssigned(Issue issue) => issue.BAZ6fwytt1();
 
-		private static uint GetIssueNumber(Issue issue) => issue.U9n6Oa9XhJ();
+		private static uint GetAssigneeIndex(Issue issue) => issue.U9n6Oa9XhJ();
 
-		private static UserRecord GetProjectField(DataModel project, uint number) =>
+		private static UserRecord GetProjectUser(DataModel project, uint number) =>
 			(UserRecord) project.nly57oZouF(number);
 
 		private static string GetUserName(UserRecord user) => (string) user.ePyP4c7LkB();
@@ -791,11 +791,11 @@ namespace BCF_Manager
 
 		private static bool ProjectHasField(DataModel project, FieldId field) => project.tEgeEMjkYL(field);
 
-		private static uint GetIssueFieldCount(Issue issue) => issue.DRBA8tf5p1();
+		private static uint GetLabelCount(Issue issue) => issue.DRBA8tf5p1();
 
-		private static uint GetIssueFieldId(Issue issue, uint index) => issue.nP2AkCrTRX(index);
+		private static uint GetLabelIndex(Issue issue, uint index) => issue.nP2AkCrTRX(index);
 
-		private static string GetProjectFieldValue(DataModel project, uint fieldId) =>
+		private static string GetLabelName(DataModel project, uint fieldId) =>
 			(string) project.XNFeZeOOFA(fieldId);
 
 		private static uint GetApproverCount(Issue issue) => issue.DySAmMlvjh();

@@ -28,7 +28,7 @@ namespace BCF_Manager.Tests
             Application.ActiveDocument = LocalStore.ExampleModel();
             AppConfiguration.mDataModel = store.Open("anna@example.org");
             AppConfiguration.mWS_Params.IsEnabled = true;
-            project = (BcfModel.DataModel)DlgMain.GetIssueValue(AppConfiguration.mDataModel);
+            project = (BcfModel.DataModel)DlgMain.GetOpenProject(AppConfiguration.mDataModel);
         }
 
         public void Dispose()

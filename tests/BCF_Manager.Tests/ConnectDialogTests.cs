@@ -55,7 +55,7 @@ namespace BCF_Manager.Tests
             Assert.Equal((DialogResult.OK, 1, true), (connect.result, connect.project, connect.connected));
             Assert.Equal(new[] { "Bridge", "Tower" }, connect.listed);
             DlgMain.RemoveSettingAt(AppConfiguration.mDataModel, (uint)connect.project);
-            Assert.Equal("Tower", ((BcfModel.DataModel)DlgMain.GetIssueValue(AppConfiguration.mDataModel)).Name);
+            Assert.Equal("Tower", ((BcfModel.DataModel)DlgMain.GetOpenProject(AppConfiguration.mDataModel)).Name);
             Assert.Equal(store.Root, AppConfiguration.mWS_Params.WS_URL);
         }
 

@@ -65,7 +65,7 @@ namespace BCF_Manager.Tests
         {
             var session = store.Open(user);
             DlgMain.RegisterDataModel(session);
-            return (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            return (BcfModel.DataModel)DlgMain.GetOpenProject(session);
         }
 
         T Add<T>(T control) where T : Control { form.Controls.Add(control); return control; }

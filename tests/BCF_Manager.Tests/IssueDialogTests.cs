@@ -33,7 +33,7 @@ namespace BCF_Manager.Tests
             AppConfiguration.mWS_Params.IsEnabled = false; // offline, as the panel goes before it makes an offline project (DlgMain.RightClickUpdates.cs:306)
             var session = LocalStore.Offline();
             DlgMain.RegisterDataModel(session);
-            model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            model = (BcfModel.DataModel)DlgMain.GetOpenProject(session);
         }
 
         public void Dispose()
@@ -59,7 +59,7 @@ namespace BCF_Manager.Tests
         {
             var session = store.Open(user);
             DlgMain.RegisterDataModel(session);
-            model = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            model = (BcfModel.DataModel)DlgMain.GetOpenProject(session);
         }
 
         List<Issue> Issues(params string[] descriptions) => descriptions.Select(d =>

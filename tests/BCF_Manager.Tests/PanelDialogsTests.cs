@@ -29,7 +29,7 @@ namespace BCF_Manager.Tests
 
         public void Dispose() => store.Dispose();
 
-        BcfModel.DataModel SignIn(string user) => (BcfModel.DataModel)DlgMain.GetIssueValue(store.Open(user));
+        BcfModel.DataModel SignIn(string user) => (BcfModel.DataModel)DlgMain.GetOpenProject(store.Open(user));
 
         // LoadIssueAttachment ends by showing the snapshot in the preview window
         // (SetSnapshotTargetImage); here the view captured as the panel's capture takes it.
@@ -60,7 +60,7 @@ namespace BCF_Manager.Tests
             AppConfiguration.ProcessEntry(first, new Dictionary<string, Issue>(), false); // published
             var session = store.Open("ben@example.org");
             DlgMain.RegisterDataModel(session);
-            var issue = ((BcfModel.DataModel)DlgMain.GetIssueValue(session)).Issues.Single();
+            var issue = ((BcfModel.DataModel)DlgMain.GetOpenProject(session)).Issues.Single();
             ImageTools.ImageConverter.AddCommentToIssues(new List<Issue> { issue }, "Checked on site");
             var editor = new UcEditComment();
             var box = (TextBox)editor.Controls.Find("edCommentText", true).Single();

@@ -30,7 +30,7 @@ namespace BCF_Manager.Tests
         // DlgMain.OpenProject's load of a file into a new offline project (CreateOfflineProject).
         static BcfModel.DataModel Open(string file)
         {
-            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(LocalStore.Offline());
+            var model = (BcfModel.DataModel)DlgMain.GetOpenProject(LocalStore.Offline());
             DlgMain.LoadItemFile(model, file);
             return model;
         }
@@ -57,12 +57,12 @@ namespace BCF_Manager.Tests
         [Fact]
         public void PublishedIssueIsReadBackBySecondSession()
         {
-            var project = (BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("anna@example.org"));
+            var project = (BcfModel.DataModel)DlgMain.GetOpenProject(SignIn("anna@example.org"));
             var issue = project.NewIssue();
             IssueEditForm.SetIssueTitle(issue, "Slab opening missing");
             var problems = new Dictionary<string, Issue>();
             Assert.True(Publish(issue, problems));
-            var other = (BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("ben@example.org"));
+            var other = (BcfModel.DataModel)DlgMain.GetOpenProject(SignIn("ben@example.org"));
             Assert.Equal("Slab opening missing", other.Issues.Single().Title);
             Assert.Empty(problems);
         }
@@ -71,10 +71,10 @@ namespace BCF_Manager.Tests
         // changed here again: publishing it now meets a conflict.
         Issue Conflict(Dictionary<string, Issue> problems)
         {
-            var issue = ((BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("anna@example.org"))).NewIssue();
+            var issue = ((BcfModel.DataModel)DlgMain.GetOpenProject(SignIn("anna@example.org"))).NewIssue();
             IssueEditForm.SetIssueTitle(issue, "Slab opening missing");
             Publish(issue, problems);
-            var theirs = ((BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("ben@example.org"))).Issues.Single();
+            var theirs = ((BcfModel.DataModel)DlgMain.GetOpenProject(SignIn("ben@example.org"))).Issues.Single();
             IssueEditForm.SetIssueDescription(theirs, "Checked on site");
             Publish(theirs, problems);
             IssueEditForm.SetIssueDescription(issue, "Needs a trimmer");
@@ -113,7 +113,7 @@ namespace BCF_Manager.Tests
             Assert.Equal(DialogResult.OK, result);
             Assert.Equal(choice == "radioKeepChanges", problems.ContainsKey(issue.GetId()));
             Assert.Equal(description, issue.Description);
-            Assert.Equal(description, ((BcfModel.DataModel)DlgMain.GetIssueValue(SignIn("carl@example.org"))).Issues.Single().Description);
+            Assert.Equal(description, ((BcfModel.DataModel)DlgMain.GetOpenProject(SignIn("carl@example.org"))).Issues.Single().Description);
         }
     }
 }

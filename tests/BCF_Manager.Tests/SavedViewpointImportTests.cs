@@ -31,7 +31,7 @@ namespace BCF_Manager.Tests
             var session = store.Open("anna@example.org");
             AppConfiguration.mDataModel = session;
             AppConfiguration.mWS_Params.IsEnabled = true; // connected, as the connect dialog leaves it (ProjectConnectForm.ConnectProcess.cs:153)
-            project = (BcfModel.DataModel)DlgMain.GetIssueValue(session);
+            project = (BcfModel.DataModel)DlgMain.GetOpenProject(session);
             project.GetField(FieldIds.FieldId.fieldIdArea).Add("Level 1");
             project.GetField(FieldIds.FieldId.fieldIdMilestone).Add("Design");
             var units = Autodesk.Navisworks.Api.Application.ActiveDocument.Units;

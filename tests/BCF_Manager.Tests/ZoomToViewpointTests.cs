@@ -50,7 +50,7 @@ namespace BCF_Manager.Tests
             File.WriteAllText(Path.Combine(topic, "v.bcfv"), "<VisualizationInfo Guid='v'><Components>" + components + "</Components>" + camera + "<ClippingPlanes>" + planes + "</ClippingPlanes></VisualizationInfo>");
             ZipFile.CreateFromDirectory(Path.Combine(dir, "bcf"), file);
             DlgMain.RegisterDataModel(LocalStore.Offline());
-            var model = (BcfModel.DataModel)DlgMain.GetIssueValue(AppConfiguration.mDataModel);
+            var model = (BcfModel.DataModel)DlgMain.GetOpenProject(AppConfiguration.mDataModel);
             DlgMain.LoadItemFile(model, file);
             var issue = (IssueModel.Issue)DlgMain.GetEntryAt(model, 0);
             Assert.Equal(1u, DlgMain.GetItemCount(issue));
@@ -61,7 +61,7 @@ namespace BCF_Manager.Tests
             "<CameraUpVector><X>0</X><Y>0</Y><Z>1</Z></CameraUpVector><FieldOfView>45</FieldOfView></PerspectiveCamera>";
 
         // ZoomTo's check of the viewpoint's kind (DlgMain.ZoomToViewpoint.cs:252): the names it zooms or drops.
-        static string Kind(AttachmentLibrary.Viewpoint2 vp) => (string)DlgMain.GetEntryByIndex(DlgMain.GetIssueValue(AppConfiguration.mDataModel), DlgMain.GetStateValue(vp));
+        static string Kind(AttachmentLibrary.Viewpoint2 vp) => (string)DlgMain.GetEntryByIndex(DlgMain.GetOpenProject(AppConfiguration.mDataModel), DlgMain.GetStateValue(vp));
 
         string Comp(string name) => "<Component IfcGuid='" + (name == null ? IfcGuid.ToIfcGuid(Guid.NewGuid()) : Ifc(name)) + "'/>";
 
