@@ -32,10 +32,11 @@ static class Program
         System.Windows.Forms.Application.Run(new HostWindow(Path.GetFileName(args[0])));
     }
 
-    // Types whose fields need assemblies Mono lacks (WPF) cannot be loaded; they are no plug-ins.
+    // Only types that carry a plug-in attribute are loaded: loading one whose fields need assemblies
+    // Mono lacks (WPF) fails, and Mono then also fails every type loaded later with a field of it.
     static bool IsPlugin(Type t)
     {
-        try { return !t.IsAbstract && typeof(Plugin).IsAssignableFrom(t) && t.GetCustomAttribute<PluginAttribute>() != null; }
+        try { return t.IsDefined(typeof(PluginAttribute), false) && !t.IsAbstract && typeof(Plugin).IsAssignableFrom(t); }
         catch (TypeLoadException) { return false; }
     }
 }
