@@ -38,8 +38,5 @@ namespace BCF_Manager {
             ColoredItemFinder.ApplyClippingPlane(ref viewpoint);
             return cameraAndSectionPlaneOnly || ColoredItemFinder.CollectComponentsForViewpoint(ref viewpoint, AppConfiguration.optimizeViewpoint, false);
         }
-        
-        public static bool CaptureViewpointForImport(AttachmentLibrary.Viewpoint2 viewpoint, bool overwrite, bool cameraAndSectionPlaneOnly, Viewpoint source) => CaptureViewpoint(viewpoint, overwrite, cameraAndSectionPlaneOnly, source);
-
     }
 }

@@ -16,7 +16,7 @@ namespace BCF_Manager
             [MethodImpl(MethodImplOptions.NoInlining)]
             public override void Run()
             {
-                if (!mDlgMain.IsAutoSyncAllowed())
+                if (!mDlgMain.CanAutoSync())
                 {
                     return;
                 }

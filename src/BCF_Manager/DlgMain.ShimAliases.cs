@@ -68,7 +68,6 @@ namespace BCF_Manager
         internal void FilterFavoriteIssues(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) => RefreshFilteredIssues(issues, issueIndices, option);
         internal bool IsIssueFilterActive() => _dictIssueIndexToItemIndex.Count < AppConfiguration.mDataModel.GetData().GetIssueCount();
         internal bool CanEditIssues() => IsIssueFilterActive();
-        internal bool IsAutoSyncAllowed() => CanAutoSync();
         internal void RefreshFilteredIssues(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) { LoadFilteredIssues(); RefreshIssueView3(); RefreshIssueView(true); }
         private void MarkIssuesModified(IList<IssueModel.Issue> issues) => SaveIssues(issues);
         internal void UpdateIssueList(IList<IssueModel.Issue> issues, IList<uint> issueIndices, bool option) => RefreshFilteredIssues(issues, issueIndices, option);

@@ -557,7 +557,7 @@ namespace BCF_Manager
 
         internal static bool IsProjectLoaded()
         {
-            return AppConfiguration.GetProjectLoaded();
+            return AppConfiguration.bProjectLoaded;
         }
 
         internal static void SetControlFont(object control, object font)

@@ -27,7 +27,7 @@ namespace BCF_Manager
             AppConfiguration.bSaveSelected = false;
             if (_importIssueProperties.createViewpoints || _importIssueProperties.saveCameraAndSectionPlaneOnly)
             {
-                App_Interface.CaptureViewpointForImport(viewpoint, overwriteIssue, saveCameraAndSectionPlaneOnly, null);
+                App_Interface.CaptureViewpoint(viewpoint, overwriteIssue, saveCameraAndSectionPlaneOnly, null);
             }
             AppConfiguration.bAskSaveManyComponents = true;
 

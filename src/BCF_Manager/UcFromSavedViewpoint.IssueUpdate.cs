@@ -38,7 +38,7 @@ namespace BCF_Manager
                 SetIssueStatus(issue, issueProperties.uiResolvedIssueState);
                 return;
             }
-            // Any status other than approved or resolved sets priority 0, overwriting a value set
+            // Any status other than approved or resolved sets status 0 (active), overwriting a value set
             // earlier.
             SetIssueStatus(issue, 0u);
         }

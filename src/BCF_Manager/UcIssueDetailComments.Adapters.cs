@@ -33,7 +33,6 @@ namespace BCF_Manager
 
     private void LayoutCards() { Reflow(); }
     private void ReflowCommentCards() { Reflow(); }
-    internal static uint GetWindowDpi(IntPtr handle) { return GetDpiForWindow(handle); }
     internal static object GetListItemAt(object source, int index) { return ((IList)source)[index]; }
 
     private sealed partial class CommentCard

@@ -37,7 +37,7 @@ namespace BCF_Manager
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		internal static uint GetHandleValue(IntPtr handle)
 		{
-			return GetWindowDpi(handle);
+			return GetDpiForWindow(handle);
 		}
 
 		/// <summary>

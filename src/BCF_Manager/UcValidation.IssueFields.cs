@@ -3,6 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using Autodesk.Navisworks.Api;
 using App.Configuration;
+using static BCF_Manager.UcFromSavedViewpoint;
 
 namespace BCF_Manager
 {
@@ -46,25 +47,25 @@ namespace BCF_Manager
             // Add custom select field 1
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeCustomSelectField1))
             {
-                SetIssueSelectField(issue, FieldIds.FieldId.fieldIdCustomSelect1, _importIssueProperties.cip.customselect1);
+                SetItemValue(issue, FieldIds.FieldId.fieldIdCustomSelect1, _importIssueProperties.cip.customselect1);
             }
 
             // Add custom select field 2
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeCustomSelectField2))
             {
-                SetIssueSelectField(issue, FieldIds.FieldId.fieldIdCustomSelect2, _importIssueProperties.cip.customselect2);
+                SetItemValue(issue, FieldIds.FieldId.fieldIdCustomSelect2, _importIssueProperties.cip.customselect2);
             }
 
             // Add custom text field 1 
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeCustomTextField1))
             {
-                SetIssueTextField(issue, FieldIds.FieldId.fieldIdCustomText1, _importIssueProperties.cip.customtext1);
+                SetItemText(issue, FieldIds.FieldId.fieldIdCustomText1, _importIssueProperties.cip.customtext1);
             }
 
             // Add custom text field 2
             if (ContainsEntry(issue, IssueOperationCatalog.IssueOperation.operationIssueChangeCustomTextField2))
             {
-                SetIssueTextField(issue, FieldIds.FieldId.fieldIdCustomText2, _importIssueProperties.cip.customtext2);
+                SetItemText(issue, FieldIds.FieldId.fieldIdCustomText2, _importIssueProperties.cip.customtext2);
             }
 
             // Area

@@ -15,15 +15,7 @@ namespace BCF_Manager
         internal static object GetSourceRecord(object c, uint e) => ((BcfModel.DataModel)c).GetIssue(e);
         internal static object GetResultItem(object c) => ((DataModels.DataModel)c).GetCurrentSession();
         internal static uint GetSourceTotal(object c) => ((BcfModel.DataModel)c).GetLabelCount();
-        internal static void SetIssueType(object c, uint e) => ((IssueModel.Issue)c).RemoveItemAt(e);
-        internal static void SetIssuePriority(object c, uint e) => ((IssueModel.Issue)c).SelectItemAt(e);
-        internal static void SetIssueVisibility(object c, uint e) => ((IssueModel.Issue)c).ExpandItemAt(e);
-        internal static void SetIssueArea(object c, uint e) => ((IssueModel.Issue)c).ActivateItem(e);
-        internal static void SetIssueMilestone(object c, uint e) => ((IssueModel.Issue)c).ShowItem(e);
-        internal static void SetIssueDeadline(object c, uint e) => ((IssueModel.Issue)c).HideItem(e);
         internal static void SetRecordStatus(object c, uint e) => ((IssueModel.Issue)c).DeleteItem(e);
-        internal static void SetIssueSelectField(object c, Enum e, uint g) => ((IssueModel.Issue)c).SetItemValue(e, g);
-        internal static void SetIssueTextField(object c, Enum e, object g) => ((IssueModel.Issue)c).SetItemText(e, (string)g);
         internal static void AddNoteText(object c, object e) => ((IssueModel.Issue)c).SetTitle((string)e);
         internal static void AppendRecordNote(object c, object e) => ((IssueModel.Issue)c).SetDescription((string)e);
         internal static void AddRecordTag(object c, object e) => ((IssueModel.Issue)c).SetClientParameters((string)e);

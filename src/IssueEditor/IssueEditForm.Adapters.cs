@@ -35,7 +35,6 @@ namespace IssueEditor
         void SetDeadlineChecked(bool e) => dtpDeadline.Checked = e;
         void ToggleDeadline(bool e) => ShowDeadlineValue(e);
         void SetDeadline(List<Issue> c) => SetupDeadline(c);
-        void InitializeDeadline(List<Issue> c) => SetupDeadline(c);
         void RefreshDeadline() => UpdateButtonStates();
         void UpdateSubmitState() => UpdateButtonStates();
         void ChangeIssueStatus() => UpdateButtonStates();
@@ -90,7 +89,6 @@ namespace IssueEditor
         void LoadAreaOptions(BcfModel.DataModel c, bool e, ref List<Issue> g) => FillFieldCombo(ref c, e, ref g, FieldId.fieldIdArea, cmbArea);
         void PublishIssueMilestone(DataModels.DataModel c, ref BcfModel.DataModel e, bool g, ref List<Issue> o) => FillFieldCombo(ref e, g, ref o, FieldId.fieldIdMilestone, cmbMilestone);
         void mXvKSSBjqw(DataModels.DataModel c, ref BcfModel.DataModel e, bool g, ref List<Issue> o) => LoadCustomFields(c, ref e, g, ref o);
-        void ApplyVisibilityToIssues(ref List<Issue> c) => ApplyVisibilityChange(ref c);
         string NormalizeMilestone(string c) => (c ?? "").Trim();
 
         System.Drawing.Image GetStarImage(Issue c, bool e) => BcfManagerResources.Resources.FavoritesIcon(c.GetMarkState());
@@ -100,7 +98,6 @@ namespace IssueEditor
         void OnFormLoad(object c, EventArgs e) => LayoutControls();
         void RefreshIssue() { UpdateLabelVisibility(); UpdateButtonStates(); }
         void brRhliltAi() => OnFormFieldChanged(txtSubjectTopic, EventArgs.Empty);
-        void SaveAppSettings() => AppConfiguration.SaveSettings();
         internal static void RunTypeInitializer() => App.Startup.StartupHelper.WarmUp();
         internal static void InitializeInstance(object c) => App.Startup.StartupHelper.WarmUp();
     }

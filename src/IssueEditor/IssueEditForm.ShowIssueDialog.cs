@@ -93,7 +93,7 @@ namespace IssueEditor
             {
                 this.currentImage = pictureImage;
                 this.pictPreview.Image = pictureImage;
-                AppConfiguration.ZoomPictureToFit(ref this.pictPreview);
+                AppConfiguration.AdjustPicture(ref this.pictPreview);
                 this.pictPreview.Refresh();
                 this.bSnapshotPresent = true;
             }
@@ -140,7 +140,7 @@ namespace IssueEditor
                 this.sCurrentDeadline = AppConfiguration.NO_DEADLINE;
                 if (copyToDoStatus != AppConfiguration.ActionNames.AddIssue && flag)
                     this.sCurrentDeadline = issues[0].DeadLineString.Substring(0, 10);
-                this.InitializeDeadline(null);
+                this.SetupDeadline(null);
                 string msg = "";
                 bool failed = false;
                 // The failed flag decides whether linking objects is possible at all. If it is
@@ -281,7 +281,7 @@ namespace IssueEditor
                                 // The memory stream is kept open, because GDI+ needs the source
                                 // stream for as long as the image is in use.
                                 this.pictPreview.Image = Image.FromStream(new MemoryStream(buffer));
-                                AppConfiguration.ZoomPictureToFit(ref this.pictPreview);
+                                AppConfiguration.AdjustPicture(ref this.pictPreview);
                                 this.pictPreview.Refresh();
                                 this.bViewpointPresent = true;
                                 this.bSnapshotPresent = true;
@@ -292,7 +292,7 @@ namespace IssueEditor
                                 byte[] buffer = new byte[numberOfBytes];
                                 this.currentSnapshot.GetBytes(buffer, numberOfBytes);
                                 this.pictPreview.Image = Image.FromStream(new MemoryStream(buffer));
-                                AppConfiguration.ZoomPictureToFit(ref this.pictPreview);
+                                AppConfiguration.AdjustPicture(ref this.pictPreview);
                                 this.pictPreview.Refresh();
                                 this.bViewpointPresent = true;
                                 this.bSnapshotPresent = true;
@@ -426,7 +426,7 @@ namespace IssueEditor
                 AppConfiguration.sLinkObjects = ((NameTag)this.cmbLinkObjects.Items[this.cmbLinkObjects.SelectedIndex]).Tag;
                 AppConfiguration.bSaveSelected = this.chckSaveSelection.Checked;
                 AppConfiguration.saveComponentColor = this.chckSaveColored.Checked;
-                this.SaveAppSettings();
+                AppConfiguration.SaveSettings();
                 // The new issue is created only after confirmation, so cancelling leaves no empty
                 // issue in the model.
                 if (copyToDoStatus == AppConfiguration.ActionNames.AddIssue)
@@ -449,7 +449,7 @@ namespace IssueEditor
                     this.ApplyLabelChanges(ref issues);
                     this.ApplyTitleChange(ref issues);
                     this.ApplyDescriptionChanges(ref issues);
-                    this.ApplyVisibilityToIssues(ref issues);
+                    this.ApplyVisibilityChange(ref issues);
                     this.ApplyTypeChange(ref issues);
                     this.ApplyAreaChange(ref issues);
                     this.ApplyMilestoneChange(ref issues, ref mDataModel);

@@ -315,7 +315,7 @@ namespace IssueModel
         public bool HasPublishFailed() => Failed;
         public bool PublishFailed => Failed;
         public bool IsDeleted => Deleted;
-        // Its callers (DlgMain.SelectionButtonStates:413, .15:183/260, DlgMain_Ctx:194) shut editing off when it is true:
+        // Its callers (DlgMain.SelectionButtonStates.cs:413, DlgMain.IssueEditPublish.cs:183/260, DlgMain_Ctx.cs:194) shut editing off when it is true:
         // true only for an issue hidden from this user.
         public bool GetIsVisible() => !Visible;
         // the publish flag (off: put on hold); GetIfSelectedSaveFile reads it for a changed issue

@@ -14,7 +14,7 @@ namespace App.Configuration
     /// </summary>
     internal partial class AppConfiguration
     {
-        private static bool bProjectLoaded;
+        internal static bool bProjectLoaded;
         private static bool bProjectModified;
 
         public const string CTRL_NAME_DATE_PICKER = "dtpDatePicker";
@@ -51,8 +51,6 @@ namespace App.Configuration
 
         public static void SetProjectLoaded(bool loaded) => bProjectLoaded = loaded;
 
-        public static bool GetProjectLoaded() => bProjectLoaded;
-
         // false: the open project counts as unchanged (saved, dropped at the save prompt or just
         // loaded), so IsDirty asks again only after the next edit
         public static void SetModified(bool modified) { bProjectModified = modified; if (!modified) mDataModel?.Issues.ForEach(i => i.SetFlag(false)); }
@@ -70,7 +68,6 @@ namespace App.Configuration
         /// </summary>
         public static void AdjustPicture(ref PictureBox box) => box.SizeMode = PictureBoxSizeMode.Zoom;
         public static void FitPictureBox(ref PictureBox box) => AdjustPicture(ref box);
-        public static void ZoomPictureToFit(ref PictureBox box) => AdjustPicture(ref box);
 
         internal static object CreateRegistryKey(object key, object name) => CreateRegistrySubKey(key, name);
         internal static object CreateSubKey(object key, object name) => CreateRegistrySubKey(key, name);
