@@ -53,10 +53,10 @@ namespace BCF_Manager
 
                 uint numberOfUsers = (uint)oModel.getUserCount();
 
-                // Both label arrays are rebuilt here with one slot per user, replacing the array
+                // Both label arrays are rebuilt here with one slot per label, replacing the array
                 // set from the parameter above, so the selection passed in is not kept.
-                this.originalSelectedLabels = new bool[numberOfUsers];
-                this.currentSelectedLabels = new bool[numberOfUsers];
+                this.originalSelectedLabels = new bool[oModel.LabelCount];
+                this.currentSelectedLabels = new bool[oModel.LabelCount];
 
                 // The select/deselect entry goes in first at index 0; the drawing and selection
                 // handlers depend on that position.
@@ -189,7 +189,7 @@ namespace BCF_Manager
                     {
                         // Index 0 is the select/deselect entry, which has no slot in the selection
                         // arrays; every other item converts to its label index, which must lie
-                        // below the user count used to size the arrays.
+                        // below the label count used to size the arrays.
                         uint labelIndex = (uint)(IssueLists.LabeledEntry)oCombobox.Items[aEvent.Index];
                         if (this.currentSelectedLabels[labelIndex])
                         {

@@ -37,14 +37,16 @@ namespace BCF_Manager.Tests
             store.Dispose();
         }
 
-        // The user picks a type, leaves out the clashes' comments, allows reopening and has updated
-        // issues assigned to the project member; the import then creates and updates issues with
-        // full clash viewpoints and the clash assignees mapped to users.
+        // The user picks a type and a label (the project has more labels than members), leaves out
+        // the clashes' comments, allows reopening and has updated issues assigned to the project
+        // member; the import then creates and updates issues with that label, full clash
+        // viewpoints and the clash assignees mapped to users.
         [Fact]
         public void ImportOptionsChosenForClashesReachTheImport()
         {
             project.Field(6).Add("Level 1"); // a project of the server has areas and milestones
             project.Milestones.Add("Design");
+            foreach (string label in new[] { "Structure", "MEP", "Fire" }) project.Field(15).Add(label);
             var dialog = new DlgImportIssueProperties();
             var props = new ImportIssueProperties(UcValidation.GetSourceTotal(UcValidation.GetResultItem(AppConfiguration.mDataModel)));
             DialogResult result = DialogResult.None;
@@ -52,6 +54,7 @@ namespace BCF_Manager.Tests
             {
                 if (!(f is DlgImportIssueProperties)) return;
                 Field<ComboBox>(f, "cmbType").SelectedIndex = 2;
+                Field<ComboBox>(f, "cmbLabels").SelectedIndex = 3; // after the select/deselect entry
                 Field<CheckBox>(f, "chkCreateComments").Checked = false;
                 Field<CheckBox>(f, "chckAllowReopen").Checked = true;
                 Field<ComboBox>(f, "cmbUpdateAssignedTo").SelectedIndex = 1;
@@ -61,6 +64,7 @@ namespace BCF_Manager.Tests
             Assert.Equal((true, true, false, true), (props.createIssues, props.updateIssues, props.createComments, props.allowIssueReactivate));
             Assert.Equal((true, false, true, true), (props.createViewpoints, props.useSavedViewpoints, props.mapUsersCreate, props.mapUsersUpdate));
             Assert.Equal((2u, 0u, 0u), (props.cip.type, props.cip.area, props.cip.milestone));
+            Assert.Equal(new[] { false, false, true }, props.cip.selectedLabels);
             Assert.Equal((1u, 2u), (props.uiResolvedIssueState, props.uiApprovedIssueState)); // resolved clashes resolve issues, approved ones close them
             Assert.Equal(((int)project.IndexOfUser("anna@example.org"), true), (dialog.UpdateOwnerIndex, dialog.EnableUpdateOwner));
         }
