@@ -226,9 +226,7 @@ namespace BCF_Manager
 
 			foreach (Control subC in c.Controls)
 			{
-				subC.MouseDown										+= new MouseEventHandler(	OnIssuePanelMouseClick);
-				// Each child is hooked here and again as the parent in the recursive call, so
-				// nested controls get the handler twice and can raise the event twice per press.
+				// Each child is hooked once, as the parent in the recursive call.
 				HookMouseEvents(subC);
 			}
 		}
