@@ -79,9 +79,8 @@ namespace BCF_Manager
 					if ((bool)obj == false)
 						continue;
 
-					// This cast reads the same cell that was just checked to be a bool, so a row
-					// that passes the checks above reaches here holding a bool, not a SavedItem.
-					SavedItem clashResult = (SavedItem)row["ClashResult"];
+					// The clash itself is read from the cell that FillResultRow stores it in.
+					SavedItem clashResult = (SavedItem)row[LookupById(18234)];
                     clashGuidList.Add(clashResult.Guid.ToString());
 				}
 			}
@@ -238,7 +237,7 @@ namespace BCF_Manager
                             if ((bool)obj == false)
                                 continue;
 
-                            SavedItem clashResult = (SavedItem)row["ClashResult"];
+                            SavedItem clashResult = (SavedItem)row[LookupById(18234)];
 
 							// The project name and combo index take the place of the test name and
 							// status used in the grid path.
