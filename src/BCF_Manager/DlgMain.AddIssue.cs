@@ -313,11 +313,10 @@ namespace BCF_Manager
                 
                 RefreshIssueView(mainIssue);
 
-                Interop.Wrappers.NativeHandle viewState = (Interop.Wrappers.NativeHandle)GetIssueViewState(mainIssue);
-                
                 // The body runs at least once before IsIssueViewActive is checked.
                 do {
                     try {
+                        Interop.Wrappers.NativeHandle viewState = (Interop.Wrappers.NativeHandle)GetIssueViewState(mainIssue);
                         if (viewState != null)
                         {
                             bool isReady = IsCommentBoxReady(viewState);

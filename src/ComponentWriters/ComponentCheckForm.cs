@@ -178,9 +178,9 @@ namespace ComponentWriters
                     {
                         string yes = "Yes";
                         viewpoint.ResetComponents();
-                        NativeHandle component = viewpoint.GetCurrentComponent();
                         do
                         {
+                            NativeHandle component = viewpoint.GetCurrentComponent();
                             if (showComponents)
                             {
                                 DataRow NewRow = dataTable.NewRow();
